@@ -1,0 +1,39 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+namespace Vascular_Plants_Classification
+{
+    public class DropDownField : MonoBehaviour
+    {
+        public TMP_Dropdown dropdown;
+        public DropDownItem correctAnswers;
+        public Image correctImage;
+        public Image wrongImage;
+        public UnityEvent onDone;
+        void Start()
+        {
+            dropdown.onValueChanged.AddListener((int a) =>
+            {
+                CheckAnswer();
+            });
+        }
+
+        void CheckAnswer()
+        {
+            if (dropdown.value == correctAnswers.index)
+            {
+                correctImage.gameObject.SetActive(true);
+                wrongImage.gameObject.SetActive(false);
+                dropdown.interactable = false;
+                correctAnswers.completed = true;
+                onDone.Invoke();
+            }
+            else
+            {
+                wrongImage.gameObject.SetActive(true);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+namespace CombinationReaction
+{
+    [System.Serializable]
+    public class StepData
+    {
+        public EventStepType eventStepType;
+        public int stepIndex;
+        public bool isEnd;
+    }
+
+    public class StepDataArray : MonoBehaviour
+    {
+        public StepData[] stepDatas;
+        public int index;
+    
+        public StepData getStepData()
+        {
+            if (index < stepDatas.Length - 1) {
+                if (stepDatas[index].isEnd) {
+                    index += 1;
+                }
+            }
+            return stepDatas[index];
+        }
+        
+    }
+}

@@ -1,0 +1,45 @@
+using DG.Tweening;
+using Template;
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace CharacteristicsOfBacteria
+{
+    public class ResetButton : MonoBehaviour
+    {
+        public Button3D resetButton;
+
+        public BrokenSliceEvent[] sliceEvents;
+
+        public GameObject arrow;
+        Vector3 initPos;
+        private void Start()
+        {
+            initPos = resetButton.transform.position;
+        }
+        private void Awake()
+        {
+            resetButton.SwitchEvent.AddListener(() =>
+            {
+                OnMouseDown();
+            });
+        }
+        int index;
+        private void OnMouseDown()
+        {
+            Debug.Log("Time in : " + index);
+            index++;
+            DOTween.Sequence().Append(resetButton.transform.DOMoveX(resetButton.transform.position.x + 0.0007f, 0.3f)).OnComplete(() =>
+            {
+                resetButton.transform.position = initPos;
+                for (int i = 0; i < sliceEvents.Length; i++)
+                {
+                    sliceEvents[i].ResetMicro();
+                    arrow.SetActive(false);
+                    MicroCameraMove.instance.SetMicroCamInActive();
+                }
+            });
+        }
+
+    }
+}

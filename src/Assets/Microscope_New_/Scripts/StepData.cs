@@ -1,0 +1,11 @@
+using Template;
+using UnityEngine;
+
+namespace CharacteristicsOfBacteria
+{
+    [System.Serializable]
+    public class StepData : MonoBehaviour
+    {
+        public int stepIndex;
+    }
+}

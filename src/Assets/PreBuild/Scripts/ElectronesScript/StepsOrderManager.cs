@@ -1,0 +1,15 @@
+using Template;
+using UnityEngine;
+
+namespace Electrones
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+
+        void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using Template;
+
+namespace ElephantsToothpaste
+{
+    // StepsManager
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+
+        void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Quiz
+{
+    public class ItemSlotData : MonoBehaviour
+    {
+        public int orderIndex;      
+    }
+}

@@ -1,0 +1,8 @@
+namespace TheEarthworm
+{
+    public enum EventStepType
+    {
+        Data,
+        AddSlid,
+    }
+}

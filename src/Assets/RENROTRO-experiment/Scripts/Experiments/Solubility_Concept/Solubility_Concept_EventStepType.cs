@@ -1,0 +1,17 @@
+namespace SolubilityConcept
+{
+    public enum EventStepType
+    {
+        Data,
+        FillPaper,
+        Weighting,
+        EmptyPaper,
+        RepeateWeight,
+        RotateSpoone,
+        FillFunnel,
+        EmptyInFunnel,
+        WeightingAfterFunnel,
+        RepeateFunnel,
+        Question,
+    }
+}

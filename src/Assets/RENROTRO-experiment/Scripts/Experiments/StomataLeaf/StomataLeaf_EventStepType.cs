@@ -1,0 +1,15 @@
+namespace StomataLeaf
+{
+    public enum EventStepType
+    {
+        Data,
+        Quiz,
+        AddSlid,
+        UsePippette,
+        UseTonge,
+        UseCover,
+        DragInTrash,
+        UsePolish,
+        RepeatePrv,
+    }
+}

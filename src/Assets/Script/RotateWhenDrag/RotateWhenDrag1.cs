@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class RotateWhenDrag1 : MonoBehaviour
+    {
+        [SerializeField]
+        private  Transform rotationTransform;
+        private DragGameObject dragGameObject;
+        private Transform initTransform;
+
+        void Awake()
+        {
+            dragGameObject = GetComponent<DragGameObject>();
+            initTransform = transform;
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+            if(dragGameObject.isDraging)
+            {
+                transform.rotation = rotationTransform.rotation;
+            }
+            else
+            {
+                transform.rotation = initTransform.rotation;
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Competitive
+{
+    public class Dirt : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Competitive
+{
+    [System.Serializable]
+    public class StepOrderElement
+    {
+        public EventStepType eventStepType;
+        public bool stepCompleted;
+        public float timeWait;
+        public GameObject[] activeObjects;
+        public GameObject[] InActiveObjects;
+        public GameObject[] interActiveObjects;
+
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Competitive
+{
+    public class WaterBeaker : MonoBehaviour
+    {
+        public string otherName;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using DG.Tweening;
+using Template;
+namespace Symbiosis
+{
+    public class StepsOrderManager : Template.StepsOrderTemplate
+    {
+       public  static StepsOrderManager instance;
+        private void Awake()
+        {
+            instance = this;
+        }
+      
+    }
+}

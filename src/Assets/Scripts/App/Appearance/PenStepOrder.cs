@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Refraction {
+    public class PenStepOrder : MonoBehaviour {
+        public void Skip() {
+            StepsOrderManager.instance.SetStepCompleted(EventStepType.Draw);
+
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace AreAllSeedsTheSame384
+{
+    public class DropDownItem : MonoBehaviour
+    {
+        public bool completed;
+        public int index;
+        public int Index { get => index; set => index = value; }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace Template
+{
+    public class HotWater : MonoBehaviour
+    {
+    }
+}

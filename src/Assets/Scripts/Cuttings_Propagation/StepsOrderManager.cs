@@ -1,0 +1,14 @@
+using Template;
+
+namespace PropagationByCuttings
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+
+        void Awake()
+        {
+            instance = this;
+        }
+    }
+}

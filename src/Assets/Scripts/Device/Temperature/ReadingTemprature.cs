@@ -1,0 +1,183 @@
+using TMPro;
+using UnityEngine.Events;
+using UnityEngine;
+using Template;
+
+namespace Temperature
+{
+    /// <summary>
+    /// this class will represent an object that can change its 
+    /// color based on its temperature 
+    /// and collision with other objects that has a temperature
+    /// 
+    /// </summary>
+    public class CurrentTemp : MonoBehaviour
+    {
+        /// <summary>
+        /// this variable determins when the object enters or leavs another object
+        /// </summary>
+        public bool run;
+        /// <summary>
+        /// this variable represents the temprature of the object
+        /// </summary>
+        public float currentTemp;
+        /// <summary>
+        /// this variable represents the final temperature of the object
+        /// </summary>
+        [SerializeField]
+        float finalTemp;
+
+        /// <summary>
+        /// this variable represents the time that will take to change 
+        /// from current temp to the finaltemperature
+        /// </summary>
+        [SerializeField]
+        float time;
+
+        /// <summary>
+        /// this variable represents to start temprature of the object
+        /// </summary>
+        float startTemp;
+
+        /// <summary>
+        /// this variable represents the rate of change of temperature in time
+        /// </summary>
+        float tempdeff;
+        float passedTime;
+
+        private void Start()
+        {
+            startTemp = RoomTemp.getRoomTemp();
+            tempdeff = finalTemp - startTemp;
+        }
+
+        private void Update()
+        {
+            if (passedTime > time || !run)
+                return;
+
+            passedTime += Time.deltaTime;
+            currentTemp = startTemp + (passedTime / time) * tempdeff;
+        }
+
+        /// <summary>
+        /// this function is used to update the difference temperature , but only 
+        /// when the start temprature is changed
+        /// </summary>
+        /// <param name="final"></param>
+        public void SetTempDeff(float final)
+        {
+            tempdeff = final - startTemp;
+            passedTime = 0;
+            currentTemp = 0f;
+        }
+    }
+    /// <summary>
+    /// static class that represents a global temperature
+    /// </summary>
+    public static class RoomTemp
+    {
+        /// <summary>
+        /// is global static variable represents temperature of room or any other enviroment
+        /// </summary>
+        static float roomTemp = 25;
+        /// <summary>
+        /// is static static function that returns an instance of room temp
+        /// </summary>
+        public static float getRoomTemp()
+        {
+            return roomTemp;
+        }
+    }
+    public class ThermoText : MonoBehaviour
+    {
+        /// <summary>
+        /// these variables represent events that will happen when those objects enter and left a temperature meter
+        /// </summary>
+        public UnityEvent onStart, onEnd;
+        #region serialize private 
+        /// <summary>
+        /// list of names of the objects that can read their temperature
+        /// </summary>
+        [SerializeField]
+        string[] otherName;
+        /// <summary>
+        /// this variable represents the text of the current temperature
+        /// of the thermometer
+        /// </summary>
+        [SerializeField]
+        TMP_Text tempText;
+
+        /// <summary>
+        /// this represents the value of how fast the temperature changes,
+        /// or ("moving the pointer/letter to reach its new destination")
+        /// </summary>
+        [SerializeField]
+        float tempReadSpeed;
+
+        /// <summary>
+        /// this CurrentTemp variable will have the object that is read from
+        /// </summary>
+        CurrentTemp currentTemp;
+
+        /// <summary>
+        /// this variable that represent an instance of the room temp
+        /// </summary>
+        CurrentTemp currentTempRoom = new CurrentTemp();
+
+        // this variable used to control the lerp of the numbers
+        float deltaTemp,currentDisplayedTemp = 25;
+
+        #endregion
+
+        private void Awake()
+        {
+            currentTempRoom.currentTemp = RoomTemp.getRoomTemp();
+            currentTemp = currentTempRoom;
+            tempText.text = ((int)currentTemp.currentTemp).ToString();
+        }
+
+        private void OnTriggerEnter(Collider other)
+        {
+            if (InteractionTools.instance)
+                InteractionTools.instance.ActiveAll();//to close all pages that could be conflect with the page of thermometer reading
+            for (int i = 0; i < otherName.Length; i++)
+            {
+                if (other.name.Equals(otherName[i]))
+                {
+                    currentTemp = other.GetComponent<CurrentTemp>();
+                    onStart.Invoke();
+                    break;
+                }
+            }
+        }
+        private void OnTriggerExit(Collider other)
+        {
+            for (int i = 0; i < otherName.Length; i++)
+            {
+                if (other.name.Equals(otherName[i]))
+                {
+                    currentTemp = currentTempRoom;
+                    tempText.text = ((int)currentTemp.currentTemp).ToString();
+                    onEnd.Invoke();
+                    break;
+                }
+            }
+        }
+
+        private void Update()
+        {
+            //this will determine if the difference between the current temperature value 
+            //and the current displayed value 
+            deltaTemp = currentDisplayedTemp - currentTemp.currentTemp;
+            deltaTemp = Mathf.Round(deltaTemp * 10f)*0.1f;
+            if (deltaTemp == 0)
+                return;
+
+
+            currentDisplayedTemp -= tempReadSpeed * Time.deltaTime * (deltaTemp);
+            tempText.text = (Mathf.Round(currentDisplayedTemp * 10f)*0.1f).ToString();
+            
+        }
+    }
+}

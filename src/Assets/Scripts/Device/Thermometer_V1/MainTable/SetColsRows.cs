@@ -1,0 +1,16 @@
+using UnityEngine;
+namespace MainTable
+{
+    public class SetColsRows : MonoBehaviour
+    {
+        [SerializeField] int rows, cols;
+
+        [ContextMenu("SetRowsCols")]
+        void SetRowsCols()
+        {
+            GetComponent<Table>().headers = new string[cols];
+            Levels.irows=rows; 
+            Levels.icols = cols;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace MakeMyOwnKey445
+{
+    public class DropDownField : MonoBehaviour
+    {
+        public TMP_Dropdown dropdown;
+        public DropDownItem correctAnswers;
+        public Image correctImage;
+        public Image wrongImage;
+
+        public UnityEvent onDone;
+
+        // Start is called before the first frame update
+        void Start()
+        {
+            dropdown.onValueChanged.AddListener(_ => { CheckAnswer(); });
+        }
+
+        void CheckAnswer()
+        {
+            if (dropdown.value == correctAnswers.index)
+            {
+                correctImage.gameObject.SetActive(true);
+                wrongImage.gameObject.SetActive(false);
+                dropdown.interactable = false;
+                correctAnswers.completed = true;
+                onDone.Invoke();
+            }
+            else
+            {
+                wrongImage.gameObject.SetActive(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Single_Reaction
+{
+    public enum EventStepType
+    {
+       FillZinc,
+       FillHydrochloric,
+       CloseFlame,
+        Data,
+        Empty,
+    }
+}

@@ -1,0 +1,10 @@
+namespace SporophyticGametophyticPhaseFunaria96
+{
+    public enum EventStepType
+    {
+        Data,
+        Upper,
+        Lower,
+        Question,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Wood
+{
+    public enum EventStepType
+    {
+        ChooseWoodClass,
+        MeasureWeight,
+        MeasureDimensions,
+        Data,
+        Empty,
+        MeasureMass,
+        MeasureDensity,
+        MeasureDensityAVG,
+    }
+}

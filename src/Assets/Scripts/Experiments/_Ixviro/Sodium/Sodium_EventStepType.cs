@@ -1,0 +1,13 @@
+namespace SodiumReaction
+{
+    public enum EventStepType
+    {
+        data,
+        Sod,
+        Sodt,
+        Pot,
+        Pott,
+        Lith,
+        Litht
+    }
+}

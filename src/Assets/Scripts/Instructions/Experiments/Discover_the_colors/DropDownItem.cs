@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Discover_the_colors
+{
+    public class DropDownItem : MonoBehaviour
+    {
+        public bool completed;
+        public int index;
+
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace Vegetative_reproduction
+{
+public class BagCollider : MonoBehaviour
+{
+    public Collider bag;
+    public bool enable;
+    public void EnableCollider()
+    {
+        enable=bag.enabled;
+        bag.enabled = false;
+    }
+    public void DisableCollider()
+    {
+        bag.enabled = enable;
+    }
+}
+}

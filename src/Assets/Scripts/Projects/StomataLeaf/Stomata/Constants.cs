@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace StomataLeaf {
+    public class Constants : MonoBehaviour {
+        public const string AlertLetPolishDry = "AlertLetPolishDry";
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ReactionOfMetal
+{
+    public class Metal : MonoBehaviour
+    {
+        public string nameMetal;
+        public Material material;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+namespace Refraction
+{
+    public class RulerPosition : MonoBehaviour
+    {
+        void Start()
+        {
+
+        }
+
+        void Update()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+namespace Salt
+{
+    public class MoveLens : MonoBehaviour
+    {
+       
+    }
+}

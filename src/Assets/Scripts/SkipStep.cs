@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Refraction
+{
+    public class SkipStep : MonoBehaviour
+    {
+        [SerializeField] EventStepType eventStepType;
+    }
+}

@@ -1,0 +1,8 @@
+using Template;
+using UnityEngine;
+
+public class StartTemp : MonoBehaviour
+{
+
+
+}

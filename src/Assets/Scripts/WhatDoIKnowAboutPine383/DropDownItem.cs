@@ -1,0 +1,9 @@
+using UnityEngine;
+namespace WhatDoIKnowAboutPine383
+{
+    public class DropDownItem : MonoBehaviour
+    {
+        public bool completed;
+        public int index;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace DetectingFats
+{
+    public class Constants : MonoBehaviour
+    {
+        public const string AlertAnimationPip = "AlertAnimationPip";
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Replacment
+{
+    public class ObjectName : MonoBehaviour
+    {
+        public string Name;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ThecharacterizationOfCarbohydrates
+{
+    public class StepData : MonoBehaviour
+    {
+        public int stepIndex;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Replacment
+{
+    public class TableItemInput : MonoBehaviour
+    {
+        public bool stepCompleted;
+    }
+}

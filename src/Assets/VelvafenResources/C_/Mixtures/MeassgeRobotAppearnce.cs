@@ -1,0 +1,14 @@
+using Template;
+using UnityEngine;
+
+namespace Mixtures
+{
+    public class MeassgeRobotAppearnce : MonoBehaviour
+    {
+        public void ShowMeassge(string key)
+        {
+            MessageRobot.instance.ShowTextMessageWithSizeEXPType(key,false,4f,MessageSize.Samll,ExpiremntType.Non) ;
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace YeastGrowth_DORDEREN_16{
+    public class StepsOrderManager : Template.StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class ObjectTemperature : MonoBehaviour
+    {
+        public float cuurentTemp;
+    }
+
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+namespace Template
+{
+    public static class FindStringHelper
+    {
+        public static bool InArray(string otherName, string[] arr)
+        {
+            for (int i = 0; i < arr.Length; i++)
+            {
+                if (otherName == arr[i])
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public static int IndexInArray(string otherName, string[] arr)
+        {
+            for (int i = 0; i < arr.Length; i++)
+            {
+                if (otherName == arr[i])
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+    }
+}

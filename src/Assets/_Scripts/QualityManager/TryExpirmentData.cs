@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+namespace Template
+{
+    public enum ExpiremntType
+    {
+        NoInstruction,
+        Non,
+        WithoutInstruction,
+        AutoExp,
+        none 
+    }
+    [Serializable]
+    public class TryExpirmentData
+    {
+        public float time;
+        public float safty;
+        public ExpiremntType expiremntType;
+        public int progress;
+        public float finalInstruction;
+        public QuizData quizData;
+    }
+    [Serializable]
+    public class EventsButtons
+    {
+        public string buttonsName;
+        public int countClicked;
+    }
+    [Serializable]
+    public class QuizData
+    {
+        public float fullMark;
+        public List<QuizElement> quiz;
+        
+    }
+    [Serializable]
+    public class QuizElement
+    {
+        public float markQuiz;
+        public bool answerStatus;
+    }
+
+}

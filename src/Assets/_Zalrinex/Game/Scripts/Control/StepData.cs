@@ -1,0 +1,12 @@
+using UnityEngine;
+using TMPro;
+
+namespace Template
+{
+    [System.Serializable]
+    public class StepData
+    {
+        public int stepIndex;
+        public bool isEnd;
+    }
+}

@@ -1,0 +1,20 @@
+using Template;
+using UnityEngine;
+
+namespace HorzMov_58
+{
+    public class StepsOrderManager: StepsOrderTemplate
+    {
+
+
+        public static StepsOrderManager instance;
+
+        void Awake()
+        {
+            instance = this;
+            
+        }
+
+       
+    }
+}

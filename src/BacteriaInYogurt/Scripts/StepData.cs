@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace BacteriaInYogurt
+{
+    [System.Serializable]
+    public class StepData : MonoBehaviour 
+    {
+        public int stepIndex;
+    }
+}

@@ -1,0 +1,14 @@
+using Template;
+using UnityEngine.Events;
+
+namespace BacteriaInYogurt
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {                        
+        public static StepsOrderManager instance;
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using TMPro;
+using UnityEngine.UI;
+using UnityEngine.Events;
+
+namespace ElementAndCompound394
+{
+    public class DropDownField : MonoBehaviour
+    {
+        public TMP_Dropdown dropdown;
+        public DropDownItem correctAnswers;
+        public Image correctImage;
+        public Image wrongImage;
+        public UnityEvent onDone;
+
+
+        private void Start()
+        {
+            dropdown.onValueChanged.AddListener((int a) =>
+            {
+                CheckAnswer();
+            });
+        }
+
+        private void CheckAnswer()
+        {
+            if (dropdown.value == correctAnswers.index)
+            {
+                correctImage.gameObject.SetActive(true);
+                wrongImage.gameObject.SetActive(false);
+                dropdown.interactable = false;
+                correctAnswers.completed = true;
+                onDone.Invoke();
+                return;
+            }
+            wrongImage.gameObject.SetActive(true);
+        }
+
+    }
+}

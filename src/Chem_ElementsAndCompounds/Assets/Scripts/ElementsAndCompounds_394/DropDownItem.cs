@@ -1,0 +1,11 @@
+using UnityEngine;
+using TMPro;
+
+namespace ElementAndCompound394
+{
+    public class DropDownItem : MonoBehaviour
+    {
+        public bool completed;
+        public int index;
+    }
+}

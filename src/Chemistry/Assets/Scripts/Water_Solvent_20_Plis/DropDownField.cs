@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using UnityEngine.EventSystems;
+
+
+namespace Water_Solvent_20_Plis
+{
+    public class DropDownField : MonoBehaviour, IPointerExitHandler
+    {
+        TMP_Dropdown dropdown;
+        public Image correctImage;
+        public Image wrongImage;
+
+        void Start()
+        {
+            dropdown = GetComponent<TMP_Dropdown>();
+            dropdown.onValueChanged.AddListener((a) =>
+            {
+                CheckAnswer();
+            });
+        }
+
+        void CheckAnswer()
+        {
+
+            if (dropdown.value == GetComponent<DropDownItem>().index)
+            {
+                correctImage.gameObject.SetActive(true);
+                wrongImage.gameObject.SetActive(false);
+                dropdown.interactable = false;
+                GetComponent<DropDownItem>().completed = true;
+            }
+            else
+            {
+                wrongImage.gameObject.SetActive(true);
+            }
+
+        }
+
+        public void OnPointerExit(PointerEventData eventData)
+        {
+        }
+    }
+}

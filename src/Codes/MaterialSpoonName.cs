@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class MaterialSpoonName : MonoBehaviour
+    {
+        public string materialName;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class QuizHelper : MonoBehaviour
+    {
+        private void OnEnable()
+        {
+            if (ListInstructionsManager.instance.Completed)
+                ListInstructionsManager.instance.SetActiveSwitcher(true);
+            else
+                ListInstructionsManager.instance.SetActiveSwitcher(false);
+        }
+    }
+}

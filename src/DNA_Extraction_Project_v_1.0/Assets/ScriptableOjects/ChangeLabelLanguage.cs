@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Template;
+using UnityEngine;
+using UnityEngine.Audio;
+namespace Genetic_material_extraction
+{
+    public class ChangeLabelLanguage : MonoBehaviour
+    {
+        public MeshRenderer meshRenderer;
+        public List<Texture2D> texture2Ds;
+
+        private void Start()
+        {
+              if (SettingsManager.instance.LanguageIndex == 0)
+              {
+                   meshRenderer.material.SetTexture("_MainTex", texture2Ds[0]);
+              }
+              else if (SettingsManager.instance.LanguageIndex == 1)
+              {
+                meshRenderer.material.SetTexture("_MainTex", texture2Ds[1]);
+              }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Decomposers{
+    public class BagIndex : MonoBehaviour
+    {
+
+        public bool isAdded;
+        public void CheckBoolleen(){
+            isAdded = true;
+        }
+
+           
+ 
+    }
+}

@@ -1,0 +1,13 @@
+using Template;
+using UnityEngine;
+namespace DetermineHeatOfEthanol_pal_05
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+using Template;
+using CalculateWeight;
+namespace PopcornPressure_DORDEREN_12
+{
+	public class ChangeWeight : MonoBehaviour
+	{
+		public Weight weight;
+
+        public void Changer(float newWeight)
+        {
+            weight.weight = newWeight;
+        }
+    }
+}

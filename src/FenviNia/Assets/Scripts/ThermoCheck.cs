@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ReactionOfMetalsWithWater
+{
+    public class ThermoCheck : MonoBehaviour
+    {
+        ThermoEntered[] te;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace ReactionOfMetalsWithDiluteHydrochloricAcid
+{
+    public class ObjectType : MonoBehaviour
+    {
+        public Type type;
+
+        public enum Type
+        {
+            Copper, Aluminum,Zinc,Iron
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ReactionOfMetalsWithDiluteHydrochloricAcid
+{
+    public class OrderQuizFeedback : MonoBehaviour
+    {
+        public string[] texts;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class SaveInputData : MonoBehaviour
+    {
+        public ArabicInputField[] arabicInputField;
+
+
+    }
+}

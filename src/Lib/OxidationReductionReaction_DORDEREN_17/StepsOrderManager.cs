@@ -1,0 +1,15 @@
+using Template;
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace OxidationReductionReaction_DORDEREN_17
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Template;
+using UnityEngine;
+
+namespace PureWater
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace MovementOfMolecules4
+{
+    using System;
+    using UnityEngine;
+
+    [Serializable]
+    public class StepOrderElement
+    {
+       
+        public EventStepType eventStepType;
+        public bool stepCompleted;
+        public float timeWait;
+        public GameObject[] activeObjects;
+        public GameObject[] InActiveObjects;
+        public GameObject[] interActiveObjects;
+    
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ObservingLimiting
+{
+    [System.Serializable]
+    public class Drop
+    {
+        public Rigidbody matDrops;
+    }
+}

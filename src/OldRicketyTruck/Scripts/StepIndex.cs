@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace OldRicketyTruck
+{
+    public class StepIndex : MonoBehaviour
+    {
+        public int stepIndex;
+    }
+}

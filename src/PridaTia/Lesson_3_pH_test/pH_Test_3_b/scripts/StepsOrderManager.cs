@@ -1,0 +1,15 @@
+using UnityEngine;
+using Template;
+
+namespace DetectingOfProtein
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

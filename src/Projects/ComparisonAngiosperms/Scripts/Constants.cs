@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ComparisonAngiosperms {
+    public class Constants : MonoBehaviour
+    {
+
+        public const string AlertLenseBrokenMessage = "AlertLenseBrokenMessage";
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace ReversibleReactions {
+   public class StepData : MonoBehaviour {
+      public int stepIndex;
+   }
+}

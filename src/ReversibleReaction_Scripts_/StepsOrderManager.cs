@@ -1,0 +1,13 @@
+using Template;
+
+using UnityEngine;
+
+namespace ReversibleReactions {
+   public class StepsOrderManager : StepsOrderTemplate {
+      public static StepsOrderManager instance;
+
+      private void Awake() {
+         instance = this;
+      }
+   }
+}

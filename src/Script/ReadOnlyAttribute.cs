@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class ReadOnlyAttribute : PropertyAttribute
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Template;
+
+namespace CharacteristicsOfProtists {
+
+   public class StepsOrderManager : StepsOrderTemplate
+    {
+        
+        public static StepsOrderManager instance;
+        void Awake()
+        {
+            instance = this;
+        }
+    }
+}

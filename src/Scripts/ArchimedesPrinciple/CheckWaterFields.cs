@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+namespace ArchimedesPrinciple
+{
+    public class CheckWaterFields : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Concentration
+{
+    public class Constants : MonoBehaviour
+    {
+        public const string AlertValditionAnswer = "AlertValditionAnswer";
+    }
+}

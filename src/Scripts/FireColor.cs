@@ -1,0 +1,10 @@
+using UnityEngine;
+namespace VariationMetals
+{
+	public class FireColor : MonoBehaviour
+	{
+		//variable
+		public Gradient gradientColorKeys;
+		public Gradient initColor;
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class FixPostion : MonoBehaviour
+    {
+        public Transform point;
+        public string fixName;
+    }
+}

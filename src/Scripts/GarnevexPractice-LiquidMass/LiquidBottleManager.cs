@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace LiquidDensity
+{
+    public class LiquidBottleManager : MonoBehaviour
+    {
+        public MaterialType type;
+        public GameObject fillingPos;
+    }
+}

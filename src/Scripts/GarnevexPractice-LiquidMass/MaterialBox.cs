@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace LiquidDensity
+{
+    public class MaterialBox : MonoBehaviour
+    {
+        public MaterialType materialType;
+    }
+}

@@ -1,0 +1,6 @@
+namespace ElbeNia.Editor
+{
+    public class KeyUtils
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using DG.Tweening;
+using Template;
+using UnityEngine;
+
+namespace CellDivision
+{
+    public class PinManager : MonoBehaviour
+    {
+        private void OnMouseUp()
+        {
+
+        }
+
+    }
+}

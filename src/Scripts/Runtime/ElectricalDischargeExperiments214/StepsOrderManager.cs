@@ -1,0 +1,14 @@
+using Template;
+using UnityEngine;
+
+namespace ElectricalDischargeExperiments214
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        public static StepsOrderManager instance;
+        void Awake()
+        {
+            instance = this;
+        }
+    }
+}

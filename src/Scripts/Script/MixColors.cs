@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Acid_and_base_neutralization
+{
+    public class MixColors : MonoBehaviour
+    {
+        public Image fillSlider;
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Template;
+using UnityEngine;
+
+namespace DetectionOfStarch
+{
+    public class ChangeLabelLanguage : MonoBehaviour
+    {
+        public MeshRenderer meshRenderer;
+        public List<Texture2D> texture2Ds;
+        // Start is called before the first frame update
+        void Start()
+        {
+            if (SettingsManager.instance.LanguageIndex == 0)
+            {
+                meshRenderer.material.SetTexture("_MainTex", texture2Ds[0]);
+            }
+            else if (SettingsManager.instance.LanguageIndex == 1)
+            {
+                meshRenderer.material.SetTexture("_MainTex", texture2Ds[1]);
+            }
+
+
+
+        }
+
+    }
+}

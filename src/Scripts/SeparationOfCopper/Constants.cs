@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SeparationOfCopper{
+    public class Constants : MonoBehaviour
+    {
+        public const string AlertTimer = "AlertTimer";
+        public const string AlertGazButtonMesssage = "AlertGazButtonMesssage";
+    }
+}

@@ -1,0 +1,10 @@
+using Template;
+using UnityEngine;
+
+namespace CellDivision
+{
+    public class SetpData : MonoBehaviour
+    {
+        public int index;
+    }
+}

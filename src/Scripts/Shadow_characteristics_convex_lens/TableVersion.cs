@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Shadow_characteristics_convex_lens
+{
+    public class TableVersion : MonoBehaviour
+    {
+        public Text[] Cells;
+    }
+}

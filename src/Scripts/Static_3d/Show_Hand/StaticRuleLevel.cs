@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace StaticNotifyRule
+{
+    public class ApplyStep : MonoBehaviour
+    {
+    }
+}

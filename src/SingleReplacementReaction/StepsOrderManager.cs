@@ -1,0 +1,13 @@
+using Template;
+using UnityEngine;
+
+namespace SingleReplacementReaction
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        private void Awake()
+        {
+            StepsOrderTemplate.instance = this;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Template;
+using UnityEngine;
+
+namespace SoduimCopperExp
+{
+    public class StepsOrderManager : StepsOrderTemplate
+    {
+        
+        public static StepsOrderManager instance;
+
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+namespace EndothermicAndExothermicReactions84 {
+[System.Serializable]
+public class StepData {
+		public EventStepType eventStepType;
+		public int stepIndex;
+		public bool isEnd;
+	}
+}

@@ -1,0 +1,18 @@
+using EndothermicAndExothermicReactions84;
+using UnityEngine;
+
+namespace EndothermicAndExothermicReactions84 {
+[System.Serializable]
+	public class StepOrderElement {
+
+
+		public EventStepType eventStepType;
+
+		public bool stepCompleted;
+		public float timeWait;
+
+		public GameObject[] activeObjects;
+		public GameObject[] InActiveObjects;
+		public GameObject[] interActiveObjects;
+	}
+	}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace ScienceSkillClassification528
+{
+    public class DropDownItem : MonoBehaviour
+    {
+        public bool completed;
+        public int index;
+        public int Index { get => index; set => index = value; }
+
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace CalciumPreparationByElectrolysis_24{
+	public class StepsOrderManager : Template.StepsOrderTemplate 
+	{
+		public static StepsOrderManager instance;
+
+		private void Awake()
+		{
+			instance = this;
+		}
+
+	}
+	
+}

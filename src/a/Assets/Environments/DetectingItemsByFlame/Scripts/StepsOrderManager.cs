@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace DetectingItemsByFlame{
+    public class StepsOrderManager : Template.StepsOrderTemplate 
+    {
+        public static StepsOrderManager instance;
+
+        private void Awake()
+        {
+            instance = this;
+        }
+    }
+}

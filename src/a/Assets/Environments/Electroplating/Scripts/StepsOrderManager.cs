@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace Electroplating
+{
+	public class StepsOrderManager : Template.StepsOrderTemplate 
+	{
+		public static StepsOrderManager instance;
+
+		private void Awake()
+		{
+			instance = this;
+		}
+	}
+}
