@@ -1,0 +1,76 @@
+// Stand-in for UnityEngine.Events: UnityEvent keeps its listeners and calls them in order, as Unity's does.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
+
+    public enum PersistentListenerMode { EventDefined, Void, Object, Int, Float, String, Bool }
+    public enum UnityEventCallState { Off, EditorAndRuntime, RuntimeOnly }
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        protected readonly List<Delegate> calls = new List<Delegate>();
+        public int GetPersistentEventCount() => 0;
+        public void RemoveAllListeners() => calls.Clear();
+        internal UnityEventBase CloneEvent()
+        {
+            var copy = (UnityEventBase)MemberwiseClone();
+            typeof(UnityEventBase).GetField("calls", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(copy, new List<Delegate>(calls));
+            return copy;
+        }
+        protected void Add(Delegate d) { if (d != null) calls.Add(d); }
+        protected void Remove(Delegate d) { int i = calls.FindLastIndex(c => Equals(c, d)); if (i >= 0) calls.RemoveAt(i); }
+        protected void Call(params object[] args)
+        {
+            foreach (Delegate d in calls.ToList())
+            {
+                try { d.DynamicInvoke(args); }
+                catch (System.Reflection.TargetInvocationException e)
+                {
+                    StandIn.Host.Exceptions.Add(e.InnerException);
+                    Debug.LogException(e.InnerException);
+                }
+            }
+        }
+        /// <summary>How many listeners are registered (the stand-in's own, for the start and tests).</summary>
+        public int ListenerCount => calls.Count;
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => Add(call);
+        public void RemoveListener(UnityAction call) => Remove(call);
+        public void Invoke() => Call();
+    }
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => Add(call);
+        public void RemoveListener(UnityAction<T0> call) => Remove(call);
+        public void Invoke(T0 arg0) => Call(arg0);
+    }
+    [Serializable]
+    public class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) => Add(call);
+        public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
+        public void Invoke(T0 arg0, T1 arg1) => Call(arg0, arg1);
+    }
+    [Serializable]
+    public class UnityEvent<T0, T1, T2> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2> call) => Add(call);
+        public void RemoveListener(UnityAction<T0, T1, T2> call) => Remove(call);
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2) => Call(arg0, arg1, arg2);
+    }
+}

@@ -1,0 +1,421 @@
+// Stand-in for UnityEngine's services: Time, Input, Debug, Application, PlayerPrefs, JsonUtility, Resources,
+// Screen, Cursor, Gizmos, Random and KeyCode. Not Unity: values live in memory and move on the stand-in's clock.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float time { get; private set; }
+        public static float deltaTime { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float smoothDeltaTime => deltaTime;
+        public static float timeSinceLevelLoad => time;
+        public static float realtimeSinceStartup => unscaledTime;
+        public static float fixedTime { get; internal set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
+        public static float maximumDeltaTime { get; set; } = 0.3333333f;
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; private set; }
+
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            unscaledTime += dt;
+            deltaTime = dt * timeScale;
+            time += deltaTime;
+        }
+        internal static void Reset()
+        {
+            time = deltaTime = unscaledTime = unscaledDeltaTime = fixedTime = 0f;
+            frameCount = 0;
+            timeScale = 1f;
+            fixedDeltaTime = 0.02f;
+        }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Ampersand = 38,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Delete = 127,
+        Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
+        KeypadPeriod, KeypadDivide, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter, KeypadEquals,
+        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
+        LeftShift = 304, LeftControl = 306,
+        Mouse0 = 323, Mouse1, Mouse2
+    }
+
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public TouchPhase phase { get; set; }
+        public int tapCount { get; set; }
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        internal static readonly List<Touch> touchList = new List<Touch>();
+
+        public static Vector3 mousePosition { get; set; }
+        public static Vector2 mouseScrollDelta { get; set; }
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool touchSupported => false;
+        public static bool mousePresent => true;
+        public static string inputString { get; set; } = "";
+        public static bool anyKey => held.Count > 0;
+        public static bool anyKeyDown => down.Count > 0;
+        public static int touchCount => touchList.Count;
+        public static Touch[] touches => touchList.ToArray();
+        public static Touch GetTouch(int index) => touchList[index];
+
+        public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+        public static bool GetKey(string name) => GetKey(Parse(name));
+        public static bool GetKeyDown(string name) => GetKeyDown(Parse(name));
+        public static bool GetKeyUp(string name) => GetKeyUp(Parse(name));
+        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
+        public static bool GetButton(string name) => GetAxisRaw(name) != 0f;
+        public static bool GetButtonDown(string name) => GetButton(name);
+        public static bool GetButtonUp(string name) => false;
+        public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0f;
+        public static float GetAxisRaw(string name) => GetAxis(name);
+
+        static KeyCode Parse(string name)
+        {
+            if (name.Length == 1 && char.IsLetter(name[0])) return (KeyCode)char.ToLowerInvariant(name[0]);
+            return Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k) ? k : KeyCode.None;
+        }
+
+        internal static void SetKey(KeyCode key, bool pressed)
+        {
+            if (pressed) { if (held.Add(key)) down.Add(key); }
+            else if (held.Remove(key)) up.Add(key);
+        }
+        internal static void SetButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
+        internal static void EndFrame() { down.Clear(); up.Clear(); mouseScrollDelta = Vector2.zero; }
+        internal static void Reset()
+        {
+            held.Clear(); down.Clear(); up.Clear(); axes.Clear(); touchList.Clear();
+            mousePosition = Vector3.zero; mouseScrollDelta = Vector2.zero; inputString = "";
+        }
+    }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+
+    public static class Debug
+    {
+        public static bool isDebugBuild => true;
+        /// <summary>Every message logged, kept so that a test can read what the player's console would show.</summary>
+        public static readonly List<string> Lines = new List<string>();
+
+        static void Write(string kind, object message)
+        {
+            string line = kind + (message == null ? "Null" : message.ToString());
+            Lines.Add(line);
+            if (Lines.Count > 2000) Lines.RemoveRange(0, 1000);
+            if (Console) System.Console.Error.WriteLine(line);
+        }
+        /// <summary>Whether log lines are printed too (the player turns this off to keep its screen clean).</summary>
+        public static bool Console = true;
+
+        public static void Log(object message) => Write("", message);
+        public static void Log(object message, Object context) => Write("", message);
+        public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
+        public static void LogWarning(object message) => Write("Warning: ", message);
+        public static void LogWarning(object message, Object context) => Write("Warning: ", message);
+        public static void LogWarningFormat(string format, params object[] args) => Write("Warning: ", string.Format(format, args));
+        public static void LogError(object message) => Write("Error: ", message);
+        public static void LogError(object message, Object context) => Write("Error: ", message);
+        public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
+        public static void LogException(Exception exception) => Write("Exception: ", exception);
+        public static void LogException(Exception exception, Object context) => Write("Exception: ", exception);
+        public static void Assert(bool condition) { if (!condition) Write("Assertion failed", ""); }
+        public static void Assert(bool condition, object message) { if (!condition) Write("Assertion failed: ", message); }
+        public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+        public static void DrawRay(Vector3 start, Vector3 dir) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
+        public static void Break() { }
+    }
+
+    public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17, IPhonePlayer = 8, OSXPlayer = 1 }
+    public enum SystemLanguage { Arabic = 1, English = 10, Unknown = 42 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Application
+    {
+        public static bool isPlaying => true;
+        public static bool isEditor => false;
+        public static bool isMobilePlatform => false;
+        public static bool isFocused => true;
+        public static bool runInBackground { get; set; }
+        public static int targetFrameRate { get; set; } = -1;
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static SystemLanguage systemLanguage => SystemLanguage.English;
+        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
+        public static string version => "1.0";
+        public static string productName => "Program";
+        public static string companyName => "";
+        public static string identifier => "";
+        public static string unityVersion => "stand-in";
+        /// <summary>The page address that a WebGL build is opened with; empty here unless a test sets it.</summary>
+        public static string absoluteURL { get; set; } = "";
+        public static string dataPath => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Program", "Data");
+        public static string streamingAssetsPath => System.IO.Path.Combine(dataPath, "StreamingAssets");
+        public static string persistentDataPath
+        {
+            get
+            {
+                string p = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Program", "persistent");
+                System.IO.Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+        public static string temporaryCachePath => System.IO.Path.GetTempPath();
+
+        public static event Func<bool> wantsToQuit;
+        public static event Action quitting;
+        public static event Action<string> deepLinkActivated;
+        public static event Action<string, string, LogType> logMessageReceived;
+        /// <summary>Set once Quit has gone through: the stand-in's player then ends.</summary>
+        public static bool HasQuit { get; private set; }
+
+        public static void Quit() => Quit(0);
+        public static void Quit(int exitCode)
+        {
+            if (wantsToQuit != null)
+                foreach (Func<bool> ask in wantsToQuit.GetInvocationList())
+                    if (!ask()) return;
+            HasQuit = true;
+            quitting?.Invoke();
+        }
+        /// <summary>The page or link that was asked to open, kept for the start and the tests: no browser runs here.</summary>
+        public static readonly List<string> OpenedUrls = new List<string>();
+        public static void OpenURL(string url) => OpenedUrls.Add(url);
+        public static void ExternalCall(string functionName, params object[] args) { }
+        internal static void OpenDeepLink(string url) => deepLinkActivated?.Invoke(url);
+        internal static void Reset() { HasQuit = false; wantsToQuit = null; quitting = null; deepLinkActivated = null; logMessageReceived = null; OpenedUrls.Clear(); absoluteURL = ""; }
+    }
+
+    public static class PlayerPrefs
+    {
+        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        public static void SetString(string key, string value) => values[key] = value;
+        public static void SetInt(string key, int value) => values[key] = value;
+        public static void SetFloat(string key, float value) => values[key] = value;
+        public static string GetString(string key) => GetString(key, "");
+        public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+        public static int GetInt(string key) => GetInt(key, 0);
+        public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+        public static float GetFloat(string key) => GetFloat(key, 0f);
+        public static float GetFloat(string key, float defaultValue) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+        public static bool HasKey(string key) => values.ContainsKey(key);
+        public static void DeleteKey(string key) => values.Remove(key);
+        public static void DeleteAll() => values.Clear();
+        public static void Save() { }
+    }
+
+    /// <summary>Serialises the public and [SerializeField] fields of plain [Serializable] classes, as Unity's JsonUtility.</summary>
+    public static class JsonUtility
+    {
+        public static string ToJson(object obj) => ToJson(obj, false);
+        public static string ToJson(object obj, bool prettyPrint)
+        {
+            if (obj == null) return "";
+            var buffer = new System.IO.MemoryStream();
+            using (var w = new Utf8JsonWriter(buffer, new JsonWriterOptions { Indented = prettyPrint, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }))
+                WriteObject(w, obj);
+            return Encoding.UTF8.GetString(buffer.ToArray());
+        }
+        public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
+        public static object FromJson(string json, Type type)
+        {
+            if (string.IsNullOrEmpty(json)) return null;
+            object target = type.IsValueType ? Activator.CreateInstance(type) : Create(type);
+            using (JsonDocument doc = JsonDocument.Parse(json)) return Fill(target, doc.RootElement);
+        }
+        public static void FromJsonOverwrite(string json, object objectToOverwrite)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(json)) Fill(objectToOverwrite, doc.RootElement);
+        }
+
+        static object Create(Type type) => typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : Activator.CreateInstance(type, true);
+
+        internal static IEnumerable<FieldInfo> Fields(Type t)
+        {
+            var list = new List<FieldInfo>();
+            for (; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject); t = t.BaseType)
+                list.InsertRange(0, t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(f => (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsDefined(typeof(NonSerializedAttribute), true) && !f.IsInitOnly && !f.IsLiteral));
+            return list;
+        }
+        static bool Serializable(Type t) => t.IsPrimitive || t == typeof(string) || t.IsEnum || t.IsArray || IsList(t) || t.IsDefined(typeof(SerializableAttribute), false) || typeof(Object).IsAssignableFrom(t);
+        static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+
+        static void WriteObject(Utf8JsonWriter w, object obj)
+        {
+            w.WriteStartObject();
+            foreach (FieldInfo f in Fields(obj.GetType()))
+            {
+                if (!Serializable(f.FieldType) || typeof(Object).IsAssignableFrom(f.FieldType)) continue;
+                w.WritePropertyName(f.Name);
+                WriteValue(w, f.GetValue(obj), f.FieldType);
+            }
+            w.WriteEndObject();
+        }
+        static void WriteValue(Utf8JsonWriter w, object v, Type t)
+        {
+            if (t == typeof(string)) w.WriteStringValue((string)v ?? "");
+            else if (t == typeof(bool)) w.WriteBooleanValue((bool)v);
+            else if (t.IsEnum) w.WriteNumberValue(Convert.ToInt64(v));
+            else if (t == typeof(float)) w.WriteNumberValue((float)v);
+            else if (t == typeof(double)) w.WriteNumberValue((double)v);
+            else if (t.IsPrimitive) w.WriteNumberValue(Convert.ToInt64(v));
+            else if (t.IsArray || IsList(t))
+            {
+                Type e = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
+                w.WriteStartArray();
+                if (v != null) foreach (object item in (IEnumerable)v) WriteValue(w, item, e);
+                w.WriteEndArray();
+            }
+            else if (v == null) WriteObject(w, Activator.CreateInstance(t, true));
+            else WriteObject(w, v);
+        }
+
+        static object Fill(object target, JsonElement e)
+        {
+            if (e.ValueKind != JsonValueKind.Object) throw new ArgumentException("JSON must represent an object type.");
+            foreach (FieldInfo f in Fields(target.GetType()))
+                if (e.TryGetProperty(f.Name, out JsonElement value) && Serializable(f.FieldType) && !typeof(Object).IsAssignableFrom(f.FieldType))
+                    f.SetValue(target, Read(value, f.FieldType, f.GetValue(target)));
+            return target;
+        }
+        static object Read(JsonElement e, Type t, object existing)
+        {
+            if (t == typeof(string)) return e.ValueKind == JsonValueKind.String ? e.GetString() : e.ValueKind == JsonValueKind.Null ? null : e.GetRawText();
+            if (t == typeof(bool)) return e.ValueKind == JsonValueKind.True || (e.ValueKind == JsonValueKind.Number && e.GetDouble() != 0);
+            if (t.IsEnum) return Enum.ToObject(t, e.ValueKind == JsonValueKind.Number ? e.GetInt64() : 0);
+            if (t.IsPrimitive)
+            {
+                double d = e.ValueKind == JsonValueKind.Number ? e.GetDouble()
+                    : e.ValueKind == JsonValueKind.String && double.TryParse(e.GetString(), NumberStyles.Float, CultureInfo.InvariantCulture, out double p) ? p : 0d;
+                return t == typeof(float) || t == typeof(double) ? Convert.ChangeType(d, t) : Convert.ChangeType(Math.Truncate(d), t);
+            }
+            if (t.IsArray || IsList(t))
+            {
+                Type et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
+                var items = new List<object>();
+                if (e.ValueKind == JsonValueKind.Array) foreach (JsonElement item in e.EnumerateArray()) items.Add(Read(item, et, null));
+                if (t.IsArray)
+                {
+                    Array arr = Array.CreateInstance(et, items.Count);
+                    for (int i = 0; i < items.Count; i++) arr.SetValue(items[i], i);
+                    return arr;
+                }
+                var list = (IList)Activator.CreateInstance(t);
+                foreach (object item in items) list.Add(item);
+                return list;
+            }
+            if (e.ValueKind != JsonValueKind.Object) return existing ?? (t.IsValueType ? Activator.CreateInstance(t) : null);
+            return Fill(existing ?? Activator.CreateInstance(t, true), e);
+        }
+    }
+
+    public static class Resources
+    {
+        /// <summary>Assets that the project ships or a test registers, by path; nothing else is found.</summary>
+        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        public static void Register(string path, Object asset) => assets[path] = asset;
+
+        public static Object Load(string path) => assets.TryGetValue(path, out Object o) ? o : null;
+        public static T Load<T>(string path) where T : Object => Load(path) as T;
+        public static Object Load(string path, Type type) { Object o = Load(path); return o != null && type.IsInstanceOfType(o) ? o : null; }
+        public static T[] LoadAll<T>(string path) where T : Object
+            => assets.Where(p => p.Key == path || p.Key.StartsWith(path.TrimEnd('/') + "/")).Select(p => p.Value).OfType<T>().ToArray();
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(Load<T>(path));
+        public static void UnloadAsset(Object asset) { }
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+    }
+    public class ResourceRequest : AsyncOperation
+    {
+        internal ResourceRequest(Object asset) { this.asset = asset; }
+        public Object asset { get; }
+    }
+
+    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
+
+    public static class Screen
+    {
+        public static int width { get; set; } = 1920;
+        public static int height { get; set; } = 1080;
+        public static float dpi => 96f;
+        public static bool fullScreen { get; set; }
+        public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.Windowed;
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+        public static Rect safeArea => new Rect(0, 0, width, height);
+        public static int sleepTimeout { get; set; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+    }
+
+    public enum CursorMode { Auto, ForceSoftware }
+    public enum CursorLockMode { None, Locked, Confined }
+    public static class Cursor
+    {
+        public static bool visible { get; set; } = true;
+        public static CursorLockMode lockState { get; set; }
+        public static Texture2D texture { get; private set; }
+        public static void SetCursor(Texture2D tex, Vector2 hotspot, CursorMode mode) { texture = tex; }
+    }
+
+    public static class Gizmos
+    {
+        public static Color color { get; set; } = Color.white;
+        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawWireSphere(Vector3 center, float radius) { }
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+        public static void DrawRay(Vector3 from, Vector3 direction) { }
+        public static void DrawIcon(Vector3 center, string name) { }
+    }
+
+    public static class Random
+    {
+        static System.Random rng = new System.Random();
+        public static void InitState(int seed) => rng = new System.Random(seed);
+        public static float value => (float)rng.NextDouble();
+        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
+        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+        public static Vector3 insideUnitSphere { get { Vector3 v; do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f); return v; } }
+        public static Vector2 insideUnitCircle { get { Vector2 v; do v = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f); return v; } }
+        public static Vector3 onUnitSphere => insideUnitSphere.normalized;
+        public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
+        public static Color ColorHSV() => Color.HSVToRGB(value, value, value);
+        public static Color ColorHSV(float hMin, float hMax, float sMin, float sMax, float vMin, float vMax)
+            => Color.HSVToRGB(Range(hMin, hMax), Range(sMin, sMax), Range(vMin, vMax));
+    }
+}
