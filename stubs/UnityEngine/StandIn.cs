@@ -11,7 +11,7 @@ using UnityEngine;
 namespace StandIn
 {
     /// <summary>Does the engine's part for the start, tests and tries.</summary>
-    public static class Host
+    public static partial class Host
     {
         /// <summary>Seconds of one frame.</summary>
         public static float FrameTime = 0.02f;
