@@ -1,5 +1,3 @@
-using EasyUI.Dialogs;
-using EasyUI.Toast;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SupportTools;
 using DG.Tweening;
 using System.Collections;
 using UnityEngine.Events;

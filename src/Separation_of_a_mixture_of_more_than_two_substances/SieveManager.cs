@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Playables;
 using Template;
 namespace Separation_of_a_mixture_of_more_than_two_substances
 {

@@ -2,7 +2,6 @@ using Template;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 
 namespace OldRicketyTruck

@@ -1,4 +1,3 @@
-using CjLib;
 using UnityEngine;
 using UnityEngine.Events;
 using System.Collections;

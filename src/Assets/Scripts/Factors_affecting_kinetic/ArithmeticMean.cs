@@ -1,4 +1,3 @@
-using CjLib;
 using System.Globalization;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using Template;
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.PlayerLoop;
 
 namespace The_relationship_of_the_cooling {
     public class StirringRodManager : MonoBehaviour

@@ -1,4 +1,3 @@
-using ItemManager;
 using Template;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Lean.Localization;
 using UnityEngine.Events;
 using UnityEngine.UI;
 namespace YeastGrowth_DORDEREN_16

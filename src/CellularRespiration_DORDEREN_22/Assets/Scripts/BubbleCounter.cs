@@ -1,12 +1,8 @@
 using Template;
 using UnityEngine;
 using TMPro;
-using Hanzzz.MeshDeform;
 using DG.Tweening;
-using ProceduralToolkit.Examples;
 using UnityEngine.Events;
-using MeshPlus;
-using MeshPlus.Examples;
 using Quiz;
 namespace CellularRespiration_DORDEREN_22
 {

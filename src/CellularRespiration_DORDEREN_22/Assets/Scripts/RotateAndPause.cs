@@ -1,6 +1,5 @@
 using UnityEngine;
 using Template;
-using MeshPlus;
 namespace CellularRespiration_DORDEREN_22
 {
     public class RotateAndPause : MonoBehaviour

@@ -1,5 +1,4 @@
 using AnimationMove;
-using DarkTonic.MasterAudio;
 using MicroScope;
 using Rotate;
 using System.Collections;

@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using Template;
-using DarkTonic.MasterAudio;
 using AnimationMove;
 using Rotate;
 using MicroScope;

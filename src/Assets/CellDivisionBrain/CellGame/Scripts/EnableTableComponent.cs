@@ -1,6 +1,5 @@
 using Template;
 using UnityEngine;
-using Daltaria.Utility.Log;
 
 namespace CellDivision
 {

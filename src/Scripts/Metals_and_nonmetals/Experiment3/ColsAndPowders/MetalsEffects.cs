@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using CjLib;
 using Template;
 
 namespace Metals_and_nonmetals

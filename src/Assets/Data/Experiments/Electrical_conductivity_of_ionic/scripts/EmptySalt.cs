@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Template;
-using Template.AudioPlay;
 using UnityEngine;
 
 namespace Electrical_conductivity_of_ionic

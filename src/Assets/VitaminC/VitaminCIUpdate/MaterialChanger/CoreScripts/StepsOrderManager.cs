@@ -1,6 +1,5 @@
 using UnityEngine;
 using Template;
-using Daltaria.Utility.Log;
 
 namespace VitaminCTesting1
 {

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using static Template.MaterialsSolution;
-using Daltaria.Utility.Log;
 
 namespace VitaminCTesting
 {
