@@ -1,0 +1,9 @@
+namespace AutoLocalization
+{
+    // Compared with SettingsManager.LanguageIndex, so in the same order.
+    public enum LanguageType
+    {
+        Arabic,
+        English
+    }
+}
