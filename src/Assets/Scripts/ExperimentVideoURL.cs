@@ -1,6 +1,5 @@
 using AutoLocalization;
 using DG.Tweening;
-using game;
 using Quiz;
 using System.Security.Permissions;
 using TMPro;
@@ -46,7 +45,7 @@ namespace Template
             if (SettingsManager.instance.OtherLanguageIndex==0)
             {
 
-                if (SettingsManager.instance.ExpType == WhichExpIsEnable.Instruction)
+                if (SettingsManager.instance.ExpType == SettingsManager.ExpirmentType.WithInstructions)
                 {
                     if (!string.IsNullOrEmpty(arInstractionUrl))
                     {
@@ -64,7 +63,7 @@ namespace Template
             }
             else
             {
-                if (SettingsManager.instance.ExpType == WhichExpIsEnable.Instruction)
+                if (SettingsManager.instance.ExpType == SettingsManager.ExpirmentType.WithInstructions)
                 {
                     if (!string.IsNullOrEmpty(enInstractionUrl))
                     {

@@ -22,7 +22,7 @@ namespace LiquidDensity
 
         public void onTapped()
         {
-            CalclauteManagerL.instance.buttonTapped(label.text[0]);
+            Template.CalclauteManager.instance.buttonTapped(label.text[0]);
         }
 
     }

@@ -50,7 +50,7 @@ namespace Rock_dissolution
                 {
                     if (!isDone)
                     {
-                        zoomButton.Active = true;
+                        zoomButton.active = true;
                         zoomButton.zoomIn.gameObject.SetActive(true);
                         ChangeColor();
                         StartCoroutine(EnableEffect());
