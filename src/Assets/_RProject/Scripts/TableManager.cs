@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Wood;
 
 namespace How_do_I_determine_the_density_of_some_objects
 {

@@ -7,6 +7,7 @@ using System.Collections;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using Template;
+using DissolvingConcept313;
 using UnityEngine.Video;
 using UnityEngine;
 namespace AreAllSeedsTheSame384

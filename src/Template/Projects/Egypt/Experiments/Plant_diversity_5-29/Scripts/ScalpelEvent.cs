@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using Template;
+using DissolvingConcept313;
 using DG.Tweening;
 using TMPro;
 
