@@ -159,7 +159,7 @@ namespace Template
             string jsonData = JsonUtility.ToJson(userExpirmentsData);
             byte[] bodyRaw = Encoding.UTF8.GetBytes(jsonData);
 
-            UnityWebRequest www = UnityWebRequest.PostWwwForm(domain + (type == TypeAPI.Schools ? "experiments/submit" : type == TypeAPI.Free ? "free-submit" : "paid-submit"), "POST");
+            UnityWebRequest www = UnityWebRequest.PostWwwForm(domain + (type == TypeAPI.Schools ? "experiments/submit" : type == TypeAPI.IndividualFree ? "free-submit" : "paid-submit"), "POST");
             www.uploadHandler = new UploadHandlerRaw(bodyRaw);
             www.downloadHandler = new DownloadHandlerBuffer();
             www.SetRequestHeader("Content-Type", "application/json");
@@ -237,7 +237,7 @@ namespace Template
         }
         public async void RequestInfo(ExperimentJoin experimentJoin, System.Action<ReciveData, string> action)
         {
-            UnityWebRequest www = UnityWebRequest.Get(domain + (type == TypeAPI.Schools ? "experiments/play?classroom_id=" + experimentJoin.classroom_id + "&section_id=" + experimentJoin.section_id : type == TypeAPI.Free ? "play-free?id=" + experimentJoin.id : "play-paid?id=" + experimentJoin.id));
+            UnityWebRequest www = UnityWebRequest.Get(domain + (type == TypeAPI.Schools ? "experiments/play?classroom_id=" + experimentJoin.classroom_id + "&section_id=" + experimentJoin.section_id : type == TypeAPI.IndividualFree ? "play-free?id=" + experimentJoin.id : "play-paid?id=" + experimentJoin.id));
             www.SetRequestHeader("Authorization", (type == TypeAPI.Schools ? "Bearer " : "") + PlayerPrefs.GetString("Token"));
 
             www.SetRequestHeader("deviceModel", SystemInfo.deviceModel);

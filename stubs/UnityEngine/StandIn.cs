@@ -29,6 +29,7 @@ namespace StandIn
             Scene.pending.Clear();
             Coroutines.all.Clear();
             Invokes.all.Clear();
+            MainThreadContext.Clear();
             touching.Clear();
             pressed = null;
             Exceptions.Clear();
@@ -64,6 +65,7 @@ namespace StandIn
             if (pressed != null && Input.GetMouseButton(0)) Send(pressed, "OnMouseDrag");
             foreach (MonoBehaviour b in Scene.Live()) if (b.started) Messages.Call(b, "Update");
             Invokes.Run();
+            MainThreadContext.Run();
             Coroutines.Resume(Coroutines.Phase.Update);
             foreach (Action hook in frameHooks.ToList()) hook();
             foreach (MonoBehaviour b in Scene.Live()) if (b.started) Messages.Call(b, "LateUpdate");
@@ -389,6 +391,7 @@ namespace StandIn
 
         internal static object Invoke(UnityEngine.Object target, MethodInfo m, object[] args)
         {
+            MainThreadContext.Install();
             try
             {
                 object result = m.Invoke(target, args);
