@@ -50,10 +50,12 @@ namespace Template
         public QuestionLocalize[] questions;
     }
 
+#if DUPLICATE_DECLARATIONS // left out: Template.QuizType stands in Assets/Scripts/Template/ConstantsEnums.cs
     public enum QuizType
     {
         ChoseAnswer,
         Drag,
         DragAnswer,
     }
+#endif
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 namespace Template
 {
+#if DUPLICATE_DECLARATIONS // left out: Template.ExpiremntType stands in Assets/Scripts/Template/ConstantsEnums.cs with the members its callers use
     public enum ExpiremntType
     {
         NoInstruction,
@@ -10,6 +11,7 @@ namespace Template
         AutoExp,
         none 
     }
+#endif
     [Serializable]
     public class TryExpirmentData
     {
