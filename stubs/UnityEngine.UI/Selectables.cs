@@ -55,6 +55,8 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable
     {
+        [SerializeField] bool m_IsOn;
+        public bool isOn { get => m_IsOn; set => m_IsOn = value; }
     }
 
     public class Slider : Selectable
@@ -82,6 +84,12 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Selectable
     {
+        [SerializeField] float m_Value;
+        [SerializeField] float m_Size = 0.2f;
+        /// <summary>The scroll position, 0..1.</summary>
+        public float value { get => m_Value; set => m_Value = Mathf.Clamp01(value); }
+        /// <summary>The handle's share of the bar, 0..1.</summary>
+        public float size { get => m_Size; set => m_Size = Mathf.Clamp01(value); }
     }
 
     public class ScrollRect : MonoBehaviour
