@@ -84,10 +84,10 @@ namespace TMPro
         [SerializeField] SelectionEvent m_OnSelect = new SelectionEvent();
         int caret, anchor, stringCaret, stringAnchor;
 
-        public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-        public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
-        public SelectionEvent onSelect { get => m_OnSelect; set => m_OnSelect = value; }
-        public TMP_Text textComponent { get => m_TextComponent; set => m_TextComponent = value; }
+        public OnChangeEvent onValueChanged => m_OnValueChanged;
+        public SubmitEvent onEndEdit => m_OnEndEdit;
+        public SelectionEvent onSelect => m_OnSelect;
+        public TMP_Text textComponent => m_TextComponent;
         public bool readOnly { get => m_ReadOnly; set => m_ReadOnly = value; }
 
         /// <summary>Shown in the text component; fires onValueChanged when it changes.</summary>
@@ -132,7 +132,7 @@ namespace TMPro
         [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
         internal bool expanded;
 
-        public DropdownEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public DropdownEvent onValueChanged => m_OnValueChanged;
         public List<OptionData> options => m_Options;
         public TMP_Text captionText => m_CaptionText;
         /// <summary>Kept within the options; fires onValueChanged when it changes.</summary>

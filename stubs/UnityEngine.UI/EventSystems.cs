@@ -14,9 +14,9 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         /// <summary>Where the pointer is, in screen pixels.</summary>
-        public Vector2 position { get; set; }
+        public Vector2 position { get; internal set; }
         /// <summary>The object being dragged (the one that got the begin-drag), or null.</summary>
-        public GameObject pointerDrag { get; set; }
+        public GameObject pointerDrag { get; internal set; }
     }
 
     public interface IEventSystemHandler { }
@@ -43,7 +43,7 @@ namespace UnityEngine.EventSystems
         }
 
         [SerializeField] List<Entry> m_Delegates = new List<Entry>();
-        public List<Entry> triggers { get => m_Delegates; set => m_Delegates = value; }
+        public List<Entry> triggers => m_Delegates;
 
         void Execute(EventTriggerType id, BaseEventData eventData)
         {

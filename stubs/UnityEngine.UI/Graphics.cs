@@ -1,9 +1,6 @@
 // Stand-in for Unity UI's graphics (UnityEngine.UI.Graphic, Image, RawImage, Text) and the canvas parts in
 // UnityEngine (Canvas, CanvasGroup, RectTransformUtility). Not Unity: nothing is drawn; each keeps its state
 // (colour, sprite, fill, text, alpha) for the scripts, the start and the tests to read.
-using System.Linq;
-using UnityEngine.Events;
-
 namespace UnityEngine.UI
 {
     /// <summary>Base of the UI graphics: a colour and a material, plain state.</summary>
@@ -13,7 +10,6 @@ namespace UnityEngine.UI
         [SerializeField] protected Material m_Material;
         public virtual Color color { get => m_Color; set => m_Color = value; }
         public virtual Material material { get => m_Material; set => m_Material = value; }
-        public RectTransform rectTransform => transform as RectTransform;
     }
 
     public abstract class MaskableGraphic : Graphic
@@ -31,8 +27,6 @@ namespace UnityEngine.UI
 
     public class RawImage : MaskableGraphic
     {
-        [SerializeField] Texture m_Texture;
-        public Texture texture { get => m_Texture; set => m_Texture = value; }
     }
 
     public class Text : MaskableGraphic

@@ -1,6 +1,6 @@
 // Stand-in for Unity UI's controls (UnityEngine.UI.Selectable, Button, Toggle, Slider, Scrollbar, ScrollRect,
 // InputField, Dropdown). Not Unity: nothing is drawn; each keeps its state and fires its events as Unity does
-// (a value set through its property fires onValueChanged only when it changes; SetValueWithoutNotify does not).
+// (a value set through its property fires onValueChanged only when it changes).
 // Clicks, drags and typing come from StandIn.Host (HostPointer.cs).
 using System;
 using System.Collections.Generic;
@@ -16,7 +16,7 @@ namespace UnityEngine.UI
         public Color highlightedColor { get; set; }
         public Color selectedColor { get; set; }
         public Color disabledColor { get; set; }
-        public static ColorBlock defaultColorBlock => new ColorBlock
+        internal static ColorBlock defaultColorBlock => new ColorBlock
         {
             normalColor = Color.white,
             highlightedColor = new Color(0.96f, 0.96f, 0.96f, 1f),
@@ -34,7 +34,7 @@ namespace UnityEngine.UI
         public bool interactable { get => m_Interactable; set => m_Interactable = value; }
         public ColorBlock colors { get => m_Colors; set => m_Colors = value; }
         /// <summary>The target graphic as an Image (the control's own Image when none was wired).</summary>
-        public Image image { get => (m_TargetGraphic != null ? m_TargetGraphic : GetComponent<Image>()) as Image; set => m_TargetGraphic = value; }
+        public Image image => (m_TargetGraphic != null ? m_TargetGraphic : GetComponent<Image>()) as Image;
         /// <summary>Whether a person can use it now: interactable, enabled and on an active object.</summary>
         internal bool IsInteractable() => m_Interactable && isActiveAndEnabled;
     }
@@ -43,7 +43,7 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-        public ButtonClickedEvent onClick { get => m_OnClick; set => m_OnClick = value; }
+        public ButtonClickedEvent onClick => m_OnClick;
 
         /// <summary>A click fires onClick when the button is interactable and active.</summary>
         public void OnPointerClick(PointerEventData eventData)
@@ -66,12 +66,11 @@ namespace UnityEngine.UI
         [SerializeField] float m_MaxValue = 1f;
         [SerializeField] float m_Value;
         [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
-        public SliderEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public SliderEvent onValueChanged => m_OnValueChanged;
         public float minValue { get => m_MinValue; set { m_MinValue = value; Set(m_Value, true); } }
         public float maxValue { get => m_MaxValue; set { m_MaxValue = value; Set(m_Value, true); } }
         /// <summary>Clamped to min..max; fires onValueChanged when it changes.</summary>
         public float value { get => m_Value; set => Set(value, true); }
-        public void SetValueWithoutNotify(float input) => Set(input, false);
 
         void Set(float input, bool notify)
         {
@@ -95,7 +94,7 @@ namespace UnityEngine.UI
     public class ScrollRect : MonoBehaviour
     {
         [SerializeField] RectTransform m_Content;
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        public RectTransform content => m_Content;
     }
 
     /// <summary>The legacy text field: text, events and read-only state; typing comes from StandIn.Host.Type.</summary>
@@ -108,8 +107,8 @@ namespace UnityEngine.UI
         [SerializeField] bool m_ReadOnly;
         [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
         [SerializeField] EndEditEvent m_OnEndEdit = new EndEditEvent();
-        public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-        public EndEditEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
+        public OnChangeEvent onValueChanged => m_OnValueChanged;
+        public EndEditEvent onEndEdit => m_OnEndEdit;
         public bool readOnly { get => m_ReadOnly; set => m_ReadOnly = value; }
         /// <summary>Shown in the text component; fires onValueChanged when it changes.</summary>
         public string text
@@ -133,7 +132,6 @@ namespace UnityEngine.UI
         public class OptionData
         {
             [SerializeField] string m_Text;
-            public OptionData() { }
             public OptionData(string text) { m_Text = text; }
             public string text { get => m_Text; set => m_Text = value; }
         }
@@ -143,7 +141,7 @@ namespace UnityEngine.UI
         [SerializeField] List<OptionData> m_Options = new List<OptionData>();
         [SerializeField] int m_Value;
         [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
-        public DropdownEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public DropdownEvent onValueChanged => m_OnValueChanged;
         /// <summary>Kept within the options; fires onValueChanged when it changes.</summary>
         public int value { get => m_Value; set => Set(value, true); }
 
