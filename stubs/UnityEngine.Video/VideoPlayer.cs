@@ -1,7 +1,7 @@
 // Stand-in for Unity's video module (UnityEngine.Video: VideoPlayer, VideoClip). No pictures or sound are
 // decoded: a player keeps its clip or url, prepares, plays, pauses and stops, and its time advances with the
-// host's clock while it plays, stopping at the clip's end. A url is never loaded here (no network, no decoder):
-// a player with only a url never becomes prepared.
+// host's clock while it plays, stopping at the clip's end. The last source set (clip or url) is played; a url is
+// never loaded here (no network, no decoder): a player playing a url never becomes prepared.
 using System.Linq;
 using StandIn;
 
@@ -21,7 +21,7 @@ namespace UnityEngine.Video
         VideoClip videoClip;
         string videoUrl;
         double position;
-        bool playing, preparing, prepared, awoken;
+        bool fromUrl, playing, preparing, prepared, awoken;
 
         static VideoPlayer()
         {
@@ -31,18 +31,19 @@ namespace UnityEngine.Video
         public VideoClip clip
         {
             get => videoClip;
-            set { videoClip = value; Load(); }
+            set { videoClip = value; fromUrl = false; Load(); }
         }
         public string url
         {
             get => videoUrl;
-            set { videoUrl = value; Load(); }
+            set { videoUrl = value; fromUrl = true; Load(); }
         }
         public bool playOnAwake { get; set; } = true;
         public RenderTexture targetTexture { get; set; }
         public bool isPlaying => playing && prepared;
         /// <summary>Only a clip can be sought here: a url is never loaded.</summary>
-        public bool canSetTime => videoClip != null;
+        public bool canSetTime => playsClip;
+        bool playsClip => !fromUrl && videoClip != null;
         public double length => prepared ? videoClip.length : 0;
         public double time
         {
@@ -88,7 +89,7 @@ namespace UnityEngine.Video
                     if (player.playOnAwake) player.Play();
                 }
                 if (player.isPlaying) player.Advance(Time.unscaledDeltaTime);
-                else if (player.preparing && player.videoClip != null)
+                else if (player.preparing && player.playsClip)
                 {
                     player.preparing = false;
                     player.prepared = true;
