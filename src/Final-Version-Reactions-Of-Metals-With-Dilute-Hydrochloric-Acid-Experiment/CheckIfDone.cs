@@ -185,7 +185,7 @@ namespace ReactionOfMetalsWithDiluteHydrochloricAcid
             {
                 foreach (var drop in dropZones)
                 {
-                    Destroy(drop.currentGameobject.GetComponent<DraggableCard>());
+                    Destroy(drop.currentGameobject.GetComponent<Quiz.DraggableCard>());
                 }
                 correctAnswerText.SetActive(true);
             }

@@ -158,7 +158,7 @@ namespace Metals_and_nonmetals
                 correctAnswerText.SetActive(true);
                 foreach (var item in dropZones)
                 {
-                    foreach (var itemData in item.GetComponentsInChildren<DraggableCard>())
+                    foreach (var itemData in item.GetComponentsInChildren<Quiz.DraggableCard>())
                             Destroy(itemData);
                 }
                 ListInstructionsManager.instance.SetComplete();

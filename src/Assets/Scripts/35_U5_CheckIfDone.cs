@@ -166,7 +166,7 @@ namespace the_effect_of_force_on_bodies
                 correctAnswerText.SetActive(true);
                 foreach (var item in dropZones)
                 {
-                    foreach (var item1 in item.GetComponentsInChildren<DraggableCard>())
+                    foreach (var item1 in item.GetComponentsInChildren<Quiz.DraggableCard>())
                     {
                         Destroy(item1);
                     }

@@ -146,7 +146,7 @@ namespace ChemicalSedimentaryRocksdoIKnowAboutPine244 {
                 correctAnswerText.SetActive(true);
                 foreach (var drop in dropZones)
                 {
-                    foreach (var item in drop.GetComponentsInChildren<DraggableCard>())
+                    foreach (var item in drop.GetComponentsInChildren<Quiz.DraggableCard>())
                     {
                         Destroy(item);
                     }

@@ -134,7 +134,7 @@ namespace Iron_Rusting
                 correctAnswerText.SetActive(true);
                 foreach (var zone in dropZones)
                 {
-                    foreach (var c in zone.GetComponentsInChildren<DraggableCard>())
+                    foreach (var c in zone.GetComponentsInChildren<Quiz.DraggableCard>())
                     {
                         Destroy(c);
                     }

@@ -151,7 +151,7 @@ namespace EvaporationOfFreshWaterAndSaltWater282
                 correctAnswerText.SetActive(true);
                 foreach (var item in dropZones)
                 {
-                    var draggables = item.GetComponentsInChildren<DraggableCard>();
+                    var draggables = item.GetComponentsInChildren<Quiz.DraggableCard>();
                     foreach (var item1 in draggables)
                     {
                         Destroy(item1);

@@ -151,9 +151,9 @@ namespace ActivityChain_PAL_03
                 correctAnswerText.SetActive(true);
                 foreach (DropColoumnZone drop in dropZones)
                 {
-                    DraggableCard[] cards = drop.GetComponentsInChildren<DraggableCard>();
+                    Quiz.DraggableCard[] cards = drop.GetComponentsInChildren<Quiz.DraggableCard>();
 
-                    foreach (DraggableCard card in cards)
+                    foreach (Quiz.DraggableCard card in cards)
                     {
 
                         Destroy(card);

@@ -140,7 +140,7 @@ namespace ReactionOfMetalsWithWater
             {
                 foreach (var item in dropZones)
                 {
-                    Destroy(item.currentGameobject.GetComponent<DraggableCard>());
+                    Destroy(item.currentGameobject.GetComponent<Quiz.DraggableCard>());
                 }
                 correctAnswerText.SetActive(true);
             }

@@ -49,11 +49,4 @@ namespace Template
     {
         public QuestionLocalize[] questions;
     }
-
-    public enum QuizType
-    {
-        ChoseAnswer,
-        Drag,
-        DragAnswer,
-    }
 }

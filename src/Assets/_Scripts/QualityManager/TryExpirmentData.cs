@@ -2,14 +2,6 @@ using System;
 using System.Collections.Generic;
 namespace Template
 {
-    public enum ExpiremntType
-    {
-        NoInstruction,
-        Non,
-        WithoutInstruction,
-        AutoExp,
-        none 
-    }
     [Serializable]
     public class TryExpirmentData
     {

@@ -165,7 +165,7 @@ namespace Conductor_and_insulator_materials
                 correctAnswerText.SetActive(true);
                 foreach (var dropZone in dropZones)
                 {
-                    var draggableCards = dropZone.GetComponentsInChildren<DraggableCard>();
+                    var draggableCards = dropZone.GetComponentsInChildren<Quiz.DraggableCard>();
                     foreach (var dragableCard in draggableCards)
                     {
                         Destroy(dragableCard);

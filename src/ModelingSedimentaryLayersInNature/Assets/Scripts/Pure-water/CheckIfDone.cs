@@ -157,7 +157,7 @@ namespace PureWater
                 correctAnswerText.SetActive(true);
                 foreach (var zone in dropZones)
                 {
-                    DraggableCard[] cardItem = zone.GetComponentsInChildren<DraggableCard>();
+                    Quiz.DraggableCard[] cardItem = zone.GetComponentsInChildren<Quiz.DraggableCard>();
 
                     foreach (var item in cardItem)
                     {

@@ -137,7 +137,7 @@ namespace ElementAndCompoundModelingAndCompound392
                 correctAnswerText.SetActive(true);
                 foreach (var item in dropZones)
                 {
-                    foreach (var card in item.GetComponentsInChildren<DraggableCard>())
+                    foreach (var card in item.GetComponentsInChildren<Quiz.DraggableCard>())
                     {
                         Destroy(card);
                     }

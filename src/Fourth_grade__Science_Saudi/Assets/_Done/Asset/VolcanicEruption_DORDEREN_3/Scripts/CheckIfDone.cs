@@ -144,7 +144,7 @@ namespace VolcanicEruption3
                 this.correctAnswerText.SetActive(true);
                 foreach (var item in dropZones)
                 {
-                    DraggableCard[] cards = item.GetComponentsInChildren<DraggableCard>();
+                    Quiz.DraggableCard[] cards = item.GetComponentsInChildren<Quiz.DraggableCard>();
                     foreach (var card in cards)
                     {
                         Destroy(card);
