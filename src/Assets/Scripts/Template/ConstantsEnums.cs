@@ -90,7 +90,8 @@ namespace Template
     {
         Bellalia,
         UAE,
-        Itch
+        Itch,
+        DrametecPlus
     }
 
     public enum QuizType
