@@ -2,6 +2,16 @@ using System;
 using System.Collections.Generic;
 namespace Template
 {
+#if DUPLICATE_DECLARATIONS // left out: Template.ExpiremntType stands in Assets/Scripts/Template/ConstantsEnums.cs with the members its callers use
+    public enum ExpiremntType
+    {
+        NoInstruction,
+        Non,
+        WithoutInstruction,
+        AutoExp,
+        none 
+    }
+#endif
     [Serializable]
     public class TryExpirmentData
     {
