@@ -12,7 +12,7 @@ namespace Quiz
     {
         public string colName;
         public GameObject currentGameobject;
-        public UnityEvent OnPointerUpEvent;
+        public UnityEvent OnPointerUpEvent = new UnityEvent();
 
         public void OnDrop(PointerEventData eventData)
         {

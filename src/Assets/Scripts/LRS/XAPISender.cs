@@ -14,6 +14,7 @@ namespace Template
     public class XAPISender : MonoBehaviour
     {
         public static XAPISender instance;
+        public const string completedVerb = XAPIConstants.CompletestepVerbKey;
 
         private void Awake()
         {

@@ -1,0 +1,117 @@
+using Quiz;
+using StandIn;
+using Template;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>Jobs through the Template classes written from their callers: card columns, the microscope's blur,
+    /// the camera's views, step sequencing and the xAPI statements handed to the hosting page.</summary>
+    public class TemplateClassesTests : SceneTest
+    {
+        /// <summary>The instructions as a scene has them: one language, the given steps, the first one current.</summary>
+        static ListInstructionsManager Instructions(params InstructionElement[] steps)
+        {
+            Make<SettingsManager>("Settings").gameObject.SetActive(true);
+            ListInstructionsManager list = Make<ListInstructionsManager>("Instructions");
+            list.instructionsLanguages = new[] { new LanguageElments { instructions = steps } };
+            Set(list, "arText", Make<Text>("ArText").gameObject.AddComponent<AutoLocalization.ArabicText>());
+            Set(list, "enText", Make<Text>("EnText"));
+            Set(list, "arTextTMP", Make<TextMeshProUGUI>("ArTextTMP"));
+            Set(list, "enTextTMP", Make<TextMeshProUGUI>("EnTextTMP"));
+            list.playInstruction = new UnityEvent();
+            list.gameObject.SetActive(true);
+            list.currentIndex = 0;
+            return list;
+        }
+
+        static Camera MainCamera()
+        {
+            Camera cam = Make<Camera>("Main Camera");
+            FPSManager fps = Make<FPSManager>("FPS");
+            fps.mainCamera = cam;
+            fps.fpsCamera = new GameObject("FPS Camera");
+            fps.mainSceneCamera = new[] { cam.gameObject };
+            fps.mainSceneIcons = new Sprite[1];
+            fps.cameraImg = Make<Image>("CameraIcon");
+            fps.gameObject.SetActive(true);
+            return cam;
+        }
+
+        static DropColoumnZone Column(string name, Transform parent)
+        {
+            DropColoumnZone zone = Make<DropColoumnZone>(name, parent);
+            zone.colName = name;
+            zone.gameObject.SetActive(true);
+            return zone;
+        }
+
+        static GameObject Card(string name, string column, Transform deck, Canvas canvas)
+        {
+            Quiz.DraggableCard card = Make<Quiz.DraggableCard>(name, deck);
+            card.gameObject.AddComponent<CanvasGroup>();
+            card.gameObject.AddComponent<DraggedCardData>().correctColName = column;
+            Set(card, "canvas", canvas);
+            card.gameObject.SetActive(true);
+            return card.gameObject;
+        }
+
+        [Fact]
+        public void CardsSortedIntoColumnsAreGradedWithTries()
+        {
+            MainCamera();
+            Instructions(new InstructionElement { isQuiz = true });
+            Canvas canvas = Make<Canvas>("QuizPanel");
+            canvas.gameObject.SetActive(true);
+            Transform panel = new GameObject("Panel").transform;
+            panel.SetParent(canvas.transform, false);
+            DropColoumnZone deck = Column("Deck", panel);
+            DropColoumnZone metals = Column("Metals", panel);
+            DropColoumnZone nonMetals = Column("NonMetals", panel);
+            GameObject iron = Card("Iron", "Metals", deck.transform, canvas);
+            GameObject sulfur = Card("Sulfur", "NonMetals", deck.transform, canvas);
+
+            ColumnCardsManager columns = Make<ColumnCardsManager>("Columns");
+            Set(columns, "colElements", new[] { new ColumnElements { dropZone = metals }, new ColumnElements { dropZone = nonMetals } });
+            columns.gameObject.SetActive(true);
+            var check = Make<ReactionOfMetalsWithWater.CheckIfDone>("Check");
+            check.button = Make<Button>("CheckButton");
+            check.button.gameObject.SetActive(true);
+            check.isCorrectEvents = new UnityEvent();
+            TextMeshProUGUI triesLeft = Make<TextMeshProUGUI>("TriesLeft");
+            triesLeft.gameObject.SetActive(true);
+            GameObject wellDone = new GameObject("WellDone");
+            wellDone.SetActive(false);
+            Set(check, "dropZones", new[] { metals, nonMetals });
+            Set(check, "dragZones", new[] { deck });
+            Set(check, "columnCards", columns);
+            Set(check, "leftTrysText", triesLeft);
+            Set(check, "correctAnswerText", wellDone);
+            Set(check, "theCorrectAnswerText", new GameObject("Answer"));
+            Set(check, "active", new GameObject[0]);
+            Set(check, "inactive", new GameObject[0]);
+            check.gameObject.SetActive(true);
+            Host.Frame();
+            Assert.Equal("2", triesLeft.text);
+
+            // Both cards in the metals column: the non-metals column is empty, so not all are sorted yet.
+            Host.Drag(iron, Vector2.zero, new Vector2(100, 0), metals.gameObject);
+            Host.Drag(sulfur, Vector2.zero, new Vector2(100, 0), metals.gameObject);
+            Assert.Equal(metals.transform, iron.transform.parent);
+            Host.Click(check.button);
+            Assert.Equal("1", triesLeft.text);
+            Assert.False(wellDone.activeSelf);
+
+            Host.Drag(sulfur, new Vector2(100, 0), new Vector2(200, 0), nonMetals.gameObject);
+            Host.Click(check.button);
+            Assert.True(wellDone.activeSelf);
+            Assert.False(triesLeft.gameObject.activeSelf);
+            Assert.True(ListInstructionsManager.instance.Completed);
+            Assert.Empty(Host.Exceptions);
+        }
+    }
+}
