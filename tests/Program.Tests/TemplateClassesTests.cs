@@ -113,5 +113,47 @@ namespace Program.Tests
             Assert.True(ListInstructionsManager.instance.Completed);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void SlideSeenThroughTheScopeIsBlurredUntilTheStageIsFocused()
+        {
+            MovemnetObjects.MoveObject stage = Make<MovemnetObjects.MoveObject>("Stage");
+            stage.moveType = MovemnetObjects.MoveObject.MoveType.MoveY;
+            stage.incrementValue = 0.01f;
+            stage.values = new MovemnetObjects.Values { maxY = 0.1f };
+            stage.gameObject.SetActive(true);
+            Button up = Make<Button>("StageUp");
+            up.onClick.AddListener(stage.MoveIncremnet);
+            up.gameObject.SetActive(true);
+
+            Image screen = Make<Image>("MicroscopeScreen");
+            screen.material = new Material(Shader.Find("UI/Blur"));
+            screen.gameObject.SetActive(true);
+            BlurImage blur = Make<BlurImage>("Blur");
+            blur.image = screen;
+            blur.stage = stage.transform;
+            blur.focusHeight = 0.05f;
+            blur.gameObject.SetActive(true);
+            MicroScope.OpenScopeCanvas scope = Make<MicroScope.OpenScopeCanvas>("Eyepiece");
+            scope.gameObject.AddComponent<BoxCollider>();
+            GameObject view = new GameObject("ScopeView");
+            view.SetActive(false);
+            Set(scope, "uiObj", view);
+            Set(scope, "blurObj", new GameObject("BlurPanel"));
+            Set(scope, "blurImage", blur);
+            scope.gameObject.SetActive(true);
+
+            Host.Click(scope.gameObject);
+            Assert.True(view.activeSelf);
+            Assert.Equal(0.5f, screen.material.GetFloat("_Size"), 3);
+
+            Host.Click(up);
+            Host.Click(up);
+            Assert.Equal(0.3f, screen.material.GetFloat("_Size"), 3);
+            for (int i = 0; i < 3; i++) Host.Click(up);
+            Assert.Equal(0f, screen.material.GetFloat("_Size"), 3);
+            Host.Click(up);
+            Assert.Equal(0.1f, screen.material.GetFloat("_Size"), 3);
+        }
     }
 }
