@@ -155,5 +155,36 @@ namespace Program.Tests
             Host.Click(up);
             Assert.Equal(0.1f, screen.material.GetFloat("_Size"), 3);
         }
+
+        [Fact]
+        public void OpeningAndPausingTheExperimentAreHandedToTheHostingPage()
+        {
+            Bridge bridge = Make<Bridge>("Bridge");
+            bridge.gameObject.SetActive(true);
+            Make<XAPISender>("XAPI").gameObject.SetActive(true);
+            UIReferncePanels panels = Make<UIReferncePanels>("Panels");
+            panels.helperPanel = new GameObject("HelperPanel");
+            panels.helperPanelButton = new GameObject("HelperButton");
+            panels.mainLocalPanel = new GameObject("MainLocalPanel");
+            panels.startLaodingPanel = new GameObject("Loading");
+            panels.replayPanel = new GameObject("ReplayPanel");
+            panels.replayPanel.SetActive(false);
+            panels.gameObject.SetActive(true);
+            MainLoacalPanel local = Make<MainLoacalPanel>("LocalPanel");
+            Button pause = Make<Button>("Pause");
+            pause.gameObject.SetActive(true);
+            Set(local, "pauseButton", pause);
+            Set(local, "restartButton", Make<Button>("Restart"));
+            local.gameObject.SetActive(true);
+            Host.Frame();
+            Assert.Single(bridge.statments);
+            Assert.Contains("Experiment opened", bridge.statments[0]);
+
+            Host.Click(pause);
+            Assert.True(panels.replayPanel.activeSelf);
+            Assert.Equal(2, bridge.statments.Count);
+            Assert.Contains("paused Button pressed", bridge.statments[1]);
+            Assert.Contains("http://id.tincanapi.com/verb/paused", bridge.statments[1]);
+        }
     }
 }
