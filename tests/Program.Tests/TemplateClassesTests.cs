@@ -32,7 +32,11 @@ namespace Program.Tests
         static Camera MainCamera()
         {
             Camera cam = Make<Camera>("Main Camera");
+            cam.transform.position = new Vector3(0f, 1f, -5f);
+            cam.gameObject.AddComponent<CameraRotationManger>();
+            cam.gameObject.AddComponent<CameraMovement>().enabled = false;
             FPSManager fps = Make<FPSManager>("FPS");
+            fps.cameraMove = cam.GetComponent<CameraMovement>();
             fps.mainCamera = cam;
             fps.fpsCamera = new GameObject("FPS Camera");
             fps.mainSceneCamera = new[] { cam.gameObject };
@@ -40,6 +44,22 @@ namespace Program.Tests
             fps.cameraImg = Make<Image>("CameraIcon");
             fps.gameObject.SetActive(true);
             return cam;
+        }
+
+        static UIReferncePanels Panels()
+        {
+            UIReferncePanels panels = Make<UIReferncePanels>("Panels");
+            panels.helperPanel = new GameObject("HelperPanel");
+            panels.helperPanelButton = new GameObject("HelperButton");
+            panels.mainLocalPanel = new GameObject("MainLocalPanel");
+            panels.startLaodingPanel = new GameObject("Loading");
+            panels.maskImg = new GameObject("Mask");
+            panels.replayPanel = new GameObject("ReplayPanel");
+            panels.replayPanel.SetActive(false);
+            panels.safetyPanel = new GameObject("SafetyPanel");
+            panels.safetyPanel.SetActive(false);
+            panels.gameObject.SetActive(true);
+            return panels;
         }
 
         static DropColoumnZone Column(string name, Transform parent)
@@ -162,14 +182,7 @@ namespace Program.Tests
             Bridge bridge = Make<Bridge>("Bridge");
             bridge.gameObject.SetActive(true);
             Make<XAPISender>("XAPI").gameObject.SetActive(true);
-            UIReferncePanels panels = Make<UIReferncePanels>("Panels");
-            panels.helperPanel = new GameObject("HelperPanel");
-            panels.helperPanelButton = new GameObject("HelperButton");
-            panels.mainLocalPanel = new GameObject("MainLocalPanel");
-            panels.startLaodingPanel = new GameObject("Loading");
-            panels.replayPanel = new GameObject("ReplayPanel");
-            panels.replayPanel.SetActive(false);
-            panels.gameObject.SetActive(true);
+            UIReferncePanels panels = Panels();
             MainLoacalPanel local = Make<MainLoacalPanel>("LocalPanel");
             Button pause = Make<Button>("Pause");
             pause.gameObject.SetActive(true);
@@ -185,6 +198,38 @@ namespace Program.Tests
             Assert.Equal(2, bridge.statments.Count);
             Assert.Contains("paused Button pressed", bridge.statments[1]);
             Assert.Contains("http://id.tincanapi.com/verb/paused", bridge.statments[1]);
+        }
+
+        [Fact]
+        public void SafetyButtonTakesTheCameraToItsViewUnlessTheCameraIsRotating()
+        {
+            Camera cam = MainCamera();
+            Transform safetyView = new GameObject("SafetyView").transform;
+            safetyView.position = new Vector3(2f, 1f, 0f);
+            CameraMovement move = cam.GetComponent<CameraMovement>();
+            move.views = new[] { safetyView };
+            UIReferncePanels panels = Panels();
+            ZoomControl zoom = Make<ZoomControl>("Zoom");
+            zoom.magnifyingGlass = new GameObject("MagnifyingGlass");
+            zoom.magnifyingGlassImg = Make<Image>("MagnifyingIcon");
+            zoom.gameObject.SetActive(true);
+            Button safety = Make<Button>("Safety");
+            safety.gameObject.AddComponent<SafetyToolsButton>();
+            safety.gameObject.SetActive(true);
+            Host.Frame();
+
+            FPSManager.instance.ActiveMoveCamera(true);
+            Host.Click(safety);
+            Host.Seconds(1.1f);
+            Assert.False(panels.safetyPanel.activeSelf);
+            Assert.True(move.IsMainView());
+
+            FPSManager.instance.ActiveMoveCamera(false);
+            Host.Click(safety);
+            Host.Seconds(1.1f);
+            Assert.True(panels.safetyPanel.activeSelf);
+            Near(safetyView.position, cam.transform.position);
+            Assert.False(move.IsMainView());
         }
     }
 }
