@@ -198,6 +198,18 @@ namespace Program.Tests
             Assert.Equal(2, bridge.statments.Count);
             Assert.Contains("paused Button pressed", bridge.statments[1]);
             Assert.Contains("http://id.tincanapi.com/verb/paused", bridge.statments[1]);
+
+            // The page pauses the experiment: its clock stands still until the page resumes it.
+            local.pause = false;
+            Timer1 timer = Make<Timer1>("Timer");
+            timer.gameObject.SetActive(true);
+            Host.Seconds(1f);
+            bridge.PauseFromWeb(1);
+            Host.Seconds(2f);
+            Assert.InRange(timer.currentTime, 0.9f, 1.1f);
+            bridge.PauseFromWeb(0);
+            Host.Seconds(1f);
+            Assert.InRange(timer.currentTime, 1.9f, 2.1f);
         }
 
         [Fact]
@@ -230,6 +242,40 @@ namespace Program.Tests
             Assert.True(panels.safetyPanel.activeSelf);
             Near(safetyView.position, cam.transform.position);
             Assert.False(move.IsMainView());
+        }
+
+        [Fact]
+        public void RightActionCompletesTheStepAndTheLastStepOpensTheEndPanel()
+        {
+            ListInstructionsManager list = Instructions(new InstructionElement());
+            Make<Bridge>("Bridge").gameObject.SetActive(true);
+            MainLoacalPanel local = Make<MainLoacalPanel>("LocalPanel");
+            Set(local, "pauseButton", Make<Button>("Pause"));
+            Set(local, "restartButton", Make<Button>("Restart"));
+            local.gameObject.SetActive(true);
+            Make<Timer1>("Timer").gameObject.SetActive(true);
+            UIReferncePanels panels = Panels();
+            var ui = new UIObjectElemnet[7];
+            for (int i = 0; i < ui.Length; i++) ui[i] = new UIObjectElemnet { obj = new GameObject("Panel" + i) };
+            ui[6].obj.SetActive(false);
+            panels.languageUIElemnets = new[] { new LanguageUIElemnets { uIObjectElemnets = ui } };
+            ListExperimentObjects tools = Make<ListExperimentObjects>("Tools");
+            tools.elements = new GameObject[0];
+            tools.gameObject.SetActive(true);
+            var order = Make<Net2.StepsOrderManager>("StepsOrder");
+            order.steps = new[] { new Net2.StepOrderElement { eventStepType = EventStepType.f12, activeObjects = new GameObject[0], InActiveObjects = new GameObject[0], interActiveObjects = new GameObject[0] } };
+            order.gameObject.SetActive(true);
+            Host.Frame();
+
+            Net2.StepsOrderManager.instance.SetStepCompleted(EventStepType.f3);
+            Host.Frame();
+            Assert.False(list.Completed);
+            Assert.False(ui[6].obj.activeSelf);
+
+            Net2.StepsOrderManager.instance.SetStepCompleted(EventStepType.f12);
+            Host.Frame();
+            Assert.True(list.Completed);
+            Assert.True(ui[6].obj.activeSelf);
         }
     }
 }
