@@ -1,6 +1,5 @@
 using AutoLocalization;
 using DG.Tweening;
-using game;
 using Quiz;
 using System.Security.Permissions;
 using TMPro;

@@ -1,4 +1,3 @@
-using game;
 using TMPro;
 using UnityEngine;
 
