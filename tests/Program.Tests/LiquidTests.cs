@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using Liquid;
+using ReactionOfMetalsWithWater;
 using StandIn;
+using Template;
 using TheStrengthOfAcidsAndBases219;
 using UnityEngine;
 using Xunit;
@@ -16,6 +19,78 @@ namespace Program.Tests
             liquid.fillAmountPercent = fill;
             liquid.LiquidColor = color;
             return liquid;
+        }
+
+        static float Shown(LiquidContainer liquid) => liquid.GetComponent<Renderer>().material.GetFloat("_FillAmount");
+
+        [Fact]
+        public void PipetteDippedInTheBeakerFillsOverTheFrames()
+        {
+            LiquidContainer beaker = Liquid("50beaker", 0.5f, Color.white);
+            var beakerCollider = beaker.gameObject.AddComponent<BoxCollider>();
+            LiquidContainer pipette = Liquid("Pipette", 0f, Color.white);
+            var pipetteCollider = pipette.gameObject.AddComponent<BoxCollider>();
+            pipette.gameObject.AddComponent<DragGameObject>().blockDrag = true;
+            IsFilled isFilled = pipette.gameObject.AddComponent<IsFilled>();
+            isFilled.fillSpeed = 0.1f;
+            var drops = new GameObject("Drops");
+            drops.AddComponent<AudioSource>();
+            Set(isFilled, "ps", drops.AddComponent<ParticleSystem>());
+            beaker.gameObject.SetActive(true);
+            pipette.gameObject.SetActive(true);
+            Host.Frame();
+
+            Host.TriggerEnter(pipetteCollider, beakerCollider);
+            Host.Seconds(1f);
+            Assert.InRange(Shown(pipette), 0.08f, 0.12f);
+            Assert.Equal(0.48f, Shown(beaker), 3);
+            Host.Seconds(3f);
+            Assert.InRange(Shown(pipette), 0.345f, 0.35f);
+            Assert.True(isFilled.isFilled);
+            Assert.False(pipette.GetComponent<DragGameObject>().blockDrag);
+        }
+
+        [Fact]
+        public void SaltFromTheSpoonRaisesAndColoursTheBeakersLiquid()
+        {
+            LiquidContainer water = Liquid("Water", 0.2f, Color.white);
+            water.gameObject.AddComponent<ColoringLiquid>();
+            LiquidManager manager = water.gameObject.AddComponent<LiquidManager>();
+            EmptyDryItem beaker = Make<EmptyDryItem>("Beaker");
+            var beakerCollider = beaker.gameObject.AddComponent<BoxCollider>();
+            beaker.rules = new[] { new Template.Rules { mixColor = Color.blue, durationChangeColor = 2f } };
+            beaker.materialsInside = new List<MaterialsSolution.MaterialType>();
+            beaker.activeFillObject = new GameObject[0];
+            beaker.inActiveFillObject = new GameObject[0];
+            beaker.fillSolotion = new GameObject("Solution").AddComponent<SkinnedMeshRenderer>();
+            beaker.fillSolotion.material = new Material(Shader.Find("Standard"));
+            beaker.fillammount = 0.4f;
+            beaker.useLiquid = true;
+            beaker.liquidManager = manager;
+            var jar = new GameObject("SaltJar").AddComponent<BoxCollider>();
+            FillDryItems spoon = Make<FillDryItems>("Spoon");
+            var spoonCollider = spoon.gameObject.AddComponent<BoxCollider>();
+            var salt = new GameObject("SaltOnSpoon");
+            salt.SetActive(false);
+            spoon.fillNames = new[] { "SaltJar" };
+            spoon.emptyNames = new[] { "Beaker" };
+            spoon.activeFillObject = new[] { salt };
+            spoon.inActiveFillObject = new GameObject[0];
+            water.gameObject.SetActive(true);
+            beaker.gameObject.SetActive(true);
+            spoon.gameObject.SetActive(true);
+            Host.Frame();
+
+            Host.MouseDown(spoon.gameObject);
+            Host.TriggerEnter(spoonCollider, jar);
+            Assert.True(salt.activeSelf);
+            Host.TriggerEnter(spoonCollider, beakerCollider);
+            Assert.False(salt.activeSelf);
+            Host.Seconds(1f);
+            Assert.InRange(Shown(water), 0.28f, 0.32f);
+            Host.Seconds(1.5f);
+            Assert.Equal(0.4f, Shown(water), 3);
+            Assert.Equal(Color.blue, water.GetComponent<Renderer>().material.color);
         }
 
         [Fact]
