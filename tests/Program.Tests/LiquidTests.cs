@@ -48,6 +48,7 @@ namespace Program.Tests
             Assert.InRange(Shown(pipette), 0.345f, 0.35f);
             Assert.True(isFilled.isFilled);
             Assert.False(pipette.GetComponent<DragGameObject>().blockDrag);
+            Assert.Empty(Host.Exceptions);
         }
 
         [Fact]
@@ -91,6 +92,7 @@ namespace Program.Tests
             Host.Seconds(1.5f);
             Assert.Equal(0.4f, Shown(water), 3);
             Assert.Equal(Color.blue, water.GetComponent<Renderer>().material.color);
+            Assert.Empty(Host.Exceptions);
         }
 
         [Fact]
