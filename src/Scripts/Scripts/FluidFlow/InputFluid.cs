@@ -1,4 +1,5 @@
 using UnityEngine;
+using Template;
 using UnityEngine.UI;
 
 namespace FluidFlow
