@@ -46,11 +46,13 @@ namespace Template
             if (!isChanging)
                 return;
             elapsed += Time.deltaTime;
-            objectRenderer.material.color = Color.Lerp(fromColor, toColor, duration > 0f ? elapsed / duration : 1f);
             if (elapsed >= duration)
             {
+                objectRenderer.material.color = toColor;
                 isChanging = false;
+                return;
             }
+            objectRenderer.material.color = Color.Lerp(fromColor, toColor, elapsed / duration);
         }
     }
 }

@@ -50,11 +50,13 @@ namespace Liquid
             if (!isColoring)
                 return;
             elapsed += Time.deltaTime;
-            liquidContainer.LiquidColor = Color.Lerp(fromColor, toColor, elapsed / time);
             if (elapsed >= time)
             {
+                liquidContainer.LiquidColor = toColor;
                 isColoring = false;
+                return;
             }
+            liquidContainer.LiquidColor = Color.Lerp(fromColor, toColor, elapsed / time);
         }
     }
 }
