@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using SpoonCollector;
 using CalculateWeight;
+using Weight = CalculateWeight.Weight;
 
 namespace PrepareFireExtinguisherModel6
 {

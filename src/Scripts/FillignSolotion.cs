@@ -44,6 +44,11 @@ namespace Template
             shouldDecrease = false;
             fullAmmountFill = ammount;
         }
+        public void Decrease()
+        {
+            shouldIncrease = false;
+            shouldDecrease = true;
+        }
         public void Decrease(float ammount)
         {
             shouldIncrease = false;

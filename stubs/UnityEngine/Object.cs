@@ -89,7 +89,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool keptOnLoad;
-        bool active = true;
+        bool isActive = true;
         Transform transformComponent;
 
         public GameObject() : this("New Game Object") { }
@@ -104,7 +104,7 @@ namespace UnityEngine
         }
         internal GameObject(string name, bool bare) { this.name = name; }
 
-        internal void SetActiveSilently(bool value) => active = value;
+        internal void SetActiveSilently(bool value) => isActive = value;
         internal void Attach(Component c) { c.owner = this; components.Add(c); if (c is Transform t) transformComponent = t; }
 
         public Transform transform => transformComponent;
@@ -112,15 +112,17 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool isStatic { get; set; }
-        public bool activeSelf => active;
-        public bool activeInHierarchy => active && (transformComponent.parent == null || transformComponent.parent.gameObject.activeInHierarchy);
+        public bool activeSelf => isActive;
+        /// <summary>Unity's old name: reads activeSelf, sets through SetActive.</summary>
+        public bool active { get => isActive; set => SetActive(value); }
+        public bool activeInHierarchy => isActive && (transformComponent.parent == null || transformComponent.parent.gameObject.activeInHierarchy);
         public SceneManagement.Scene scene => SceneManagement.SceneManager.GetActiveScene();
 
         public void SetActive(bool value)
         {
-            if (active == value) return;
+            if (isActive == value) return;
             bool was = activeInHierarchy;
-            active = value;
+            isActive = value;
             if (was != activeInHierarchy) StandIn.Scene.ActivationChanged(this, activeInHierarchy);
         }
         public bool CompareTag(string t) => tag == t;

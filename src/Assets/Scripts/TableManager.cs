@@ -44,7 +44,7 @@ namespace Refraction
 
         public void FillTable(string value)
         {
-            if (columnIndex > tableReference.rows[rowIndex].column.Length - 1)
+            if (columnIndex > tableReference.rows[rowIndex].col.Length - 1)
             {
                 columnIndex = 0;
                 rowIndex++;
@@ -54,7 +54,7 @@ namespace Refraction
                 tableIsFill = true;
                 return;
             }
-            tableReference.rows[rowIndex].column[columnIndex].text = value;
+            tableReference.rows[rowIndex].col[columnIndex].text = value;
             columnIndex++;
         }
         public void FillTable(int row, int column, string value)

@@ -36,7 +36,7 @@ namespace Study_the_effect
 
         public void EndTimer()
         {
-            MessageRobot.instance.ShowTextMessageWithShareDB("NotifyCanGoNext", isQueue: false, 4f);
+            MessageRobot.instance.ShowTextMessageWithShareDB("NotifyCanGoNext", false, 4f);
             ListInstructionsManager.instance.SetComplete();
         }
 
@@ -80,7 +80,7 @@ namespace Study_the_effect
             {
                 return count == tubes.Length;
             });
-            MessageRobot.instance.ShowTextMessageWithShareDB("NotifyCanGoNext", isQueue: false, 4f);
+            MessageRobot.instance.ShowTextMessageWithShareDB("NotifyCanGoNext", false, 4f);
             ListInstructionsManager.instance.SetComplete();
             oneShot = true;
         }

@@ -2,6 +2,7 @@ using UnityEngine;
 
 using Template;
 using CalculateWeight;
+using Weight = CalculateWeight.Weight;
 namespace PopcornPressure_DORDEREN_12
 {
 	public class ChangeWeight : MonoBehaviour

@@ -183,7 +183,7 @@ namespace Template
             button.SetActive(true);
             panel.SetActive(false);
         }
-        public void EnDisButtons(bool active,Button btn,bool activebtn)
+        public void EnDisButtons(bool active,Button btn = null,bool activebtn = false)
         {
             magnifyingGlass.interactable = active;
             resetCameraButton.interactable = active;

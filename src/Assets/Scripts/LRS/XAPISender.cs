@@ -14,6 +14,7 @@ namespace Template
     public class XAPISender : MonoBehaviour
     {
         public static XAPISender instance;
+        public const string completedVerb = XAPIConstants.CompletestepVerbKey;
 
         private void Awake()
         {
@@ -25,7 +26,7 @@ namespace Template
             SendLRSEvent("Experiment opened", "http://activitystrea.ms/schema/1.0/open", string.Empty);
         }
 
-        public void SendLRSEvent(string _verb, string _verbKey, string _definition)
+        public void SendLRSEvent(string _verb, string _verbKey = completedVerb, string _definition = "")
         {
             ElmentsStatment elmentsStatment = new ElmentsStatment()
             {

@@ -71,7 +71,7 @@ namespace Template
             }
         }
 
-        public void ShowTextMessageWithShareDB(string textMsg, bool active, float timeRemove)
+        public void ShowTextMessageWithShareDB(string textMsg, bool active = false, float timeRemove = 4f)
         {
             childPanel.SetActive(true);
 

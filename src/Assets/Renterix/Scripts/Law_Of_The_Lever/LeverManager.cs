@@ -40,7 +40,7 @@ namespace LawOfTheLever
             instance = this;
             maxRotate = weightAmount * maxAmount * rotateAmount * gravity;
         }
-        public void RotateAngle(bool isLeft, bool addHook, bool removeWeight, bool removeHook)
+        public void RotateAngle(bool isLeft, bool addHook, bool removeWeight = false, bool removeHook = false)
         {
             if (!removeWeight)
             {

@@ -5,6 +5,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Validate;
+using Weight = CalculateWeight.Weight;
 
 namespace ConservationOfMass
 {

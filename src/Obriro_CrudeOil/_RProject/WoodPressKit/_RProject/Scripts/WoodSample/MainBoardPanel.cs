@@ -15,7 +15,7 @@ namespace How_do_I_determine_the_density_of_some_objects
                 Template.UIReferences.instance.switchersButton.SetActive(false);
                 mainBoardPanel.settingButton.gameObject.SetActive(true);
             }
-            if (Template.SettingsManager.instance.ExpType == Template.SettingsManager.ExpirmentType.WithSimulation)
+            if (Template.SettingsManager.instance.ExpType == Template.SettingsManager.ExpirmentType.WithInstructions)
             {
                 StartCoroutine(ActiveSettingButtonAfter());
             }

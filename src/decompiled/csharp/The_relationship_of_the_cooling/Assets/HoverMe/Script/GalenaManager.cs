@@ -26,7 +26,7 @@ public class GalenaManager : MonoBehaviour
     {
         if ((ListInstructionsManager.instance.currentIndex == 8) && (!isShined && !fpsController.active && !FPSManager.instance.cameraMove.isRotateCamera))
         {
-            ZoomControl.instance.ActiveMagnifyingGlass(isClicked: false);
+            ZoomControl.instance.ActiveMagnifyingGlass(false);
             magM.counter++;
             cam.FocusOn(2);
             anim.SetBool("IsMoving", value: true);

@@ -26,7 +26,7 @@ public class MicaManager : MonoBehaviour
     {
         if ((ListInstructionsManager.instance.currentIndex == 8) && (!isShined && !fpsController.active && !FPSManager.instance.cameraMove.isRotateCamera))
         {
-            ZoomControl.instance.ActiveMagnifyingGlass(isClicked: false);
+            ZoomControl.instance.ActiveMagnifyingGlass(false);
             magM.counter++;
             cam.FocusOn(1);
             anim.SetBool("IsMoving", value: true);

@@ -30,7 +30,7 @@ public class QuartzzManager : MonoBehaviour
     {
         if ((ListInstructionsManager.instance.currentIndex == 8) && (!isShined && !fpsController.active && !FPSManager.instance.cameraMove.isRotateCamera))
         {
-            ZoomControl.instance.ActiveMagnifyingGlass(isClicked: false);
+            ZoomControl.instance.ActiveMagnifyingGlass(false);
             counter++;
             cam.FocusOn(0);
             anim.SetBool("IsMoving", value: true);
