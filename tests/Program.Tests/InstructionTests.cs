@@ -40,5 +40,42 @@ namespace Program.Tests
             Assert.True(next.gameObject.activeSelf);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void WithoutInstructionsEachHintRevealsItsStepOnceUntilTheyRunOut()
+        {
+            Lab(new[] { Step("Welcome to the lab", auto: true), Step("Pour the acid"), Step("Heat the beaker"), Step("Weigh the salt"), Step("The end") },
+                "StartEpxText", "Start the experiment");
+            SettingsManager.instance.ExpType = SettingsManager.ExpirmentType.All;
+            ExpirmentDataManager.instance.ExpiremntType = ExpiremntType.WithoutInstruction;
+            ListInstructionsManager.instance.PalyNext();
+            Assert.False(hintObject.activeSelf);
+
+            Host.Click(next);
+            Assert.Equal("Start the experiment", boardText.text);
+            Assert.True(hintObject.activeSelf);
+            Host.Click(hint);
+            Assert.Equal("Pour the acid", boardText.text);
+            Assert.Equal("2", hintCount.text);
+            Host.Click(hint);
+            Assert.Equal("2", hintCount.text);
+
+            Host.Click(prev);
+            Assert.Equal("Welcome to the lab", boardText.text);
+            Assert.False(hintObject.activeSelf);
+            Host.Click(next);
+            Assert.Equal("Start the experiment", boardText.text);
+
+            for (int step = 2; step <= 3; step++)
+            {
+                ListInstructionsManager.instance.SetComplete();
+                Host.Click(next);
+                Host.Click(hint);
+            }
+            Assert.Equal("Weigh the salt", boardText.text);
+            Assert.Equal("0", hintCount.text);
+            Assert.False(hint.interactable);
+            Assert.Empty(Host.Exceptions);
+        }
     }
 }
