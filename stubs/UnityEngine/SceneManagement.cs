@@ -41,6 +41,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(int sceneBuildIndex) => LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single, sceneBuildIndex);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName, mode, 0);
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene("Scene" + sceneBuildIndex, mode, sceneBuildIndex);
         static void LoadScene(string sceneName, LoadSceneMode mode, int index)
         {
             LoadedScenes.Add(sceneName);
