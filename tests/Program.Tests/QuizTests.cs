@@ -1,0 +1,90 @@
+using AutoLocalization;
+using StandIn;
+using System.Collections.Generic;
+using System.Linq;
+using Template;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class QuizTests : LabScene
+    {
+        static AnswerQuestion[] Answers(params string[] texts) => texts.Select(t => new AnswerQuestion { answer = t }).ToArray();
+
+        [Fact]
+        public void TeacherPreQuizOpensOnTheSecondStepAndKeepsTheChosenAndTypedAnswers()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Look at the litmus"), Step("Add the acid"), Step("Write the result"), Step("The end") });
+            Make<EventsManager>("EventsManager").gameObject.SetActive(true);
+            var questions = new[]
+            {
+                new TeacherQuestionReceveData { type = "Choose One Of Many", question = "What colour is litmus in acid?", answers = Answers("Red", "Blue") },
+                new TeacherQuestionReceveData { type = "Essay", question = "Why does it change?", answers = Answers() },
+            };
+            ExpirmentDataManager.instance.preTeacherQuestionResult = new TeacherQuestionResult
+            {
+                answer_unity = questions.Select(q => new TeacherQuestionResultData { type = q.type, answers = new List<AnswerQuestion>() }).ToArray()
+            };
+            QuizTeacher quiz = Make<QuizTeacher>("QuizTeacher");
+            quiz.preTeacherQuestion = new TeacherQuestionReceve { questions = questions };
+            quiz.questionPanel = new GameObject("QuestionPanel");
+            quiz.questionPanel.SetActive(false);
+            quiz.questionText = Make<TextMeshProUGUI>("Question");
+            quiz.questionFixerText = quiz.questionText.gameObject.AddComponent<ArabicFixerTMPRO>();
+            quiz.answerInputField = Make<TMP_InputField>("Essay");
+            quiz.answerButtonPanel = new GameObject("AnswerButtons");
+            quiz.answerButtons = new AnswerButtonElement[3];
+            for (int i = 0; i < 3; i++)
+            {
+                AnswerButtonElement a = quiz.answerButtons[i] = Make<AnswerButtonElement>("Answer" + i);
+                a.button = a.gameObject.AddComponent<Button>();
+                a.image = a.gameObject.AddComponent<Image>();
+                a.answerText = Make<TextMeshProUGUI>("AnswerText" + i, a.transform);
+            }
+            quiz.progressSliders = new[] { Make<Slider>("Progress") };
+            quiz.progressSlidersValue = new[] { Make<TextMeshProUGUI>("ProgressValue") };
+            Button[] buttons = new[] { "Pre", "Post", "Next", "Previous", "Close", "Exit" }.Select(n => Make<Button>(n)).ToArray();
+            quiz.preButton = buttons[0]; quiz.postButton = buttons[1]; quiz.nextButton = buttons[2];
+            quiz.previousButton = buttons[3]; quiz.closeButton = buttons[4]; quiz.exitButton = buttons[5];
+            quiz.gameObject.SetActive(true);
+            foreach (var a in quiz.answerButtons) a.answerText.gameObject.SetActive(true);
+            foreach (var c in new Component[] { quiz.questionText, quiz.answerInputField, quiz.progressSliders[0], quiz.progressSlidersValue[0], buttons[2], buttons[3], buttons[4], buttons[5] }) c.gameObject.SetActive(true);
+            Host.Frame();
+
+            ListInstructionsManager.instance.PalyNext();
+            Assert.False(quiz.preButton.gameObject.activeSelf);
+            Host.Click(next);
+            Assert.True(quiz.preButton.gameObject.activeSelf);
+
+            Host.Click(quiz.preButton);
+            Assert.True(quiz.questionPanel.activeSelf);
+            Assert.Equal("What colour is litmus in acid?", quiz.questionText.text);
+            Assert.Equal(new[] { "Red", "Blue" }, quiz.answerButtons.Where(a => a.gameObject.activeSelf).Select(a => a.answerText.text));
+            Assert.False(quiz.nextButton.gameObject.activeSelf);
+            Host.Click(quiz.answerButtons[1].button);
+            Host.Click(quiz.answerButtons[0].button);
+            Assert.Equal(quiz.selectColor, quiz.answerButtons[0].image.color);
+            Assert.Equal(Color.clear, quiz.answerButtons[1].image.color);
+            Host.Click(quiz.nextButton);
+
+            Assert.Equal("Why does it change?", quiz.questionText.text);
+            Assert.Equal("2", quiz.progressSlidersValue[0].text);
+            Assert.True(quiz.answerInputField.gameObject.activeSelf);
+            Host.Type(quiz.answerInputField, "x\b");
+            Assert.False(quiz.exitButton.gameObject.activeSelf);
+            Host.Type(quiz.answerInputField, "It is an acid");
+            Assert.True(quiz.exitButton.gameObject.activeSelf);
+            Host.Click(quiz.exitButton);
+
+            Assert.False(quiz.questionPanel.activeSelf);
+            Assert.False(quiz.preButton.gameObject.activeSelf);
+            var result = ExpirmentDataManager.instance.preTeacherQuestionResult.answer_unity;
+            Assert.Equal("Red", result[0].answers.Single().answer);
+            Assert.Equal("It is an acid", result[1].answers.Single().answer);
+            Assert.Empty(Host.Exceptions);
+        }
+    }
+}
