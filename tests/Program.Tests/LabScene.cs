@@ -22,6 +22,23 @@ namespace Program.Tests
         protected static InstructionElement Step(string text, bool auto = false, string robotKey = "")
             => new InstructionElement { instruction = text, plyNextAuto = auto, robotKeyMesaage = robotKey, Images = new GameObject[0], activeObjects = new GameObject[0], inActiveObjects = new GameObject[0] };
 
+        /// <summary>The main camera with its one view (the safety tools), under the FPSManager.</summary>
+        protected static Camera Cameras()
+        {
+            Camera camera = Make<Camera>("MainCamera");
+            CameraMovement movement = camera.gameObject.AddComponent<CameraMovement>();
+            movement.views = new[] { new GameObject("SafetyView").transform };
+            movement.views[0].position = new Vector3(0, 2, -3);
+            FPSManager fps = Make<FPSManager>("FPSManager");
+            fps.mainCamera = camera;
+            fps.fpsCamera = new GameObject("FpsCamera");
+            fps.mainSceneCamera = new[] { camera.gameObject };
+            fps.mainSceneIcons = new Sprite[1];
+            fps.cameraImg = Make<Image>("CameraIcon");
+            foreach (Component c in new Component[] { camera, fps, fps.cameraImg }) c.gameObject.SetActive(true);
+            return camera;
+        }
+
         /// <summary>Builds the board with these steps and words (key, meaning, key, meaning...), runs the first frame.</summary>
         protected void Lab(InstructionElement[] steps, params string[] words)
         {

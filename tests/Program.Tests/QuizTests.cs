@@ -86,5 +86,51 @@ namespace Program.Tests
             Assert.Equal("It is an acid", result[1].answers.Single().answer);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void OrderQuizCompletesTheStepOnceEveryZoneHoldsACardAndAFullZoneRefusesAnother()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Order the steps of the experiment"), Step("The end") });
+            Cameras();
+            Canvas canvas = Make<Canvas>("Canvas");
+            Transform panel = Make<RectTransform>("Panel", canvas.transform);
+            Transform column = Make<RectTransform>("Cards", panel);
+            OrderQuiz quiz = Make<OrderQuiz>("OrderQuiz");
+            var zones = new Quiz.DropZone[2];
+            var cards = new Quiz.DraggableCard[3];
+            for (int i = 0; i < 3; i++)
+            {
+                cards[i] = Make<Quiz.DraggableCard>("Card" + i, column);
+                cards[i].gameObject.AddComponent<CanvasGroup>();
+                Set(cards[i], "canvas", canvas);
+                cards[i].gameObject.SetActive(true);
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                zones[i] = Make<Quiz.DropZone>("Zone" + i, panel);
+                zones[i].OnDropEvent = new UnityEngine.Events.UnityEvent();
+                zones[i].OnDropEvent.AddListener(quiz.CompleteQuiz);
+                zones[i].gameObject.SetActive(true);
+            }
+            Set(quiz, "elmentOrders", zones.Select((z, i) => new ElmentOrder { dropZone = z, trueOrder = i }).ToArray());
+            foreach (var c in new Component[] { canvas, panel, column, quiz }) c.gameObject.SetActive(true);
+            Host.Frame();
+            ListInstructionsManager.instance.PalyNext();
+            Host.Click(next);
+
+            Host.Drag(cards[1].gameObject, Vector2.zero, new Vector2(100, 0), zones[0].gameObject);
+            Host.Drag(cards[2].gameObject, Vector2.zero, new Vector2(100, 0), zones[0].gameObject);
+            Host.Seconds(1.1f);
+            Assert.Same(zones[0].transform, cards[1].transform.parent);
+            Assert.Same(column, cards[2].transform.parent);
+            Host.Click(next);
+            Assert.Equal("Order the steps of the experiment", boardText.text);
+
+            Host.Drag(cards[0].gameObject, Vector2.zero, new Vector2(100, 50), zones[1].gameObject);
+            Host.Seconds(1.1f);
+            Host.Click(next);
+            Assert.Equal("The end", boardText.text);
+            Assert.Empty(Host.Exceptions);
+        }
     }
 }

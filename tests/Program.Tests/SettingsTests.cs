@@ -19,22 +19,13 @@ namespace Program.Tests
         public void BoardButtonsShowTheSafetyToolsRestartAndCloseTheExperiment()
         {
             Board();
-            Camera camera = Make<Camera>("MainCamera");
-            CameraMovement movement = camera.gameObject.AddComponent<CameraMovement>();
-            movement.views = new[] { new GameObject("SafetyView").transform };
-            movement.views[0].position = new Vector3(0, 2, -3);
-            FPSManager fps = Make<FPSManager>("FPSManager");
-            fps.mainCamera = camera;
-            fps.fpsCamera = new GameObject("FpsCamera");
-            fps.mainSceneCamera = new[] { camera.gameObject };
-            fps.mainSceneIcons = new Sprite[1];
-            fps.cameraImg = Make<Image>("CameraIcon");
+            Camera camera = Cameras();
             UIReferncePanels.instance.safetyPanel = new GameObject("SafetyPanel");
             UIReferncePanels.instance.safetyPanel.SetActive(false);
             MainBoardPanel board = Make<MainBoardPanel>("MainBoardPanel");
             board.restartButton = Make<Button>("Restart");
             board.safetyToolsButton = Make<Button>("SafetyTools");
-            foreach (Component c in new Component[] { camera, fps, fps.cameraImg, board, board.restartButton, board.safetyToolsButton }) c.gameObject.SetActive(true);
+            foreach (Component c in new Component[] { board, board.restartButton, board.safetyToolsButton }) c.gameObject.SetActive(true);
             UIReferncePanels.instance.helperPanel.SetActive(true);
             Host.Frame();
 
