@@ -1,0 +1,103 @@
+using StandIn;
+using Template;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class TimerTests : LabTest
+    {
+        SliderTime SliderTimer(float time, float quickTime)
+        {
+            SliderTime timer = Make<SliderTime>("SliderTime");
+            timer.slider = new GameObject("Slider").AddComponent<Slider>();
+            timer.time = time;
+            timer.quickTime = quickTime;
+            On(Serialized(timer));
+            return timer;
+        }
+
+        [Fact]
+        public void StartButtonFillsTheTimeSliderSpedUpAndRingsOnceAtTheEnd()
+        {
+            Pause();
+            AudioSource sound = Sounds().GetComponent<AudioSource>();
+            SliderTime timer = SliderTimer(60f, 10f);
+            Button start = new GameObject("StartTimer").AddComponent<Button>();
+            start.onClick.AddListener(timer.StartTimer);
+            Host.Frame();
+
+            Host.Click(start);
+            Host.Seconds(3f);
+            Assert.InRange(timer.slider.value, 28f, 32f);
+            Assert.Equal(60f, timer.slider.maxValue);
+            Assert.Empty(sound.OneShots);
+            Host.Seconds(4f);
+            Assert.Equal(60f, timer.slider.value);
+            Assert.True(timer.isDone);
+            Assert.Single(sound.OneShots);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void TimerPanelCountsDownAndShowsMinutesAndSeconds()
+        {
+            AudioSource sound = Sounds().GetComponent<AudioSource>();
+            Timer timer = Make<Timer>("Timer");
+            timer.time = 90f;
+            timer.quickTime = 1f;
+            On(Serialized(timer));
+            var panel = Make<EnzymeReaction_DORDEREN_21.TimerPanel>("TimerPanel");
+            var text = new GameObject("Time").AddComponent<TextMeshProUGUI>();
+            Set(panel, "timeText", text);
+            Host.Frame();
+
+            On(panel);
+            Host.Seconds(29.5f);
+            Assert.Equal("01:00", text.text);
+            Host.Seconds(61f);
+            Assert.Equal("00:00", text.text);
+            Assert.False(timer.timerIsRunning);
+            Assert.Single(sound.OneShots);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void TimersHoldWhilePausedAndEndOnceWhenStopped()
+        {
+            PauseManager pause = Pause();
+            AudioSource sound = Sounds().GetComponent<AudioSource>();
+            SliderTime sliderTimer = SliderTimer(10f, 1f);
+            Host.Frame();
+            sliderTimer.StartTimer();
+            Host.Seconds(2f);
+            pause.isPaused = true;
+            Host.Seconds(5f);
+            Assert.InRange(sliderTimer.slider.value, 1.9f, 2.1f);
+            pause.isPaused = false;
+            Host.Seconds(3f);
+            Assert.InRange(sliderTimer.slider.value, 4.9f, 5.1f);
+
+            // Stopped early, the timer ends once: no second ring when it is stopped again.
+            sliderTimer.StopTimer();
+            Host.Seconds(1f);
+            Assert.InRange(sliderTimer.slider.value, 4.9f, 5.1f);
+            Assert.Single(sound.OneShots);
+
+            // A count-down started twice still ends once, at zero.
+            Timer timer = Make<Timer>("Timer");
+            timer.time = 2f;
+            timer.quickTime = 1f;
+            On(Serialized(timer));
+            Host.Frame();
+            timer.StartTimer();
+            timer.StartTimer();
+            Host.Seconds(3f);
+            Assert.Equal(0f, timer.timeRemaining);
+            Assert.False(timer.timerIsRunning);
+            Assert.Equal(2, sound.OneShots.Count);
+        }
+    }
+}
