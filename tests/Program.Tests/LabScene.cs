@@ -82,6 +82,42 @@ namespace Program.Tests
 
         public static string Said(MessageRobot robot) => Get<TextMeshProUGUI>(robot, "textTmpro").text;
 
+        /// <summary>The instructions list, standing at the given step (English).</summary>
+        public static ListInstructionsManager Instructions(int step)
+        {
+            if (!SettingsManager.instance) Settings();
+            ListInstructionsManager list = Make<ListInstructionsManager>("ListInstructionsManager");
+            list.gameObject.AddComponent<AudioSource>();
+            list.instructionsLanguages = new[] { new LanguageElments(), new LanguageElments() };
+            foreach (LanguageElments l in list.instructionsLanguages)
+                l.instructions = new[] { new InstructionElement(), new InstructionElement(), new InstructionElement(), new InstructionElement() };
+            Set(list, "arText", new GameObject("ArText").AddComponent<Text>().gameObject.AddComponent<ArabicText>());
+            Set(list, "enText", new GameObject("EnText").AddComponent<Text>());
+            Set(list, "arTextTMP", new GameObject("ArTextTMP").AddComponent<TextMeshProUGUI>());
+            Set(list, "enTextTMP", new GameObject("EnTextTMP").AddComponent<TextMeshProUGUI>());
+            On(Serialized(list));
+            list.currentIndex = step;
+            return list;
+        }
+
+        /// <summary>The main camera (at 0,1,-10 looking along z) as FPSManager holds it, its orbit off.</summary>
+        public static Camera Cameras()
+        {
+            FPSManager fps = Make<FPSManager>("FPSManager");
+            var cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.transform.position = new Vector3(0f, 1f, -10f);
+            fps.mainCamera = cam.AddComponent<Camera>();
+            fps.cameraMove = cam.AddComponent<CameraMovement>();
+            fps.cameraMove.enabled = false;
+            fps.fpsCamera = new GameObject("FPS Camera");
+            fps.mainSceneCamera = new[] { cam };
+            fps.mainSceneIcons = new Sprite[1];
+            fps.cameraImg = new GameObject("CameraImg").AddComponent<Image>();
+            On(Serialized(fps));
+            return fps.mainCamera;
+        }
+
         public static PauseManager Pause()
         {
             PauseManager pause = Make<PauseManager>("PauseManager");
