@@ -25,6 +25,7 @@ namespace Template
         private void Awake()
         {
             currentTemp = initTemp;
+            currentDisplayedTemp = initTemp;
             tempText.text = initTemp.ToString(formatText + tempDegree);
         }
 
