@@ -75,5 +75,21 @@ namespace Program.Tests
             Assert.False(Get<GameObject>(robot, "childPanel").activeSelf);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void ArrowWaitsForTheMuscleStep()
+        {
+            ListInstructionsManager steps = ElectricityTests.Instructions(9);
+            GameObject arrow = new GameObject("Arrow");
+            arrow.SetActive(false);
+            MuscleMovement arm = Make<MuscleMovement>("Forearm");
+            Set(arm, "arrow", arrow);
+            arm.gameObject.SetActive(true);
+            Host.Frames(3);
+            Assert.False(arrow.activeSelf);
+            steps.currentIndex = 10;
+            Host.Frame();
+            Assert.True(arrow.activeSelf);
+        }
     }
 }

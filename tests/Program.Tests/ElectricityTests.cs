@@ -176,24 +176,31 @@ namespace Program.Tests
             return go.AddComponent<BoxCollider>();
         }
 
-        [Fact]
-        public void MagnetModePullsMetalUpToItsMaximum()
+        static Electromagnet Magnet(out int[] full)
         {
             Electromagnet magnet = Make<Electromagnet>("Electromagnet");
-            Collider field = magnet.gameObject.AddComponent<BoxCollider>();
+            magnet.gameObject.AddComponent<BoxCollider>();
             magnet.attractedCountText = Make<TextMeshProUGUI>("Count");
             magnet.resetIndicator = new GameObject("ResetIndicator");
-            int full = 0;
+            int[] reached = full = new int[1];
             magnet.modes = new List<MagnetMode>
             {
                 new MagnetMode { modeName = "Weak", attractForce = 5f, maxObjects = 1, OnActivated = new UnityEvent(), OnMaxAttached = new UnityEvent() },
                 new MagnetMode { modeName = "Strong", attractForce = 5f, maxObjects = 2, OnActivated = new UnityEvent(), OnMaxAttached = new UnityEvent() },
             };
-            magnet.modes[1].OnMaxAttached.AddListener(() => full++);
+            magnet.modes[1].OnMaxAttached.AddListener(() => reached[0]++);
             foreach (string e in new[] { "OnMagnetEnabled", "OnMagnetDisabled", "OnObjectAttracted", "OnObjectReleased", "OnMaxAttractionsReached", "OnSliderAllStatesCompleted" })
                 Set(magnet, e, new UnityEvent());
             magnet.gameObject.SetActive(true);
             Host.Frame();
+            return magnet;
+        }
+
+        [Fact]
+        public void MagnetModePullsMetalUpToItsMaximum()
+        {
+            Electromagnet magnet = Magnet(out int[] full);
+            Collider field = magnet.GetComponent<BoxCollider>();
             Button strong = Make<Button>("StrongButton");
             strong.onClick.AddListener(() => magnet.SetMode(1));
             strong.gameObject.SetActive(true);
@@ -207,7 +214,7 @@ namespace Program.Tests
             Host.Seconds(1f);
 
             Assert.Equal("2", magnet.attractedCountText.text);
-            Assert.Equal(1, full);
+            Assert.Equal(1, full[0]);
             Assert.Same(magnet.transform, items[0].transform.parent);
             Near(Vector3.zero, items[0].transform.position, 0.1f);
             Assert.Null(items[1].transform.parent);                  // wood is not pulled
@@ -217,6 +224,33 @@ namespace Program.Tests
             Assert.Equal("0", magnet.attractedCountText.text);
             Assert.Null(items[0].transform.parent);
             Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void UnknownModeIsRefusedAndANewModeDropsTheLoadAndWaitsBeforePulling()
+        {
+            Electromagnet magnet = Magnet(out _);
+            Collider field = magnet.GetComponent<BoxCollider>();
+            Collider metal = Item("Metal", 1f);
+            magnet.SetMode(1);
+            Host.Seconds(2.1f);
+            Host.TriggerEnter(field, metal);
+            Host.Seconds(0.5f);
+            Assert.Equal("1", magnet.attractedCountText.text);
+
+            magnet.SetMode(7);
+            Host.Seconds(2.1f);
+            Assert.Contains(Debug.Lines, l => l.Contains("mode index 7 out of range"));
+            Assert.Equal("1", magnet.attractedCountText.text);
+
+            magnet.SetMode(0);
+            Assert.Equal("0", magnet.attractedCountText.text);
+            Assert.Null(metal.transform.parent);
+            Host.TriggerEnter(field, metal);
+            Host.Seconds(1f);
+            Assert.Equal("0", magnet.attractedCountText.text);       // still resetting
+            Host.Seconds(1.1f);
+            Assert.Equal("1", magnet.attractedCountText.text);
         }
     }
 }

@@ -108,5 +108,35 @@ namespace Program.Tests
             Near(new Vector3(4f, 2f, 0f), line.GetPosition(1));
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void PenAndEraserButtonsToggleTheirModeAndEraseAllClearsTheGraph()
+        {
+            Graph graph = MakeGraph();
+            BoxCollider2D clickArea = graph.GetComponent<BoxCollider2D>();
+            Button draw = ButtonFor("DrawButton", graph.Draw);
+            Button erase = ButtonFor("EraseButton", graph.Erase);
+
+            Host.Click(draw);
+            Assert.Equal(cMode.AddPoints, graph.currentMode);
+            Assert.True(clickArea.enabled);
+            Assert.Same(pen, Cursor.texture);
+            Host.Click(erase);                                      // straight from the pen to the eraser
+            Assert.Equal(cMode.Erase, graph.currentMode);
+            Assert.False(clickArea.enabled);
+            Host.Click(erase);                                      // pressed again: back to no tool
+            Assert.Equal(cMode.None, graph.currentMode);
+            Assert.Null(Cursor.texture);
+
+            graph.DrawPoint(new Vector2(5f, 25f));                   // one point: no line yet
+            Assert.Null(graph.GetComponentInChildren<LineRenderer>(true));
+            graph.DrawTable(new[] { new Vector2(1f, 5f), new Vector2(3f, 15f) });
+            GameObject first = graph.points[0].gameObject;
+            graph.EraseAll();
+            Host.Frame();
+            Assert.Empty(graph.points);
+            Assert.True(first == null);
+            Assert.Null(graph.GetComponentInChildren<LineRenderer>(true));
+        }
     }
 }
