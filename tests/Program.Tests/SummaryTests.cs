@@ -19,7 +19,7 @@ namespace Program.Tests
             "fullScoresLessMinText", "Full marks, and quick!", "fullScoresMoreMinText", "Full marks, take less time next time",
             "QuizNotDoneText", "Do not forget the quiz", "QuizScoresEqual0Text", "Read the steps again",
             "QuizScoresLess50Text", "Under half of the quiz", "QuizScoresMore50Text", "Over half of the quiz",
-            "WithoutQuizNotDoneText", "Alone, and no quiz", "WithoutQuizScoresEqual0Text", "Alone, and no quiz answer right",
+            "WithoutQuizScoresEqual0Text", "Alone, and no quiz answer right",
             "WithoutFullScoresLessMinText", "Alone, full marks and quick",
         };
 
@@ -122,6 +122,41 @@ namespace Program.Tests
             Assert.Equal("100/100", summary.experimentTotalScore.text);
             Assert.Equal("00:02:05", summary.experimentTime.text);
             Assert.Equal("Full marks, and quick!", summary.feedbackText.text);
+            Assert.Empty(Host.Exceptions);
+        }
+    
+
+        [Fact]
+        public void FeedbackFollowsTheQuizBandTheTimeAndThePlayType()
+        {
+            SummaryLab(Step("Welcome", auto: true), Step("The end"));
+            ExpirmentDataManager data = ExpirmentDataManager.instance;
+            data.ExpiremntType = ExpiremntType.Instruction;
+            ListInstructionsManager.instance.PalyNext();
+            Host.Click(next);
+            string Feedback(float mark)
+            {
+                data.FullMark = mark;
+                Host.Frame();
+                return summary.feedbackText.text;
+            }
+
+            Assert.Equal("60/100", summary.experimentTotalScore.text);
+            Assert.Equal("Do not forget the quiz", summary.feedbackText.text);    // no quiz in this lab
+            Make<QuizFiveQuestionsMaanger>("Quiz").gameObject.SetActive(true);
+            Assert.Equal("Under half of the quiz", Feedback(25f));
+            Assert.Equal("10/40", summary.experimentQuizScore.text);
+            Assert.Equal("Over half of the quiz", Feedback(75f));
+            Assert.Equal("Read the steps again", Feedback(0f));
+            data.Time = 11 * 60;
+            Assert.Equal("Full marks, take less time next time", Feedback(100f));
+            Assert.Equal("00:11:00", summary.experimentTime.text);
+
+            data.ExpiremntType = ExpiremntType.WithoutInstruction;           // zero in the quiz is said before the time
+            Assert.Equal("Alone, and no quiz answer right", Feedback(0f));
+            data.Time = 5 * 60;
+            Assert.Equal("Alone, full marks and quick", Feedback(100f));
+            Assert.Equal("100/100", summary.experimentTotalScore.text);
             Assert.Empty(Host.Exceptions);
         }
     }
