@@ -54,7 +54,7 @@ namespace Factors_affecting_kinetic
         }
         public void EnterDisplacement()
         {
-            if(ExpirmentDataManager.instance.ExpiremntType == ExpiremntType.WithInstruction)
+            if(ExpirmentDataManager.instance.ExpiremntType == ExpiremntType.Instruction)
             {
                 EnterDisplacementMessage();
             }
@@ -73,7 +73,7 @@ namespace Factors_affecting_kinetic
         }
          public void EnterArithmeticMean()
         {
-            if (ExpirmentDataManager.instance.ExpiremntType == ExpiremntType.WithInstruction)
+            if (ExpirmentDataManager.instance.ExpiremntType == ExpiremntType.Instruction)
             {
                 EnterArithmeticMeanMessage();
             }

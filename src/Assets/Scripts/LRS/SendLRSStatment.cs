@@ -12,7 +12,7 @@ namespace Template
         {
             switch (typeVerbKey)
             {
-                case TypeVerbKey.Experiment:
+                case TypeVerbKey.StepComplete:
 
                     if (XAPISender.instance)
                     {
@@ -35,7 +35,7 @@ namespace Template
         {
             switch (typeVerbKey)
             {
-                case TypeVerbKey.Experiment:
+                case TypeVerbKey.StepComplete:
 
                     if (XAPISender.instance)
                     {

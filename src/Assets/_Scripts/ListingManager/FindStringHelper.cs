@@ -3,7 +3,7 @@ namespace Template
 {
     public static class FindStringHelper
     {
-        public static bool InArray(string otherName, string[] arr)
+        public static bool InArray(this string otherName, string[] arr)
         {
             for (int i = 0; i < arr.Length; i++)
             {

@@ -4,7 +4,7 @@ namespace Template
 {
     public static class IsInBoundOfAarrayHelper
     {
-        public static bool InBound<T>(int index, IList<T> arr)
+        public static bool InBound<T>(this int index, IList<T> arr)
         {
             if (index < arr.Count)
             {
