@@ -3,6 +3,8 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Template;
+using DropZone = Quiz.DropZone;
+using DraggableCard = Quiz.DraggableCard;
 
 namespace ModelingTheExpansionOfTheUniverse377
 {

@@ -4,6 +4,8 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using DropZone = Quiz.DropZone;
+using DraggableCard = Quiz.DraggableCard;
 
 namespace NewtonsSecondLaw {
    public class CheckIfDone : MonoBehaviour {

@@ -3,6 +3,7 @@ using Template;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using DropZone = Quiz.DropZone;
 
 namespace ConditionsForLivingFungi309
 {

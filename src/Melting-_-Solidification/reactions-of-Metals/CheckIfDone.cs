@@ -3,6 +3,8 @@ using Template;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using DropZone = Quiz.DropZone;
+using DraggableCard = Quiz.DraggableCard;
 
 namespace ReactionsOfMetal
 {

@@ -5,6 +5,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
+using DropZone = Quiz.DropZone;
+using DraggableCard = Quiz.DraggableCard;
 
 namespace Watch_collenchyma_cells
 {

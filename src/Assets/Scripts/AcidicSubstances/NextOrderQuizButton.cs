@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
 using Template;
+using DropZone = Quiz.DropZone;
 
 namespace AcidicSubstances
 {

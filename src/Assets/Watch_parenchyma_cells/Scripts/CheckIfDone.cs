@@ -3,6 +3,8 @@ using UnityEngine.UI;
 using Quiz;
 using TMPro;
 using Template;
+using DropZone = Quiz.DropZone;
+using DraggableCard = Quiz.DraggableCard;
 namespace Watch_parenchyma_cells
 {
     public class CheckIfDone : MonoBehaviour

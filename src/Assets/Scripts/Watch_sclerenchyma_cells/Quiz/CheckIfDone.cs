@@ -3,6 +3,8 @@ using TMPro;
 using Template;
 using UnityEngine;
 using UnityEngine.UI;
+using DropZone = Quiz.DropZone;
+using DraggableCard = Quiz.DraggableCard;
 
 namespace Watch_sclerenchyma_cells
 {
