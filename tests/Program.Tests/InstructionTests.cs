@@ -1,0 +1,81 @@
+using StandIn;
+using Template;
+using UnityEngine;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class InstructionTests : LabScene
+    {
+        [Fact]
+        public void NextAndPreviousWalkTheStepsAndTheRobotWarnsWhileAStepIsUndone()
+        {
+            Lab(new[] { Step("Welcome to the lab", auto: true), Step("Pour the acid into the beaker", robotKey: "Careful"), Step("The experiment is over") },
+                "Careful", "Take care with the acid", "AlertInstruction", "Finish this step first");
+            ExpirmentDataManager.instance.ExpiremntType = ExpiremntType.Instruction;
+            ListInstructionsManager.instance.PalyNext();
+            Assert.Equal("Welcome to the lab", boardText.text);
+            Assert.False(prev.gameObject.activeSelf);
+
+            Host.Click(next);
+            Assert.Equal("Pour the acid into the beaker", boardText.text);
+            Assert.True(prev.gameObject.activeSelf);
+            Assert.True(robotPanel.activeSelf);
+            Assert.Equal("Take care with the acid", robotText.text);
+            Host.Seconds(3.5f);
+            Assert.False(robotPanel.activeSelf);
+
+            Host.Click(next);
+            Assert.Equal("Pour the acid into the beaker", boardText.text);
+            Assert.Equal("Finish this step first", robotText.text);
+
+            ListInstructionsManager.instance.SetComplete();
+            Host.Click(next);
+            Assert.Equal("The experiment is over", boardText.text);
+            Assert.False(next.gameObject.activeSelf);
+            Assert.True(panels[6].activeSelf);
+
+            Host.Click(prev);
+            Assert.Equal("Pour the acid into the beaker", boardText.text);
+            Assert.True(next.gameObject.activeSelf);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void WithoutInstructionsEachHintRevealsItsStepOnceUntilTheyRunOut()
+        {
+            Lab(new[] { Step("Welcome to the lab", auto: true), Step("Pour the acid"), Step("Heat the beaker"), Step("Weigh the salt"), Step("The end") },
+                "StartEpxText", "Start the experiment");
+            SettingsManager.instance.ExpType = SettingsManager.ExpirmentType.All;
+            ExpirmentDataManager.instance.ExpiremntType = ExpiremntType.WithoutInstruction;
+            ListInstructionsManager.instance.PalyNext();
+            Assert.False(hintObject.activeSelf);
+
+            Host.Click(next);
+            Assert.Equal("Start the experiment", boardText.text);
+            Assert.True(hintObject.activeSelf);
+            Host.Click(hint);
+            Assert.Equal("Pour the acid", boardText.text);
+            Assert.Equal("2", hintCount.text);
+            Host.Click(hint);
+            Assert.Equal("2", hintCount.text);
+
+            Host.Click(prev);
+            Assert.Equal("Welcome to the lab", boardText.text);
+            Assert.False(hintObject.activeSelf);
+            Host.Click(next);
+            Assert.Equal("Start the experiment", boardText.text);
+
+            for (int step = 2; step <= 3; step++)
+            {
+                ListInstructionsManager.instance.SetComplete();
+                Host.Click(next);
+                Host.Click(hint);
+            }
+            Assert.Equal("Weigh the salt", boardText.text);
+            Assert.Equal("0", hintCount.text);
+            Assert.False(hint.interactable);
+            Assert.Empty(Host.Exceptions);
+        }
+    }
+}
