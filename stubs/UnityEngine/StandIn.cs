@@ -21,10 +21,11 @@ namespace StandIn
         static GameObject pressed;
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        /// <summary>Starts a fresh, empty scene: every object goes, the clock and input start again.</summary>
+        /// <summary>Starts a fresh, empty scene: every object goes (OnDisable and OnDestroy run, as when a scene unloads,
+        /// so scripts let go of static events), the clock and input start again.</summary>
         public static void NewScene()
         {
-            foreach (GameObject go in Scene.objects.ToList()) Scene.DestroyNow(go, false);
+            foreach (GameObject go in Scene.objects.ToList()) Scene.DestroyNow(go, true);
             Scene.objects.Clear();
             Scene.pending.Clear();
             Coroutines.all.Clear();

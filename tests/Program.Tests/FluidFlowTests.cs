@@ -51,8 +51,6 @@ namespace Program.Tests
             Host.Seconds(1f);
             Assert.True(streams[1].blend.activeSelf);
             Assert.Empty(Host.Exceptions);
-            // The scene unloads: the steps manager lets go of the static step events.
-            Object.DestroyImmediate(steps.gameObject);
         }
     }
 }

@@ -95,8 +95,6 @@ namespace Program.Tests
             Host.Seconds(1.1f);
             Assert.True(ball == null);
             Assert.Empty(Host.Exceptions);
-            // The scene unloads: the steps manager lets go of the static step events.
-            Object.DestroyImmediate(steps.gameObject);
         }
     }
 }
