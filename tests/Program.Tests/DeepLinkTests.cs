@@ -37,5 +37,29 @@ namespace Program.Tests
             Assert.False(loadingPanel.activeSelf);
             Assert.True(loginPanel.activeSelf);
         }
+
+        [Fact]
+        public void SignInThatTheLinkHandsOverToIsRefusedWithoutTheServer()
+        {
+            var login = Make<Login>("Login");
+            GameObject loginPanel = new GameObject("LoginPanel"), loadingPanel = new GameObject("Loading");
+            loginPanel.SetActive(false);
+            loadingPanel.SetActive(false);
+            Set(login, "loginPanel", loginPanel);
+            Set(login, "loadingPanel", loadingPanel);
+            var api = Make<APIManager>("API");
+            login.gameObject.SetActive(true);
+            api.gameObject.SetActive(true);
+            PlayerPrefs.SetString("Token", "link-token");
+            PlayerPrefs.SetString("Domain", "https://school.example/api/");
+
+            login.CheckLogin();
+            Assert.True(loadingPanel.activeSelf);
+            Host.Frames(3);
+
+            Assert.Equal("https://school.example/api/", api.domain);
+            Assert.False(loadingPanel.activeSelf);
+            Assert.True(loginPanel.activeSelf);
+        }
     }
 }
