@@ -1,5 +1,6 @@
 using TMPro;
 using UnityEngine;
+using Template;
 using UnityEngine.UI;
 
 namespace CompareStrengthsAcids

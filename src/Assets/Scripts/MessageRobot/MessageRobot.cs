@@ -40,7 +40,7 @@ namespace Template
             BubbleMessage.instance.ShowMessageSize();
             SetText1(textMsg);
         }
-        public void ShowTextMessageWith(string textMsg, bool active, float timeRemove)
+        public void ShowTextMessageWith(string textMsg, bool active, float timeRemove = 3f)
         {
             crrentMessageSize = MessageSize.Samll;
             childPanel.SetActive(true);
