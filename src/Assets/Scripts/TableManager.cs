@@ -44,7 +44,7 @@ namespace Refraction
 
         public void FillTable(string value)
         {
-            if (columnIndex > tableReference.rows[rowIndex].col.Length - 1)
+            if (columnIndex > tableReference.rows[rowIndex].column.Length - 1)
             {
                 columnIndex = 0;
                 rowIndex++;
@@ -54,12 +54,12 @@ namespace Refraction
                 tableIsFill = true;
                 return;
             }
-            tableReference.rows[rowIndex].col[columnIndex].text = value;
+            tableReference.rows[rowIndex].column[columnIndex].text = value;
             columnIndex++;
         }
         public void FillTable(int row, int column, string value)
         {
-            tableReference.rows[row].col[column].text = value;
+            tableReference.rows[row].column[column].text = value;
         }
 
         public void AlignTableBasedOnLanguage()
@@ -92,7 +92,7 @@ namespace Refraction
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    if (!string.IsNullOrEmpty(tableReference.rows[j].col[i].text))
+                    if (!string.IsNullOrEmpty(tableReference.rows[j].column[i].text))
                     {
                         lenght += 1;
                     }
@@ -116,7 +116,7 @@ namespace Refraction
 
         public bool CheckIfCanSkipToNextPaper()
         {
-            if (!string.IsNullOrEmpty(tableReference.rows[index].col[0].text) && !string.IsNullOrEmpty(tableReference.rows[index].col[1].text))
+            if (!string.IsNullOrEmpty(tableReference.rows[index].column[0].text) && !string.IsNullOrEmpty(tableReference.rows[index].column[1].text))
             {
                 index++;
                 return true;
