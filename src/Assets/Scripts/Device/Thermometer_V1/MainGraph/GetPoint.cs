@@ -46,7 +46,7 @@ namespace MainGraph
         #endregion
         void Update()
         {
-            if (graph.currentMode != Graph.Mode.Point)
+            if (graph.currentMode != cMode.AddPoints)
                 return;
             if (Input.GetMouseButton(1))
                 reset = false;
@@ -82,7 +82,7 @@ namespace MainGraph
                 FPSManager.instance.mainCamera.GetComponent<CameraMovement>().ResetCamera();
                 reset = true;
             }
-            else if (graph.currentMode == Graph.Mode.Point)
+            else if (graph.currentMode == cMode.AddPoints)
             {
                 graph.DrawPoint(FromScreenToGraphCordinate());
                 obj.SetActive(true);
