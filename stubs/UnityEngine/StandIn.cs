@@ -24,7 +24,7 @@ namespace StandIn
         /// <summary>Starts a fresh, empty scene: every object goes, the clock and input start again.</summary>
         public static void NewScene()
         {
-            foreach (GameObject go in Scene.objects.ToList()) Scene.DestroyNow(go, true);
+            foreach (GameObject go in Scene.objects.ToList()) Scene.DestroyNow(go, false);
             Scene.objects.Clear();
             Scene.pending.Clear();
             Coroutines.all.Clear();
