@@ -77,5 +77,33 @@ namespace Program.Tests
             Assert.False(hint.interactable);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void AtTheEndsOfTheListPreviousStaysOnTheFirstAndDoingTheLastStepEndsTheExperiment()
+        {
+            Lab(new[] { Step("Welcome to the lab", auto: true), Step("Pour the acid"), Step("Write the result") });
+            ProjectManager project = Make<ProjectManager>("ProjectManager");
+            project.projectType = ProjectType.Itch;
+            project.gameObject.SetActive(true);
+            ExpirmentDataManager.instance.ExpiremntType = ExpiremntType.Instruction;
+            ListInstructionsManager list = ListInstructionsManager.instance;
+            list.PalyNext();
+            list.PrevInstruction();
+            Assert.Equal(0, list.currentIndex);
+            Assert.Equal("Welcome to the lab", boardText.text);
+            Host.Click(next);
+            list.SetComplete();
+            Host.Click(next);
+
+            // The steps order does the last step as it does every other one.
+            list.instructionsLanguages[1].instructions[2].completed = true;
+            list.currentIndex++;
+            list.PalyInstruction(list.currentIndex);
+            Assert.True(panels[6].activeSelf);
+            Assert.Equal(2, list.currentIndex);
+            Assert.Equal(3, ExpirmentDataManager.instance.FinalInstruction);
+            Assert.Equal("Write the result", boardText.text);
+            Assert.Empty(Host.Exceptions);
+        }
     }
 }

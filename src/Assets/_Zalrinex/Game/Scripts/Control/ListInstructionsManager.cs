@@ -145,10 +145,6 @@ namespace Template
             }
             currentIndex = index;
 
-            if (!Completed)
-            {
-                maxIndex = index;
-            }
             if (currentIndex == instructionsLength)
             {
                 if(SetUserStatisticsManager.instance)
@@ -163,6 +159,10 @@ namespace Template
               
                 currentIndex = instructionsLength - 1;
                 return;
+            }
+            if (!Completed)
+            {
+                maxIndex = index;
             }
             StopAllCoroutines();
             StartCoroutine(EndInstructionSound());
