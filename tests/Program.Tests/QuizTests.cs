@@ -2,6 +2,7 @@ using AutoLocalization;
 using StandIn;
 using System.Collections.Generic;
 using System.Linq;
+using QuizTemplate;
 using Template;
 using TMPro;
 using UnityEngine;
@@ -130,6 +131,68 @@ namespace Program.Tests
             Host.Seconds(1.1f);
             Host.Click(next);
             Assert.Equal("The end", boardText.text);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void MultipleChoiceMarksWrongAnswersRedShowsTheirFeedbackAndMovesOnAfterTheRightOne()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Answer the question"), Step("The end") });
+            UIReferncePanels.instance.languageUIElemnets[1].uIObjectElemnets[3].name = "FeedBackPanel";
+            Make<EventsManager>("EventsManager").gameObject.SetActive(true);
+            int nextStep = 0;
+            EventsManager.nextStepOrder1 += () => nextStep++;
+            QuizPanelManger quiz = Make<QuizPanelManger>("QuizPanelManger");
+            quiz.audioSource = quiz.gameObject.AddComponent<AudioSource>();
+            quiz.trueColor = Color.green;
+            quiz.falseColor = Color.red;
+            quiz.quizPanel = new GameObject("QuizPanel");
+            quiz.feedBackPanel = Make<FeedBackPanel>("FeedBack");
+            GameObject message = new GameObject("Message");
+            message.transform.SetParent(quiz.feedBackPanel.transform, false);
+            quiz.feedBackPanel.text = Make<TextMeshProUGUI>("FeedBackText", message.transform);
+            quiz.feedBackPanel.img = Make<Image>("FeedBackImage", message.transform);
+            quiz.answeElements = new[] { ("Wood", 0f), ("Copper", 1f), ("Glass", 0f) }.Select(a =>
+            {
+                AnsweElement e = Make<AnsweElement>(a.Item1);
+                e.gameObject.AddComponent<Button>();
+                e.colorImg = e.gameObject.AddComponent<Image>();
+                e.text = Make<TextMeshProUGUI>("Text", e.transform);
+                e.answer = a.Item1;
+                e.mark = a.Item2;
+                return e;
+            }).ToArray();
+            quiz.answeElements[0].showFeedBack = true;
+            quiz.answeElements[0].feedback = "Wood does not carry heat";
+            foreach (var e in quiz.answeElements) { e.text.gameObject.SetActive(true); e.gameObject.SetActive(true); }
+            foreach (var c in new Component[] { quiz.feedBackPanel.text, quiz.feedBackPanel.img, quiz.feedBackPanel, quiz }) c.gameObject.SetActive(true);
+            Host.Frame();
+            Button[] answers = quiz.answeElements.Select(e => e.button).ToArray();
+            Assert.Equal(new[] { "Wood", "Copper", "Glass" }, quiz.answeElements.Select(e => e.text.text));
+
+            Host.Click(answers[2]);
+            Assert.Equal(Color.red, quiz.answeElements[2].colorImg.color);
+            Assert.False(answers[1].interactable);
+            Host.Seconds(2.6f);
+            Assert.Equal(Color.white, quiz.answeElements[2].colorImg.color);
+            Assert.True(answers[1].interactable);
+
+            Host.Click(answers[0]);
+            Host.Seconds(2.1f);
+            Assert.True(message.activeSelf);
+            Assert.Equal("Wood does not carry heat", quiz.feedBackPanel.text.text);
+            Assert.False(quiz.quizPanel.activeSelf);
+            Host.Seconds(3f);
+            Assert.False(message.activeSelf);
+            Assert.True(quiz.quizPanel.activeSelf);
+            Assert.True(answers[1].interactable);
+
+            Host.Click(answers[1]);
+            Assert.Equal(Color.green, quiz.answeElements[1].colorImg.color);
+            Assert.True(quiz.answerd);
+            Host.Seconds(2.1f);
+            Assert.Equal(1, nextStep);
+            Assert.True(panels[3].activeSelf);
             Assert.Empty(Host.Exceptions);
         }
     }

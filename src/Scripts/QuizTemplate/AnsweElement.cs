@@ -1,4 +1,5 @@
 using System.Collections;
+using AutoLocalization;
 using DG.Tweening;
 using TMPro;
 using Template;

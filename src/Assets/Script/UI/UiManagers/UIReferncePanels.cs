@@ -50,9 +50,25 @@ namespace Template
             startLaodingPanel.SetActive(false);
         }
 
-        public void ActivePanel(int index, bool active)
+        public enum panelTypes
+        {
+            FeedBackPanel,
+        }
+
+        public void ActivePanel(int index, bool active = true)
         {
             languageUIElemnets[SettingsManager.instance.LanguageIndex].uIObjectElemnets[index].obj.SetActive(active);
+        }
+
+        public void ActivePanel(panelTypes panelType, bool active = true)
+        {
+            foreach (UIObjectElemnet elemnet in languageUIElemnets[SettingsManager.instance.LanguageIndex].uIObjectElemnets)
+            {
+                if (elemnet.name == panelType.ToString())
+                {
+                    elemnet.obj.SetActive(active);
+                }
+            }
         }
     }
 }
