@@ -55,7 +55,7 @@ namespace Program.Tests
             Add<SettingsManager>("SettingsManager");
             Set(Add<LanguageManager>("LanguageManager"), "languageDatabase", db);
             Set(Add<LanguageManagerUI>("LanguageManagerUI"), "languageDatabase", db);
-            Add<ExpirmentDataManager>("ExpirmentDataManager").userExpirmentsData = new ExpirmentData();
+            Add<ExpirmentDataManager>("ExpirmentDataManager").userExpirmentsData = new ExpirmentData { quizData = new QuizData() };
             Add<Bridge>("Bridge");
             Add<Timer1>("Timer1");
             Add<Timer>("Timer").endTime = new UnityEvent();

@@ -195,5 +195,58 @@ namespace Program.Tests
             Assert.True(panels[3].activeSelf);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void FiveQuestionsQuizCountsTheRightAnswersAndGivesTheMarkAtTheEnd()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Take the quiz") });
+            Make<EventsManager>("EventsManager").gameObject.SetActive(true);
+            QuizFive.QuestionElment Question(string text, int right, params string[] answers) => new QuizFive.QuestionElment
+            {
+                questionText = text,
+                answerElement = answers.Select((a, i) => new QuizFive.AnswerElement { anserText = a, isTrue = i == right }).ToArray()
+            };
+            var questions = new[] { Question("Which metal rusts?", 0, "Iron", "Gold"), Question("Water boils at", 1, "50", "100", "150"), Question("Salt is", 0, "A compound", "An element") };
+            QuizFive.QuizFiveQuestionsMaanger manager = Make<QuizFive.QuizFiveQuestionsMaanger>("QuizFive");
+            manager.questionsLanguages = new[] { new QuizFive.QuestionLanguageElment(), new QuizFive.QuestionLanguageElment { questionElment = questions } };
+            QuizFive.QuizFivePanel panel = manager.quizPanel = Make<QuizFive.QuizFivePanel>("QuizFivePanel");
+            panel.mainLoclizePanels = new[] { new GameObject("Ar"), new GameObject("En") };
+            panel.questionText = Make<TextMeshProUGUI>("Question", panel.transform);
+            panel.containerAnswers = new QuizFive.ContainerAnswers[0];
+            panel.answerElements1 = Enumerable.Range(0, 3).Select(i =>
+            {
+                QuizFive.AnswerElementButton b = Make<QuizFive.AnswerElementButton>("Answer" + i, panel.mainLoclizePanels[1].transform);
+                b.gameObject.AddComponent<Button>();
+                b.answerText = Make<TextMeshProUGUI>("Text", b.transform);
+                b.answerText.gameObject.SetActive(true);
+                return b;
+            }).ToArray();
+            panel.endPanel = new GameObject("End");
+            panel.endPanel.SetActive(false);
+            panel.quizElementsPanel = new GameObject("Elements");
+            panel.progressSlider = Make<Slider>("Progress");
+            panel.currentQuestionNText = Make<TextMeshProUGUI>("Count");
+            panel.closeButton = Make<Button>("Close");
+            foreach (var c in new Component[] { manager, panel.questionText, panel.progressSlider, panel.currentQuestionNText, panel.closeButton, panel }) c.gameObject.SetActive(true);
+            Host.Frames(2);
+            Button[] answers = panel.answerElements1.Select(a => a.GetComponent<Button>()).ToArray();
+            Assert.Equal("Which metal rusts?", panel.questionText.text);
+            Assert.Equal("1/3", panel.currentQuestionNText.text);
+            Assert.False(answers[2].gameObject.activeSelf);
+            Assert.False(panel.closeButton.gameObject.activeSelf);
+
+            Host.Click(answers[0]);
+            Assert.Equal("Water boils at", panel.questionText.text);
+            Assert.Equal(new[] { "50", "100", "150" }, panel.answerElements1.Select(a => a.answerText.text));
+            Host.Click(answers[0]);
+            Assert.Equal("3/3", panel.currentQuestionNText.text);
+            Host.Click(answers[0]);
+
+            Assert.Equal(200f / 3, ExpirmentDataManager.instance.FullMark, 2);
+            Assert.True(panel.endPanel.activeSelf);
+            Assert.False(panel.quizElementsPanel.activeSelf);
+            Assert.True(panel.closeButton.gameObject.activeSelf);
+            Assert.Empty(Host.Exceptions);
+        }
     }
 }
