@@ -81,7 +81,7 @@ namespace Template
 
         public int GetIndex(string name)
         {
-            for(int i = 0; i < fixPostions.Length; i++)
+            for(int i = 0; i < otherTriggerNames.Length; i++)
             {
                 if (otherTriggerNames[i] == name)
                 {
