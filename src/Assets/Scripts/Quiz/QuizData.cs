@@ -4,42 +4,43 @@ using UnityEngine;
 
 namespace Quiz
 {
-    // The kinds of question the quiz builds.
+    // The kind of question the quiz manager builds: answer buttons, cards dragged onto slots,
+    // drop-downs inside the text, fields to fill in, or drop-downs and fields mixed
     public enum QuizType
     {
         ChoseAnswer,
         DragAndDrop,
         FillEmptyFeild,
         ChoseFromDropDown,
-        Mixed
+        Mixed,
     }
 
-    // What a line of a dropdown question holds: a dropdown to choose from, or plain text.
+    // A part of a drop-down question: a drop-down to choose from, or plain text between them
     public enum ItemsType
     {
         DropDown,
-        Text
+        Text,
     }
 
-    // What a line of a mixed question holds: an input field, a dropdown, or plain text.
+    // A part of a mixed question: a field to fill in, a drop-down, or plain text
     public enum Mixed
     {
         InpuField,
         DropDown,
-        Text
+        Text,
     }
 
     [Serializable]
-    public class QuizAnswer
+    public class Answer
     {
         public string text;
         public Sprite sprite;
-        public int mark;
         public string feedbackText;
+        public int mark;
     }
 
     [Serializable]
-    public class QuizDraggableCard
+    public class DraggableCardItem
     {
         public string text;
         public int draggbelIndex;
@@ -73,7 +74,7 @@ namespace Quiz
     }
 
     [Serializable]
-    public class QuizQuestion
+    public class Question
     {
         public QuizType quizType;
         public int quizPanelindex;
@@ -86,18 +87,18 @@ namespace Quiz
         public AudioClip feedSound;
         public string correctFeedBackMsg;
         public string wrongFeedBackMsg;
-        public QuizAnswer[] answers;
-        public QuizDraggableCard[] draggableCards;
+        public Answer[] answers;
+        public DraggableCardItem[] draggableCards;
         public ChoseFromDropDown[] choseFromDropDowns;
         public FillInputField[] fillInputFields;
         public MixedItem[] mixed;
     }
 
-    // The questions of one language, with the fonts and sizes they are shown in.
+    // The questions of one language with the fonts and spacing they are shown in
     [Serializable]
     public class QuestionLocalize
     {
-        public QuizQuestion[] questions;
+        public Question[] questions;
         public int lineSpace;
         public int FontSize;
         public float FontSizeTMP;
