@@ -2,6 +2,7 @@ using UnityEngine;
 using Template;
 namespace How_do_I_determine_the_density_of_some_objects
 {
+    using Wood;
     public class WoodSampleRefernces : MonoBehaviour
     {
         public static WoodSampleRefernces instance;

@@ -2,6 +2,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Template;
+using InputFieldValdation = Validate.ValidateInputField;
 
 namespace Refraction
 {

@@ -7,6 +7,7 @@ using Template;
 
 namespace Wood
 {
+    using How_do_I_determine_the_density_of_some_objects;
     public class Ruler : MonoBehaviour
     {
         public static Ruler instanse;

@@ -6,6 +6,7 @@ using Validate;
 
 namespace Wood
 {
+    using How_do_I_determine_the_density_of_some_objects;
     [System.Serializable]
     public class Column
     {

@@ -2,14 +2,6 @@ namespace Template
 {
     public enum EventStepType
     {
-        ChooseWoodClass,
-        MeasureWeight,
-        ReWeight,
-        Weighting,
-        ReturnSoul,
-        FillBeaker,
-        SpoonRotate,
-        ReturnZinc,
         addEthanol,
         Flower,
         f3,
@@ -17,6 +9,5 @@ namespace Template
         FillTable,
         Calculate,
         CalculateTheSlope,
-        RepatTheProcess,
     }
 }

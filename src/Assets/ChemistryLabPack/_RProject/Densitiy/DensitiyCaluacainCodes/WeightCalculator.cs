@@ -5,6 +5,7 @@ using Template;
 
 namespace How_do_I_determine_the_density_of_some_objects
 {
+    using Wood;
     public class WeightCalculator : MonoBehaviour
     {
         [SerializeField] private Text weightText;

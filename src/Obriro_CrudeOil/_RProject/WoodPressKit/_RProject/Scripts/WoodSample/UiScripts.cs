@@ -3,6 +3,7 @@ using UnityEngine;
 
 namespace How_do_I_determine_the_density_of_some_objects
 {
+	using Wood;
 	public class UiScripts : MonoBehaviour {
 
 		public GameObject Panel;

@@ -1,0 +1,6 @@
+namespace Competitive
+{
+    public enum EventStepType
+    {
+    }
+}

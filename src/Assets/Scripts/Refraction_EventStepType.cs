@@ -1,0 +1,9 @@
+namespace Refraction
+{
+    public enum EventStepType
+    {
+        Draw,
+        AddPins,
+        RepatTheProcess,
+    }
+}

@@ -1,0 +1,6 @@
+namespace EnergyAssociatedReaction83
+{
+    public enum EventStepType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SingleDisplacementReaction82
+{
+    public enum EventStepType
+    {
+        FillBeaker,
+        SpoonRotate,
+        ReturnZinc,
+    }
+}

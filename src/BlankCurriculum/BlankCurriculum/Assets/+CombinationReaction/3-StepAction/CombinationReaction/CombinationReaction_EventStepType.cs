@@ -1,0 +1,8 @@
+namespace CombinationReaction
+{
+    public enum EventStepType
+    {
+        ReturnSoul,
+        Weighting,
+    }
+}

@@ -1,0 +1,6 @@
+namespace DecompositionReaction
+{
+    public enum EventStepType
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Shadow_characteristics_convex_lens
+{
+    public enum EventStepType
+    {
+    }
+}

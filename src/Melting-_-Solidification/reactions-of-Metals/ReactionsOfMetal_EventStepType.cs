@@ -1,0 +1,7 @@
+namespace ReactionsOfMetal
+{
+    public enum EventStepType
+    {
+        OrderQuiz,
+    }
+}

@@ -1,0 +1,7 @@
+namespace MovementOfMolecules4
+{
+    public enum EventStepType
+    {
+        Timer,
+    }
+}

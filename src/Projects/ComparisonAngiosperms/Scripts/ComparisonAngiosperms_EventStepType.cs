@@ -1,0 +1,6 @@
+namespace ComparisonAngiosperms
+{
+    public enum EventStepType
+    {
+    }
+}

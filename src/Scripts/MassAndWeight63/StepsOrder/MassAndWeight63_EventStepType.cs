@@ -1,0 +1,7 @@
+namespace MassAndWeight63
+{
+    public enum EventStepType
+    {
+        ReWeight,
+    }
+}

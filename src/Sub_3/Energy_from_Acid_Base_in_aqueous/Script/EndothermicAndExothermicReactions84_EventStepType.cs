@@ -1,0 +1,6 @@
+namespace EndothermicAndExothermicReactions84
+{
+    public enum EventStepType
+    {
+    }
+}
