@@ -343,18 +343,14 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The project ships no asset files here, so nothing is found, as in a build without them.</summary>
     public static class Resources
     {
-        /// <summary>Assets that the project ships or a test registers, by path; nothing else is found.</summary>
-        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
-        public static void Register(string path, Object asset) => assets[path] = asset;
-
-        public static Object Load(string path) => assets.TryGetValue(path, out Object o) ? o : null;
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
-        public static Object Load(string path, Type type) { Object o = Load(path); return o != null && type.IsInstanceOfType(o) ? o : null; }
-        public static T[] LoadAll<T>(string path) where T : Object
-            => assets.Where(p => p.Key == path || p.Key.StartsWith(path.TrimEnd('/') + "/")).Select(p => p.Value).OfType<T>().ToArray();
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(Load<T>(path));
+        public static Object Load(string path) => null;
+        public static T Load<T>(string path) where T : Object => null;
+        public static Object Load(string path, Type type) => null;
+        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(null);
         public static void UnloadAsset(Object asset) { }
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
     }
