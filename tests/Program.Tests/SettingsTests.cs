@@ -38,7 +38,7 @@ namespace Program.Tests
 
             Host.Click(board.restartButton);
             Assert.Equal("Main", SceneManager.LoadedScenes[^1]);
-            Assert.Null(ListInstructionsManager.instance ? ListInstructionsManager.instance : null);
+            Assert.False(ListInstructionsManager.instance);
             Assert.Empty(Host.Exceptions);
         }
 
