@@ -17,6 +17,11 @@ namespace Template
             instance = this;
         }
 
+        public void Fill()
+        {
+            fillingSolotion.shouldIncrease = true;
+        }
+
         public void Fill(float amountfill)
         {
             fillingSolotion.shouldIncrease = true;
