@@ -11,14 +11,11 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
     public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
-    public enum PersistentListenerMode { EventDefined, Void, Object, Int, Float, String, Bool }
-    public enum UnityEventCallState { Off, EditorAndRuntime, RuntimeOnly }
 
     [Serializable]
     public abstract class UnityEventBase
     {
         protected readonly List<Delegate> calls = new List<Delegate>();
-        public int GetPersistentEventCount() => 0;
         public void RemoveAllListeners() => calls.Clear();
         internal UnityEventBase CloneEvent()
         {
@@ -41,8 +38,6 @@ namespace UnityEngine.Events
                 }
             }
         }
-        /// <summary>How many listeners are registered (the stand-in's own, for the start and tests).</summary>
-        public int ListenerCount => calls.Count;
     }
 
     [Serializable]

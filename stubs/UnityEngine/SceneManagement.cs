@@ -13,9 +13,6 @@ namespace UnityEngine.SceneManagement
         internal string sceneName;
         internal int index;
         public string name => sceneName;
-        public int buildIndex => index;
-        public bool isLoaded => true;
-        public bool IsValid() => sceneName != null;
         public static bool operator ==(Scene a, Scene b) => a.sceneName == b.sceneName;
         public static bool operator !=(Scene a, Scene b) => !(a == b);
         public override bool Equals(object o) => o is Scene s && s == this;
@@ -29,14 +26,11 @@ namespace UnityEngine.SceneManagement
         public static readonly List<string> LoadedScenes = new List<string>();
 
         public static int sceneCount => 1;
-        public static int sceneCountInBuildSettings => 1;
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
 
         public static Scene GetActiveScene() => active;
         public static Scene GetSceneAt(int index) => active;
-        public static Scene GetSceneByName(string name) => name == active.name ? active : default;
-        public static bool SetActiveScene(Scene scene) { active = scene; return true; }
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(int sceneBuildIndex) => LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single, sceneBuildIndex);

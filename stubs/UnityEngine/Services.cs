@@ -17,13 +17,9 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime => deltaTime;
-        public static float timeSinceLevelLoad => time;
         public static float realtimeSinceStartup => unscaledTime;
         public static float fixedTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
 
@@ -60,11 +56,8 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public static class Input
@@ -76,14 +69,7 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported => false;
-        public static bool mousePresent => true;
         public static string inputString { get; set; } = "";
-        public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
-        public static int touchCount => touchList.Count;
-        public static Touch[] touches => touchList.ToArray();
-        public static Touch GetTouch(int index) => touchList[index];
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
@@ -95,8 +81,6 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
         public static bool GetButton(string name) => GetAxisRaw(name) != 0f;
-        public static bool GetButtonDown(string name) => GetButton(name);
-        public static bool GetButtonUp(string name) => false;
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0f;
         public static float GetAxisRaw(string name) => GetAxis(name);
 
@@ -124,7 +108,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild => true;
         /// <summary>Every message logged, kept so that a test can read what the player's console would show.</summary>
         public static readonly List<string> Lines = new List<string>();
 
@@ -140,13 +123,10 @@ namespace UnityEngine
 
         public static void Log(object message) => Write("", message);
         public static void Log(object message, Object context) => Write("", message);
-        public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
         public static void LogWarning(object message) => Write("Warning: ", message);
         public static void LogWarning(object message, Object context) => Write("Warning: ", message);
-        public static void LogWarningFormat(string format, params object[] args) => Write("Warning: ", string.Format(format, args));
         public static void LogError(object message) => Write("Error: ", message);
         public static void LogError(object message, Object context) => Write("Error: ", message);
-        public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
         public static void LogException(Exception exception) => Write("Exception: ", exception);
         public static void LogException(Exception exception, Object context) => Write("Exception: ", exception);
         public static void Assert(bool condition) { if (!condition) Write("Assertion failed", ""); }
@@ -157,7 +137,6 @@ namespace UnityEngine
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void Break() { }
     }
 
     public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17, IPhonePlayer = 8, OSXPlayer = 1 }
@@ -168,22 +147,13 @@ namespace UnityEngine
     {
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static bool isFocused => true;
         public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; } = -1;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
-        public static string version => "1.0";
-        public static string productName => "Program";
-        public static string companyName => "";
-        public static string identifier => "";
-        public static string unityVersion => "stand-in";
         /// <summary>The page address that a WebGL build is opened with; empty here unless a test sets it.</summary>
         public static string absoluteURL { get; set; } = "";
         public static string dataPath => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Program", "Data");
-        public static string streamingAssetsPath => System.IO.Path.Combine(dataPath, "StreamingAssets");
         public static string persistentDataPath
         {
             get
@@ -193,7 +163,6 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static string temporaryCachePath => System.IO.Path.GetTempPath();
 
         public static event Func<bool> wantsToQuit;
         public static event Action quitting;
@@ -214,7 +183,6 @@ namespace UnityEngine
         /// <summary>The page or link that was asked to open, kept for the start and the tests: no browser runs here.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) => OpenedUrls.Add(url);
-        public static void ExternalCall(string functionName, params object[] args) { }
         internal static void OpenDeepLink(string url) => deepLinkActivated?.Invoke(url);
         internal static void Reset() { HasQuit = false; wantsToQuit = null; quitting = null; deepLinkActivated = null; logMessageReceived = null; OpenedUrls.Clear(); absoluteURL = ""; }
     }
@@ -231,7 +199,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key) => GetFloat(key, 0f);
         public static float GetFloat(string key, float defaultValue) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
         public static void Save() { }
@@ -255,10 +222,6 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(json)) return null;
             object target = type.IsValueType ? Activator.CreateInstance(type) : Create(type);
             using (JsonDocument doc = JsonDocument.Parse(json)) return Fill(target, doc.RootElement);
-        }
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            using (JsonDocument doc = JsonDocument.Parse(json)) Fill(objectToOverwrite, doc.RootElement);
         }
 
         static object Create(Type type) => typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : Activator.CreateInstance(type, true);
@@ -349,10 +312,6 @@ namespace UnityEngine
         public static Object Load(string path) => null;
         public static T Load<T>(string path) where T : Object => null;
         public static Object Load(string path, Type type) => null;
-        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => new ResourceRequest(null);
-        public static void UnloadAsset(Object asset) { }
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
     }
     public class ResourceRequest : AsyncOperation
     {
@@ -367,13 +326,8 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1920;
         public static int height { get; set; } = 1080;
-        public static float dpi => 96f;
         public static bool fullScreen { get; set; }
-        public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.Windowed;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static Rect safeArea => new Rect(0, 0, width, height);
-        public static int sleepTimeout { get; set; }
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public enum CursorMode { Auto, ForceSoftware }
@@ -381,7 +335,6 @@ namespace UnityEngine
     public static class Cursor
     {
         public static bool visible { get; set; } = true;
-        public static CursorLockMode lockState { get; set; }
         public static Texture2D texture { get; private set; }
         public static void SetCursor(Texture2D tex, Vector2 hotspot, CursorMode mode) { texture = tex; }
     }
@@ -392,23 +345,16 @@ namespace UnityEngine
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawCube(Vector3 center, Vector3 size) { }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
         public static void DrawRay(Vector3 from, Vector3 direction) { }
-        public static void DrawIcon(Vector3 center, string name) { }
     }
 
     public static class Random
     {
         static System.Random rng = new System.Random();
-        public static void InitState(int seed) => rng = new System.Random(seed);
         public static float value => (float)rng.NextDouble();
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static Vector3 insideUnitSphere { get { Vector3 v; do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f); return v; } }
-        public static Vector2 insideUnitCircle { get { Vector2 v; do v = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f); return v; } }
-        public static Vector3 onUnitSphere => insideUnitSphere.normalized;
         public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
         public static Color ColorHSV() => Color.HSVToRGB(value, value, value);
         public static Color ColorHSV(float hMin, float hMax, float sMin, float sMax, float vMin, float vMax)
