@@ -8,7 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
 
     public class Object
     {
@@ -71,15 +70,9 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object => StandIn.Scene.Find(typeof(T), false).Cast<T>().ToArray();
         public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => StandIn.Scene.Find(typeof(T), includeInactive).Cast<T>().ToArray();
         public static Object[] FindObjectsOfType(Type type) => StandIn.Scene.Find(type, false).ToArray();
-        public static T[] FindObjectsByType<T>(FindObjectsSortMode sortMode) where T : Object => FindObjectsOfType<T>();
-        public static T[] FindObjectsByType<T>(FindObjectsInactive inactive, FindObjectsSortMode sortMode) where T : Object
-            => FindObjectsOfType<T>(inactive == FindObjectsInactive.Include);
     }
 
-    public enum FindObjectsSortMode { None, InstanceID }
-    public enum FindObjectsInactive { Exclude, Include }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
     public sealed class GameObject : Object
     {
@@ -170,8 +163,6 @@ namespace UnityEngine
         }
 
         public static GameObject Find(string name) => StandIn.Scene.FindByName(name);
-        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject[] FindGameObjectsWithTag(string tag) => StandIn.Scene.AllObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
     }
 
     public class Component : Object
@@ -264,8 +255,6 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => StandIn.Invokes.Add(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => StandIn.Invokes.Add(this, methodName, time, repeatRate);
-        public void CancelInvoke() => StandIn.Invokes.Cancel(this, null);
-        public void CancelInvoke(string methodName) => StandIn.Invokes.Cancel(this, methodName);
         public bool IsInvoking() => StandIn.Invokes.IsInvoking(this, null);
         public bool IsInvoking(string methodName) => StandIn.Invokes.IsInvoking(this, methodName);
     }

@@ -48,9 +48,6 @@ namespace UnityEngine.SceneManagement
             }
             sceneLoaded?.Invoke(new Scene { sceneName = sceneName, index = index }, mode);
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation(); }
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { LoadScene(sceneName, mode); return new AsyncOperation(); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { LoadScene(sceneBuildIndex); return new AsyncOperation(); }
         public static AsyncOperation UnloadSceneAsync(string sceneName) => new AsyncOperation();
         public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => new AsyncOperation();
         public static AsyncOperation UnloadSceneAsync(Scene scene) => new AsyncOperation();

@@ -582,7 +582,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; } = true;
         public float progress => isDone ? 1f : 0f;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed
         {
             add { if (isDone) value(this); else completedHandlers += value; }
