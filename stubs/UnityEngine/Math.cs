@@ -79,15 +79,6 @@ namespace UnityEngine
             return output;
         }
         public static bool Approximately(float a, float b) => Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), Epsilon * 8f);
-        static float Hash(int x, int y)
-        {
-            unchecked
-            {
-                int h = x * 374761393 + y * 668265263;
-                h = (h ^ (h >> 13)) * 1274126177;
-                return (h & 0xFFFF) / 65535f;
-            }
-        }
     }
 
     [Serializable]

@@ -8,7 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-
     public class Object
     {
         static int nextId;
@@ -72,7 +71,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type) => StandIn.Scene.Find(type, false).ToArray();
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { RequireReceiver }
 
     public sealed class GameObject : Object
     {

@@ -42,29 +42,16 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Ampersand = 38,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127,
+        None = 0, Ampersand = 38, A = 97, C = 99, E = 101,
         Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
-        KeypadPeriod, KeypadDivide, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter, KeypadEquals,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        LeftShift = 304, LeftControl = 306,
-        Mouse0 = 323, Mouse1, Mouse2
-    }
-
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch
-    {
-        public Vector2 position { get; set; }
-        public TouchPhase phase { get; set; }
+        KeypadDivide = 267, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter,
+        Mouse0 = 323, Mouse1
     }
 
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        internal static readonly List<Touch> touchList = new List<Touch>();
 
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
@@ -74,20 +61,11 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool GetKey(string name) => GetKey(Parse(name));
-        public static bool GetKeyDown(string name) => GetKeyDown(Parse(name));
-        public static bool GetKeyUp(string name) => GetKeyUp(Parse(name));
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
         public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0f;
         public static float GetAxisRaw(string name) => GetAxis(name);
-
-        static KeyCode Parse(string name)
-        {
-            if (name.Length == 1 && char.IsLetter(name[0])) return (KeyCode)char.ToLowerInvariant(name[0]);
-            return Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k) ? k : KeyCode.None;
-        }
 
         internal static void SetKey(KeyCode key, bool pressed)
         {
@@ -98,12 +76,12 @@ namespace UnityEngine
         internal static void EndFrame() { down.Clear(); up.Clear(); mouseScrollDelta = Vector2.zero; }
         internal static void Reset()
         {
-            held.Clear(); down.Clear(); up.Clear(); axes.Clear(); touchList.Clear();
+            held.Clear(); down.Clear(); up.Clear(); axes.Clear();
             mousePosition = Vector3.zero; mouseScrollDelta = Vector2.zero; inputString = "";
         }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error }
 
     public static class Debug
     {
@@ -135,8 +113,8 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
     }
 
-    public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17, IPhonePlayer = 8, OSXPlayer = 1 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum RuntimePlatform { LinuxPlayer = 13 }
+    public enum NetworkReachability { NotReachable }
 
     public static class Application
     {
@@ -178,7 +156,6 @@ namespace UnityEngine
         /// <summary>The page or link that was asked to open, kept for the start and the tests: no browser runs here.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) => OpenedUrls.Add(url);
-        internal static void OpenDeepLink(string url) => deepLinkActivated?.Invoke(url);
         internal static void Reset() { HasQuit = false; wantsToQuit = null; quitting = null; deepLinkActivated = null; logMessageReceived = null; OpenedUrls.Clear(); absoluteURL = ""; }
     }
 
@@ -314,7 +291,6 @@ namespace UnityEngine
         public Object asset { get; }
     }
 
-
     public static class Screen
     {
         public static int width { get; set; } = 1920;
@@ -322,7 +298,7 @@ namespace UnityEngine
         public static Rect safeArea => new Rect(0, 0, width, height);
     }
 
-    public enum CursorMode { Auto, ForceSoftware }
+    public enum CursorMode { Auto }
     public static class Cursor
     {
         public static bool visible { get; set; } = true;

@@ -152,7 +152,6 @@ namespace StandIn
         internal static readonly List<(UnityEngine.Object target, float time)> pending = new List<(UnityEngine.Object, float)>();
 
         internal static void Register(GameObject go) => objects.Add(go);
-        internal static IEnumerable<GameObject> AllObjects() => objects.Where(g => !g.destroyed).ToList();
 
         internal static List<MonoBehaviour> Live()
         {
@@ -200,7 +199,7 @@ namespace StandIn
         internal static Component AddComponent(GameObject go, Type type)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type t in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+                foreach (Type t in new[] { r.m_Type0, r.m_Type1 })
                     if (t != null && go.GetComponent(t) == null) AddComponent(go, t);
             if (type == typeof(RectTransform) || type == typeof(Transform))
             {
