@@ -26,14 +26,11 @@ namespace UnityEngine.SceneManagement
         public static readonly List<string> LoadedScenes = new List<string>();
 
         public static int sceneCount => 1;
-        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static event UnityAction<Scene> sceneUnloaded;
 
         public static Scene GetActiveScene() => active;
         public static Scene GetSceneAt(int index) => active;
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex) => LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single, sceneBuildIndex);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName, mode, 0);
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene("Scene" + sceneBuildIndex, mode, sceneBuildIndex);
         static void LoadScene(string sceneName, LoadSceneMode mode, int index)
@@ -41,14 +38,10 @@ namespace UnityEngine.SceneManagement
             LoadedScenes.Add(sceneName);
             if (mode == LoadSceneMode.Single)
             {
-                Scene old = active;
                 StandIn.Scene.UnloadScene();
-                sceneUnloaded?.Invoke(old);
                 active = new Scene { sceneName = sceneName, index = index };
             }
-            sceneLoaded?.Invoke(new Scene { sceneName = sceneName, index = index }, mode);
         }
-        public static AsyncOperation UnloadSceneAsync(string sceneName) => new AsyncOperation();
         public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => new AsyncOperation();
         public static AsyncOperation UnloadSceneAsync(Scene scene) => new AsyncOperation();
 
@@ -56,8 +49,6 @@ namespace UnityEngine.SceneManagement
         {
             active = new Scene { sceneName = "Main", index = 0 };
             LoadedScenes.Clear();
-            sceneLoaded = null;
-            sceneUnloaded = null;
         }
     }
 }

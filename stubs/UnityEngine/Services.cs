@@ -101,16 +101,9 @@ namespace UnityEngine
         public static void Log(object message) => Write("", message);
         public static void Log(object message, Object context) => Write("", message);
         public static void LogWarning(object message) => Write("Warning: ", message);
-        public static void LogWarning(object message, Object context) => Write("Warning: ", message);
         public static void LogError(object message) => Write("Error: ", message);
         public static void LogError(object message, Object context) => Write("Error: ", message);
         public static void LogException(Exception exception) => Write("Exception: ", exception);
-        public static void LogException(Exception exception, Object context) => Write("Exception: ", exception);
-        public static void Assert(bool condition) { if (!condition) Write("Assertion failed", ""); }
-        public static void Assert(bool condition, object message) { if (!condition) Write("Assertion failed: ", message); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
     }
 
     public enum RuntimePlatform { LinuxPlayer = 13 }
@@ -122,7 +115,6 @@ namespace UnityEngine
         public static bool isEditor => false;
         public static bool isFocused => true;
         public static bool runInBackground { get; set; }
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
         /// <summary>The page address that a WebGL build is opened with; empty here unless a test sets it.</summary>
         public static string absoluteURL { get; set; } = "";
@@ -138,9 +130,7 @@ namespace UnityEngine
         }
 
         public static event Func<bool> wantsToQuit;
-        public static event Action quitting;
         public static event Action<string> deepLinkActivated;
-        public static event Action<string, string, LogType> logMessageReceived;
         /// <summary>Set once Quit has gone through: the stand-in's player then ends.</summary>
         public static bool HasQuit { get; private set; }
 
@@ -151,26 +141,19 @@ namespace UnityEngine
                 foreach (Func<bool> ask in wantsToQuit.GetInvocationList())
                     if (!ask()) return;
             HasQuit = true;
-            quitting?.Invoke();
         }
         /// <summary>The page or link that was asked to open, kept for the start and the tests: no browser runs here.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) => OpenedUrls.Add(url);
-        internal static void Reset() { HasQuit = false; wantsToQuit = null; quitting = null; deepLinkActivated = null; logMessageReceived = null; OpenedUrls.Clear(); absoluteURL = ""; }
+        internal static void Reset() { HasQuit = false; wantsToQuit = null; deepLinkActivated = null; OpenedUrls.Clear(); absoluteURL = ""; }
     }
 
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static void SetString(string key, string value) => values[key] = value;
-        public static void SetInt(string key, int value) => values[key] = value;
-        public static void SetFloat(string key, float value) => values[key] = value;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
         public static void Save() { }
@@ -301,7 +284,6 @@ namespace UnityEngine
     public enum CursorMode { Auto }
     public static class Cursor
     {
-        public static bool visible { get; set; } = true;
         public static Texture2D texture { get; private set; }
         public static void SetCursor(Texture2D tex, Vector2 hotspot, CursorMode mode) { texture = tex; }
     }
@@ -309,7 +291,6 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawSphere(Vector3 center, float radius) { }
     }
@@ -317,9 +298,7 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random rng = new System.Random();
-        public static float value => (float)rng.NextDouble();
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-        public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
     }
 }

@@ -509,8 +509,6 @@ namespace UnityEngine
     public class WaitForSecondsRealtime : CustomYieldInstruction
     {
         readonly float until;
-        public WaitForSecondsRealtime(float time) { waitTime = time; until = Time.realtimeSinceStartup + time; }
-        public float waitTime { get; set; }
         public override bool keepWaiting => Time.realtimeSinceStartup < until - 1E-6f;
     }
 
@@ -580,7 +578,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; } = true;
-        public float progress => isDone ? 1f : 0f;
         public event Action<AsyncOperation> completed
         {
             add { if (isDone) value(this); else completedHandlers += value; }
