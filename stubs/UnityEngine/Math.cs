@@ -353,7 +353,6 @@ namespace UnityEngine
     public struct Color32
     {
         public byte r, g, b, a;
-        static byte ToByte(float f) => (byte)Mathf.Round(Mathf.Clamp01(f) * 255f);
         public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
     }
 

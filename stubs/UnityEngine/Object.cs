@@ -64,8 +64,6 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => StandIn.Scene.Find(typeof(T), includeInactive).Cast<T>().ToArray();
     }
 
-    public enum SendMessageOptions { RequireReceiver }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();

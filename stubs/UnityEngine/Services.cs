@@ -81,8 +81,6 @@ namespace UnityEngine
         }
     }
 
-    public enum LogType { Error }
-
     public static class Debug
     {
         /// <summary>Every message logged, kept so that a test can read what the player's console would show.</summary>
@@ -106,7 +104,6 @@ namespace UnityEngine
         public static void LogException(Exception exception) => Write("Exception: ", exception);
     }
 
-    public enum RuntimePlatform { LinuxPlayer = 13 }
     public enum NetworkReachability { NotReachable }
 
     public static class Application

@@ -459,7 +459,6 @@ namespace StandIn
         internal static void Add(MonoBehaviour target, string method, float delay, float repeat)
             => all.Add(new Entry { target = target, method = method, time = Time.time + delay, repeat = repeat });
         internal static void Cancel(MonoBehaviour target, string method) => all.RemoveAll(e => e.target == target && (method == null || e.method == method));
-        internal static bool IsInvoking(MonoBehaviour target, string method) => all.Any(e => e.target == target && (method == null || e.method == method));
 
         internal static void Run()
         {
@@ -505,11 +504,6 @@ namespace UnityEngine
         readonly Func<bool> predicate;
         public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => predicate();
-    }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float until;
-        public override bool keepWaiting => Time.realtimeSinceStartup < until - 1E-6f;
     }
 
     public sealed class Coroutine : YieldInstruction
