@@ -126,7 +126,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-
         public static GameObject Find(string name) => StandIn.Scene.FindByName(name);
     }
 

@@ -265,11 +265,6 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object => null;
         public static Object Load(string path, Type type) => null;
     }
-    public class ResourceRequest : AsyncOperation
-    {
-        internal ResourceRequest(Object asset) { this.asset = asset; }
-        public Object asset { get; }
-    }
 
     public static class Screen
     {
