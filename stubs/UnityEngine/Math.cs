@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's math types (Vector2/3/4, Quaternion, Mathf, Color, Color32, Rect, Bounds, Matrix4x4).
+// Stand-in for UnityEngine's math types (Vector2/3/4, Quaternion, Mathf, Color, Rect, Bounds).
 // Not Unity: a plain re-implementation of the members src/ calls, with the same maths.
 using System;
 using System.Globalization;

@@ -199,7 +199,7 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { foreach (var c in coroutines.ToList()) if (c.Runs(routine)) c.Stop(); }
         public void StopAllCoroutines() { foreach (var c in coroutines.ToList()) c.Stop(); }
 
-        public void Invoke(string methodName, float time) => StandIn.Invokes.Add(this, methodName, time, -1f);
+        public void Invoke(string methodName, float time) => StandIn.Invokes.Add(this, methodName, time);
     }
 
     public class ScriptableObject : Object

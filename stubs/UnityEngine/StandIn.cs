@@ -450,14 +450,14 @@ namespace StandIn
         }
     }
 
-    /// <summary>Invoke and InvokeRepeating.</summary>
+    /// <summary>Invoke.</summary>
     internal static class Invokes
     {
-        internal class Entry { public MonoBehaviour target; public string method; public float time; public float repeat; }
+        internal class Entry { public MonoBehaviour target; public string method; public float time; }
         internal static readonly List<Entry> all = new List<Entry>();
 
-        internal static void Add(MonoBehaviour target, string method, float delay, float repeat)
-            => all.Add(new Entry { target = target, method = method, time = Time.time + delay, repeat = repeat });
+        internal static void Add(MonoBehaviour target, string method, float delay)
+            => all.Add(new Entry { target = target, method = method, time = Time.time + delay });
         internal static void Cancel(MonoBehaviour target, string method) => all.RemoveAll(e => e.target == target && (method == null || e.method == method));
 
         internal static void Run()
@@ -467,7 +467,7 @@ namespace StandIn
                 if (!all.Contains(e)) continue;
                 if (e.target == null) { all.Remove(e); continue; }
                 if (e.time > Time.time + 1E-6f) continue;
-                if (e.repeat > 0f) e.time += e.repeat; else all.Remove(e);
+                all.Remove(e);
                 if (!Messages.Call(e.target, e.method)) Debug.LogError("Trying to Invoke method: " + e.target.GetType().Name + "." + e.method + " couldn't be called.");
             }
         }
