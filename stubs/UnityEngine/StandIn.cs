@@ -152,7 +152,6 @@ namespace StandIn
         internal static readonly List<(UnityEngine.Object target, float time)> pending = new List<(UnityEngine.Object, float)>();
 
         internal static void Register(GameObject go) => objects.Add(go);
-        internal static IEnumerable<GameObject> AllObjects() => objects.Where(g => !g.destroyed).ToList();
 
         internal static List<MonoBehaviour> Live()
         {
@@ -200,7 +199,7 @@ namespace StandIn
         internal static Component AddComponent(GameObject go, Type type)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type t in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+                foreach (Type t in new[] { r.m_Type0, r.m_Type1 })
                     if (t != null && go.GetComponent(t) == null) AddComponent(go, t);
             if (type == typeof(RectTransform) || type == typeof(Transform))
             {
@@ -451,16 +450,15 @@ namespace StandIn
         }
     }
 
-    /// <summary>Invoke and InvokeRepeating.</summary>
+    /// <summary>Invoke.</summary>
     internal static class Invokes
     {
-        internal class Entry { public MonoBehaviour target; public string method; public float time; public float repeat; }
+        internal class Entry { public MonoBehaviour target; public string method; public float time; }
         internal static readonly List<Entry> all = new List<Entry>();
 
-        internal static void Add(MonoBehaviour target, string method, float delay, float repeat)
-            => all.Add(new Entry { target = target, method = method, time = Time.time + delay, repeat = repeat });
+        internal static void Add(MonoBehaviour target, string method, float delay)
+            => all.Add(new Entry { target = target, method = method, time = Time.time + delay });
         internal static void Cancel(MonoBehaviour target, string method) => all.RemoveAll(e => e.target == target && (method == null || e.method == method));
-        internal static bool IsInvoking(MonoBehaviour target, string method) => all.Any(e => e.target == target && (method == null || e.method == method));
 
         internal static void Run()
         {
@@ -469,7 +467,7 @@ namespace StandIn
                 if (!all.Contains(e)) continue;
                 if (e.target == null) { all.Remove(e); continue; }
                 if (e.time > Time.time + 1E-6f) continue;
-                if (e.repeat > 0f) e.time += e.repeat; else all.Remove(e);
+                all.Remove(e);
                 if (!Messages.Call(e.target, e.method)) Debug.LogError("Trying to Invoke method: " + e.target.GetType().Name + "." + e.method + " couldn't be called.");
             }
         }
@@ -506,13 +504,6 @@ namespace UnityEngine
         readonly Func<bool> predicate;
         public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => predicate();
-    }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float until;
-        public WaitForSecondsRealtime(float time) { waitTime = time; until = Time.realtimeSinceStartup + time; }
-        public float waitTime { get; set; }
-        public override bool keepWaiting => Time.realtimeSinceStartup < until - 1E-6f;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -581,9 +572,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; } = true;
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed
         {
             add { if (isDone) value(this); else completedHandlers += value; }
