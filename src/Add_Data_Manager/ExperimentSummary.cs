@@ -91,7 +91,7 @@ namespace Template
                     {
                         feedbackText.text = AutoLocalization.LanguageManagerUI.instance.GetMeaning(quizScoresLess50Text);
                     }
-                    else if (quiz > ExpirmentDataManager.instance.scoreQuiz / 2)
+                    else if (quiz >= ExpirmentDataManager.instance.scoreQuiz / 2)
                     {
                         feedbackText.text = AutoLocalization.LanguageManagerUI.instance.GetMeaning(quizScoresMore50Text);
                     }
@@ -117,7 +117,7 @@ namespace Template
                     {
                         feedbackText.text = AutoLocalization.LanguageManagerUI.instance.GetMeaning(withoutQuizScoresLess50Text);
                     }
-                    else if (quiz > ExpirmentDataManager.instance.scoreQuiz / 2)
+                    else if (quiz >= ExpirmentDataManager.instance.scoreQuiz / 2)
                     {
                         feedbackText.text = AutoLocalization.LanguageManagerUI.instance.GetMeaning(withoutQuizScoresMore50Text);
                     }

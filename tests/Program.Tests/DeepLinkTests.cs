@@ -111,6 +111,7 @@ namespace Program.Tests
             Add<LanguageManager>("Language");
             Add<ExpirmentDataManager>("ExpirmentData").userExpirmentsData = new ExpirmentData();
             Add<Bridge>("Bridge");
+            Add<ProjectManager>("ProjectManager").projectType = ProjectType.Itch;
             Add<Timer1>("Timer1");
             Add<ListExperimentObjects>("Tools").elements = new GameObject[0];
             MainLoacalPanel local = Add<MainLoacalPanel>("MainLocal");

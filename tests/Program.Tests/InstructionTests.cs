@@ -82,9 +82,6 @@ namespace Program.Tests
         public void AtTheEndsOfTheListPreviousStaysOnTheFirstAndDoingTheLastStepEndsTheExperiment()
         {
             Lab(new[] { Step("Welcome to the lab", auto: true), Step("Pour the acid"), Step("Write the result") });
-            ProjectManager project = Make<ProjectManager>("ProjectManager");
-            project.projectType = ProjectType.Itch;
-            project.gameObject.SetActive(true);
             ExpirmentDataManager.instance.ExpiremntType = ExpiremntType.Instruction;
             ListInstructionsManager list = ListInstructionsManager.instance;
             list.PalyNext();

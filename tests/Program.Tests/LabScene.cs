@@ -57,6 +57,7 @@ namespace Program.Tests
             Set(Add<LanguageManagerUI>("LanguageManagerUI"), "languageDatabase", db);
             Add<ExpirmentDataManager>("ExpirmentDataManager").userExpirmentsData = new ExpirmentData { quizData = new QuizData() };
             Add<Bridge>("Bridge");
+            Add<ProjectManager>("ProjectManager").projectType = ProjectType.Itch;    // not the platform build: no results are sent
             Add<Timer1>("Timer1");
             Add<Timer>("Timer").endTime = new UnityEvent();
 

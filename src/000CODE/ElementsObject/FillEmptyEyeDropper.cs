@@ -176,7 +176,7 @@ namespace Template
                 else
                 {
                     PaperTest Paper = other.GetComponent<PaperTest>();
-                    if (Paper != null && isFill && inHand && SettingsManager.instance.ExpType == ExperimentType.Expert && Paper.currentRuleIndex < Paper.mterialRules.Count)
+                    if (Paper != null && isFill && inHand && (int)SettingsManager.instance.ExpType == 0 && Paper.currentRuleIndex < Paper.mterialRules.Count)
                     {
                         if (!Paper.IsTrueStep())
                         {

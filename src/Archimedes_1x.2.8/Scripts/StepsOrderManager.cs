@@ -65,7 +65,7 @@ namespace ArchimedesPrinciple
 
         public void SetStepCompleted(int stepIndex)
         {
-            if (steps[ListInstructionsManager.instance.currentIndex].eventStepType == CurrentEvventType())
+            if (ListInstructionsManager.instance.currentIndex == stepIndex)
             {
                 StepCompleted();
             }
@@ -143,11 +143,6 @@ namespace ArchimedesPrinciple
         {
             steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
             ListInstructionsManager.instance.instructionsLanguages[SettingsManager.instance.LanguageIndex].instructions[ListInstructionsManager.instance.currentIndex].completed = true;
-            ListInstructionsManager.instance.currentIndex++;
-            ListInstructionsManager.instance.PalyInstruction(ListInstructionsManager.instance.currentIndex);
-            ActiveObjects(true);
-            InActiveObjects();
-            InterActiveObjects();
             StartCoroutine(PlayAfter());
 
         }

@@ -12,8 +12,8 @@ public class MagnetMode
     public string modeName = "Mode";
     public float attractForce = 5f;
     public int maxObjects = 5;
-    public UnityEvent OnActivated;
-    public UnityEvent OnMaxAttached;
+    public UnityEvent OnActivated = new UnityEvent();
+    public UnityEvent OnMaxAttached = new UnityEvent();
 }
 
 public class Electromagnet : MonoBehaviour

@@ -215,7 +215,7 @@ namespace Shadow_characteristics_convex_lens
 
 		public LightType GetCurrentLightSource()
 		{
-			return BulbSource.Power ? LightType.Bulb : LaserSource ? LightType.Laser : LightType.None;
+			return BulbSource.Power ? LightType.Bulb : LaserSource.Power ? LightType.Laser : LightType.None;
 		}
 
 		private void UpdatePositionParameters()

@@ -33,7 +33,7 @@ namespace Template
         {
             if (timerIsRunning)
             {
-                if (currentTime < timeRemaining)
+                if (timeRemaining > 0)
                 {
                     currentTime = Time.time - startTime;
                     timeRemaining = time - currentTime;

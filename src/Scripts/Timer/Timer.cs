@@ -115,6 +115,7 @@ namespace Template
         public void RestTime()
         {
             isTimeSoundPlayed = false;
+            isDone = false;
 
             if (isIncrement)
             {

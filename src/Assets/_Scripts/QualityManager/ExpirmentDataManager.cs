@@ -38,9 +38,9 @@ namespace Template
             {
                 if (ProgressSlider.instance)
                 {
-                    if (scorePoint < (int)((ProgressSlider.instance.GetProgress() / 100) * scoreSteps))
+                    if (scorePoint < (int)((ProgressSlider.instance.GetProgress() / 100f) * scoreSteps))
                     {
-                        scorePoint = (int)((ProgressSlider.instance.GetProgress() / 100) * scoreSteps);
+                        scorePoint = (int)((ProgressSlider.instance.GetProgress() / 100f) * scoreSteps);
                     }
                     return scorePoint;
                 }

@@ -16,8 +16,8 @@ namespace Template
 
         public void SetProgress()
         {
-            float currentstep = ListInstructionsManager.instance.currentIndex + 1;
             float instructionsLength = ListInstructionsManager.instance.instructionsLength;
+            float currentstep = Mathf.Min(ListInstructionsManager.instance.currentIndex + 1, instructionsLength);
             float uppercent = (currentstep / instructionsLength) * 100;
             ExpirmentDataManager.instance.Progress = Mathf.RoundToInt(uppercent);
         }

@@ -93,17 +93,13 @@ namespace FreeFall
 
             foreach (var item in metalInputFields)
             {
-                item.deltaTimeSquare.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.deltaTimeSquare, item.deltaTimeSquareAnswer.ToString()); });
-                item.heightX2.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.heightX2, item.hegithx2Answer.ToString()); });
-                item.deltaTimeSquare.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.deltaTimeSquare, item.deltaTimeSquareAnswer.ToString()); });
-                item.heightX2.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.heightX2, item.hegithx2Answer.ToString()); });
+                item.deltaTimeSquare.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.deltaTimeSquare, item.deltaTimeSquareAnswer.ToString("G7")); });
+                item.heightX2.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.heightX2, item.hegithx2Answer.ToString("G7")); });
             }
             foreach (var item in corkInputFields)
             {
-                item.deltaTimeSquare.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.deltaTimeSquare, item.deltaTimeSquareAnswer.ToString()); });
-                item.heightX2.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.heightX2, item.hegithx2Answer.ToString()); });
-                item.deltaTimeSquare.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.deltaTimeSquare, item.deltaTimeSquareAnswer.ToString()); });
-                item.heightX2.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.heightX2, item.hegithx2Answer.ToString()); });
+                item.deltaTimeSquare.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.deltaTimeSquare, item.deltaTimeSquareAnswer.ToString("G7")); });
+                item.heightX2.onEndEdit.AddListener(delegate (string a) { InputFiledChecker(item.heightX2, item.hegithx2Answer.ToString("G7")); });
 
             }
         }
@@ -357,11 +353,11 @@ namespace FreeFall
             foreach (var item in r)
             {
 
-                if (item.hegithx2Answer.ToString().Equals(item.heightX2.text) && item.deltaTimeSquareAnswer.ToString().Equals(item.deltaTimeSquare.text))
+                if (item.hegithx2Answer.ToString("G7").Equals(item.heightX2.text) && item.deltaTimeSquareAnswer.ToString("G7").Equals(item.deltaTimeSquare.text))
                 {
                     j++;
                 }
-                if (item.hegithx2AnswerEn.ToString().Equals(item.heightX2En.text) && item.deltaTimeSquareAnswerEn.ToString().Equals(item.deltaTimeSquareEn.text))
+                if (item.hegithx2AnswerEn.ToString("G7").Equals(item.heightX2En.text) && item.deltaTimeSquareAnswerEn.ToString("G7").Equals(item.deltaTimeSquareEn.text))
                 {
                     j++;
                 }

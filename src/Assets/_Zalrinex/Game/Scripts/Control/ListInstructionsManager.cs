@@ -163,6 +163,10 @@ namespace Template
             if (!Completed)
             {
                 maxIndex = index;
+                if (ExpirmentDataManager.instance)
+                {
+                    ExpirmentDataManager.instance.FinalInstruction = maxIndex + 1;
+                }
             }
             StopAllCoroutines();
             StartCoroutine(EndInstructionSound());
