@@ -82,6 +82,9 @@ namespace Program.Tests
         public void AtTheEndsOfTheListPreviousStaysOnTheFirstAndDoingTheLastStepEndsTheExperiment()
         {
             Lab(new[] { Step("Welcome to the lab", auto: true), Step("Pour the acid"), Step("Write the result") });
+            SetUserStatisticsManager statistics = Make<SetUserStatisticsManager>("Statistics");
+            statistics.timer1 = Timer1.instance;
+            statistics.gameObject.SetActive(true);
             ExpirmentDataManager.instance.ExpiremntType = ExpiremntType.Instruction;
             ListInstructionsManager list = ListInstructionsManager.instance;
             list.PalyNext();
@@ -99,6 +102,7 @@ namespace Program.Tests
             Assert.True(panels[6].activeSelf);
             Assert.Equal(2, list.currentIndex);
             Assert.Equal(3, ExpirmentDataManager.instance.FinalInstruction);
+            Assert.Equal(100, ExpirmentDataManager.instance.Progress);
             Assert.Equal("Write the result", boardText.text);
             Assert.Empty(Host.Exceptions);
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using QuizFive;
 using StandIn;
 using Template;
@@ -104,6 +105,7 @@ namespace Program.Tests
 
             Host.Click(withInstructions);
             Assert.Equal("Heat the water", boardText.text);
+            Assert.Equal(30, ExpirmentDataManager.instance.ScorePoint);      // half the steps, half the step points
             Host.Seconds(80f);
             ListInstructionsManager.instance.SetComplete();
             Host.Click(next);
@@ -122,6 +124,7 @@ namespace Program.Tests
             Assert.Equal("100/100", summary.experimentTotalScore.text);
             Assert.Equal("00:02:05", summary.experimentTime.text);
             Assert.Equal("Full marks, and quick!", summary.feedbackText.text);
+            Assert.Equal(new[] { 80, 45 }, ExpirmentDataManager.instance.StepTimeDatas.Select(step => step.time));
             Assert.Empty(Host.Exceptions);
         }
     
@@ -146,7 +149,7 @@ namespace Program.Tests
             Make<QuizFiveQuestionsMaanger>("Quiz").gameObject.SetActive(true);
             Assert.Equal("Under half of the quiz", Feedback(25f));
             Assert.Equal("10/40", summary.experimentQuizScore.text);
-            Assert.Equal("Over half of the quiz", Feedback(75f));
+            Assert.Equal("Over half of the quiz", Feedback(50f));             // exactly half counts as over
             Assert.Equal("Read the steps again", Feedback(0f));
             data.Time = 11 * 60;
             Assert.Equal("Full marks, take less time next time", Feedback(100f));
