@@ -4,23 +4,17 @@ using UnityEngine;
 namespace Template
 {
     /// <summary>
-    /// The main camera's views: moves the camera to one of its views, back to where it started,
-    /// and, while it is enabled, turns it around the table with the right mouse button.
+    /// The main camera's views: moves the camera to one of its views and back to where it started.
+    /// Turning it around the table is CameraRotationManger's job, not this class's.
     /// </summary>
     public class CameraMovement : MonoBehaviour
     {
-        /// <summary>
-        /// Point of rotation
-        /// </summary>
-        public Transform target;
         /// <summary>
         /// Differnet views
         /// </summary>
         public Transform[] views;
         public CameraRotationManger cameraRotationManger;
         public float durationMove = 1f;
-        public float durationRotate = 1f;
-        public float mouseSensitivity = 100f;
 
         [HideInInspector]
         public bool isRotateCamera;
@@ -46,14 +40,6 @@ namespace Template
         private void OnDisable()
         {
             isRotateCamera = false;
-        }
-
-        private void Update()
-        {
-            if (target && Input.GetMouseButton(1))
-            {
-                transform.RotateAround(target.position, Vector3.up, Input.GetAxis("Mouse X") * mouseSensitivity * durationRotate * Time.deltaTime);
-            }
         }
 
         public void MoveToPos(int index)
