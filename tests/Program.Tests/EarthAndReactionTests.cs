@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using ReactionOfMetalsWithWater;
 using StandIn;
 using Template;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Program.Tests
@@ -75,6 +77,68 @@ namespace Program.Tests
             metal.change = true;
             Host.Frame();
             Assert.Equal(Color.white, metal.GetComponent<MeshRenderer>().material.color);
+        }
+    }
+
+    public class PaperTestTests : LabTest
+    {
+        [Fact]
+        public void DropperFilledFromItsBottleTurnsThePaperOnlyAtThePapersStep()
+        {
+            ListInstructionsManager list = Instructions(1);    // with instructions (ExpType 0)
+            FillEmptyEyeDropper dropper = Make<FillEmptyEyeDropper>("Dropper");
+            dropper.gameObject.AddComponent<InputEyeDropper>();
+            dropper.gameObject.AddComponent<AudioSource>();
+            Collider tip = dropper.gameObject.AddComponent<BoxCollider>();
+            dropper.pipetteType = FillEmptyEyeDropper.PipetteType.Paper;
+            dropper.materialType = MaterialsSolution.MaterialType.Iodine;
+            dropper.otherFillName = "IodineBottle";
+            dropper.otherEmptyName = "Paper";
+            dropper.fillSlider = new GameObject("Fill").AddComponent<Image>();
+            dropper.effectDropWater = new GameObject("Drops");
+            dropper.effectDropWater.SetActive(false);
+            MaterialData bottle = Make<MaterialData>("IodineBottle");
+            bottle.materialType = MaterialsSolution.MaterialType.Iodine;
+            PaperTest paper = Make<PaperTest>("Paper");
+            var strip = new GameObject("Strip").AddComponent<MeshRenderer>();
+            strip.material.color = Color.white;
+            var rule = Serialized(new PaperMaterialRules { materialsPipe = MaterialsSolution.MaterialType.Iodine, indexStep = 2 });
+            rule.paperChanges = new[] { new PaperChange { colorObject = strip.gameObject, color = Color.blue, timechange = 1f } };
+            int fired = 0;
+            rule.eventRule.AddListener(() => fired++);
+            paper.mterialRules = new List<PaperMaterialRules> { rule };
+            Serialized(dropper);
+            Serialized(paper);
+            foreach (Component c in new Component[] { dropper, bottle, paper }) On(c);
+            Host.Frame();
+
+            Host.MouseDown(dropper.gameObject);
+            Assert.True(dropper.inHand);
+            Host.TriggerEnter(tip, bottle.gameObject.AddComponent<BoxCollider>());
+            Host.Seconds(1f);
+            Assert.True(dropper.isFill);
+            Assert.Equal(1f, dropper.fillSlider.fillAmount);
+
+            Collider sheet = paper.gameObject.AddComponent<BoxCollider>();
+            Host.TriggerEnter(tip, sheet);
+            Host.Seconds(1.5f);
+            Assert.True(dropper.isFill);    // step 1, the paper's step is 2: refused
+            Assert.Equal(0, fired);
+            Assert.Equal(Color.white, strip.material.color);
+            Assert.Empty(paper.materialsInside);
+
+            Host.TriggerExit(tip, sheet);
+            list.currentIndex = 2;
+            Host.TriggerEnter(tip, sheet);
+            Host.Seconds(1.5f);
+            Assert.False(dropper.isFill);
+            Assert.Equal(0f, dropper.fillSlider.fillAmount);
+            Assert.True(dropper.effectDropWater.activeSelf);
+            Assert.Equal(1, fired);
+            Assert.Equal(Color.blue, strip.material.color);
+            Assert.Equal(1, paper.currentRuleIndex);
+            Host.MouseUp();
+            Assert.Empty(Host.Exceptions);
         }
     }
 }
