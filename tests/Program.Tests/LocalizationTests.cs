@@ -1,14 +1,19 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AutoLocalization;
 using ExcelDataBase;
 using LanguageTranslator;
+using StandIn;
+using Template;
+using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Program.Tests
 {
-    public class LocalizationTests : SceneTest
+    public class LocalizationTests : LabScene
     {
         const string Csv = "Key,Arabic,English,\nStartEpxText,ابدأ التجربة,Start the experiment,\nDoneText,أحسنت,Well done,\n";
 
@@ -44,17 +49,49 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void ArabicIsShapedLetterByLetterAndReversedWithLatinAndDigitsReadable()
+        public void ChoosingArabicOnTheLanguagePanelShowsTheLabelsShapedAndEnglishBringsThemBack()
         {
-            LanguageManager manager = Make<LanguageManager>("LanguageManager");
-            manager.gameObject.SetActive(true);
+            Lab(new[] { Step("Welcome to the lab", auto: true), Step("The end") }, "Title", "Chemistry lab");
+            Get<LanguageDatabase>(LanguageManagerUI.instance, "languageDatabase").database[0].wordTranslation
+                .Add(new WordTranslation { country = Languages.Arabic, meaning = "مختبر" });
+            UIReferncePanels ui = UIReferncePanels.instance;
+            UIObjectElemnet[] arabicPanels = panels.Select(p => new UIObjectElemnet { obj = new GameObject("Arabic" + p.name) }).ToArray();
+            foreach (UIObjectElemnet p in arabicPanels) p.obj.SetActive(false);
+            ui.languageUIElemnets[0] = new LanguageUIElemnets { uIObjectElemnets = arabicPanels };
+            ui.saftyToolTexts = new GameObject("SafetyToolTexts");
+            SelectPlayTypePanel select = Make<SelectPlayTypePanel>("SelectPlayType");
+            Set(select, "withInstructionButton", Make<Button>("With"));
+            Set(select, "withoutInstructionButton", Make<Button>("Without"));
+            ui.selectTypePanel = select.gameObject;
+            TextMeshProUGUI title = Make<TextMeshProUGUI>("Title");
+            title.gameObject.AddComponent<ArabicFixerTMPRO>();
+            title.gameObject.AddComponent<TextTranslatorTmpro>();
+            LanguagePanel panel = Make<LanguagePanel>("LanguagePanel");
+            panel.languageList = Make<TMP_Dropdown>("Languages", panel.transform);
+            panel.languageList.AddOptions(new List<string> { "العربية", "English" });
+            panel.languageList.value = 1;
+            panel.nextButton = Make<Button>("Next", panel.transform);
+            foreach (Component c in new Component[] { title, panel, panel.languageList, panel.nextButton }) c.gameObject.SetActive(true);
+            Host.Frame();
+            Assert.Equal("Chemistry lab", title.text);
 
-            // السلام عليكم: alef alone, lam initial, seen medial, lam-alef final, meem alone; ain initial,
-            // lam, yeh, kaf medial, meem final; then the whole read from the left.
-            Assert.Equal("\uFEE2\uFEDC\uFEF4\uFEE0\uFECB \uFEE1\uFEFC\uFEB4\uFEDF\uFE8D", LanguageManager.instance.FixArabicText("السلام عليكم"));
-            // تجربة 12 Lab: the Latin run keeps its order; beh starts again after reh, which joins only before.
-            Assert.Equal("12 Lab \uFE94\uFE91\uFEAE\uFEA0\uFE97", LanguageManager.instance.FixArabicText("تجربة 12 Lab"));
-            Assert.Equal("Start the experiment", LanguageManager.instance.FixArabicText("Start the experiment"));
+            Host.Choose(panel.languageList, 0);
+            Host.Click(panel.nextButton);
+            // meem, khah, teh, beh joined, reh at the end, read from the left
+            Assert.Equal("\uFEAE\uFE92\uFE98\uFEA8\uFEE3", title.text);
+            Assert.True(arabicPanels[0].obj.activeSelf);
+            Assert.False(panels[0].activeSelf);
+            Assert.Equal(TextAlignmentOptions.TopRight, Get<TextMeshProUGUI>(ListInstructionsManager.instance, "arTextTMP").alignment);
+            Assert.False(panel.gameObject.activeSelf);
+            Assert.True(select.gameObject.activeSelf);
+
+            panel.gameObject.SetActive(true);
+            Host.Choose(panel.languageList, 1);
+            Host.Click(panel.nextButton);
+            Assert.Equal("Chemistry lab", title.text);
+            Assert.True(panels[0].activeSelf);
+            Assert.Equal("English", ExpirmentDataManager.instance.LanguageExp);
+            Assert.Empty(Host.Exceptions);
         }
     }
 }

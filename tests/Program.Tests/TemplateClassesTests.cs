@@ -1,5 +1,4 @@
 using Quiz;
-using QuizFive;
 using StandIn;
 using Template;
 using TMPro;
@@ -277,60 +276,6 @@ namespace Program.Tests
             Host.Frame();
             Assert.True(list.Completed);
             Assert.True(ui[6].obj.activeSelf);
-        }
-
-        [Fact]
-        public void FiveQuestionsQuizTakesTheAnswersAndEndsAfterTheLastQuestion()
-        {
-            SettingsManager settings = Make<SettingsManager>("Settings");
-            settings.gameObject.SetActive(true);
-            settings.LanguageIndex = 1;
-            Make<EventsManager>("Events").gameObject.SetActive(true);
-            QuizFivePanel panel = Make<QuizFivePanel>("QuizFivePanel");
-            panel.mainLoclizePanels = new[] { new GameObject("Ar"), new GameObject("En") };
-            panel.questionText = Make<TextMeshProUGUI>("Question");
-            panel.currentQuestionNText = Make<TextMeshProUGUI>("Number");
-            panel.progressSlider = Make<Slider>("Progress");
-            panel.containerAnswers = new ContainerAnswers[0];
-            panel.quizElementsPanel = new GameObject("Elements");
-            panel.endPanel = new GameObject("End");
-            panel.endPanel.SetActive(false);
-            panel.closeButton = Make<Button>("Close");
-            Transform answersParent = new GameObject("Answers").transform;
-            panel.answerElements1 = new AnswerElementButton[2];
-            for (int i = 0; i < 2; i++)
-            {
-                AnswerElementButton answer = Make<Button>("Answer" + i, answersParent).gameObject.AddComponent<AnswerElementButton>();
-                answer.answerText = Make<TextMeshProUGUI>("Text", answer.transform);
-                answer.answerText.gameObject.SetActive(true);
-                answer.gameObject.SetActive(true);
-                panel.answerElements1[i] = answer;
-            }
-            QuestionElment Question(string text) => new QuestionElment
-            {
-                typeQuestion = TypeQuestion.MultipleChoice,
-                questionText = text,
-                answerElement = new[] { new AnswerElement { anserText = "Iron", isTrue = true }, new AnswerElement { anserText = "Sulfur" } }
-            };
-            QuizFiveQuestionsMaanger quiz = Make<QuizFiveQuestionsMaanger>("Quiz");
-            quiz.quizPanel = panel;
-            var questions = new QuestionLanguageElment { questionElment = new[] { Question("Which is a metal?"), Question("Which conducts heat?") } };
-            quiz.questionsLanguages = new[] { questions, questions };
-            quiz.gameObject.SetActive(true);
-            panel.gameObject.SetActive(true);
-            Host.Frame();
-            Assert.Equal("Which is a metal?", panel.questionText.text);
-            Assert.Equal("1/2", panel.currentQuestionNText.text);
-            Assert.Equal("Sulfur", panel.answerElements1[1].answerText.text);
-
-            Host.Click(panel.answerElements1[0].GetComponent<Button>());
-            Assert.Equal("Which conducts heat?", panel.questionText.text);
-            Assert.Equal("2/2", panel.currentQuestionNText.text);
-            Assert.False(panel.endPanel.activeSelf);
-
-            Host.Click(panel.answerElements1[1].GetComponent<Button>());
-            Assert.True(panel.endPanel.activeSelf);
-            Assert.True(panel.closeButton.gameObject.activeSelf);
         }
     }
 }

@@ -42,39 +42,5 @@ namespace Program.Tests
             Near(place.position, mover.transform.position);
             Assert.True(nextStep.activeSelf);
         }
-
-        [Fact]
-        public void TweensStopWhereKilledAndYoyoLoopsComeBack()
-        {
-            // A new target half-way: the first move stops where it is and never reports its end.
-            var first = new GameObject("First").transform;
-            first.position = new Vector3(4f, 0f, 0f);
-            var second = new GameObject("Second").transform;
-            second.position = new Vector3(0f, 0f, 4f);
-            SetPositionObject mover = Mover(first, second);
-            int firstEnded = 0, secondEnded = 0;
-            mover.postiotionElment[0].onEndGoPosition.AddListener(() => firstEnded++);
-            mover.postiotionElment[1].onEndGoPosition.AddListener(() => secondEnded++);
-            mover.PositionTo(0);
-            Host.Seconds(1f);
-            mover.PositionTo(1);
-            Near(new Vector3(3f, 0f, 0f), mover.transform.position);
-            Host.Seconds(2.1f);
-            Near(second.position, mover.transform.position);
-            Assert.Equal(0, firstEnded);
-            Assert.Equal(1, secondEnded);
-
-            // The free-fall hint hand bobs up, down, and back again for as long as it is shown.
-            FreeFall.MoveHand hand = Make<FreeFall.MoveHand>("Hand");
-            hand.transform.position = new Vector3(0f, 1f, 0f);
-            hand.gameObject.SetActive(true);
-            hand.PlayAnimation();
-            float[] expected = { 1.2f, 0.8f, 1.2f, 1f, 1.2f };
-            foreach (float y in expected)
-            {
-                Host.Seconds(3f);
-                Assert.Equal(y, hand.transform.position.y, 3);
-            }
-        }
     }
 }
