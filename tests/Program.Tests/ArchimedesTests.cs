@@ -7,6 +7,7 @@ using Template;
 using TMPro;
 using UnityEngine;
 using Xunit;
+using StepOrderElement = ArchimedesPrinciple.StepOrderElement;
 
 namespace Program.Tests
 {
@@ -73,6 +74,40 @@ namespace Program.Tests
             Assert.True(field.interactable);
             Assert.Equal(CubeMatieral.wood, BalanceKey.instance.cube);
             Assert.Equal("Read the weight of the cube in air", Said(robot));
+        }
+    }
+
+    public class ArchimedesStepsTests : LabScene
+    {
+        [Fact]
+        public void OnlyTheCurrentStepsReportCompletesItAndAfterItsWaitTheBoardMovesOneStep()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Hang the cube"), Step("Read its weight in air"), Step("Lower it into the water") });
+            LabTest.On(Make<EventsManager>("EventsManager"));
+            LabTest.On(LabTest.Serialized(Make<ListExperimentObjects>("Tools")));
+            StepsOrderManager order = Make<StepsOrderManager>("StepsOrder");
+            order.steps = new[] { new StepOrderElement(), new StepOrderElement { timeWait = 1f }, new StepOrderElement(), new StepOrderElement() };
+            LabTest.Serialized(order);
+            GameObject card = new GameObject("InAirCard");
+            card.SetActive(false);
+            order.steps[2].activeObjects = new[] { card };
+            LabTest.On(order);
+            Host.Frame();
+            ListInstructionsManager.instance.PalyNext();
+            Host.Click(next);
+
+            EventsManager.instance.EventNextStepOrder3(2);           // a tool reports another step
+            Host.Seconds(1.1f);
+            Assert.Equal("Hang the cube", boardText.text);
+            Assert.False(ListInstructionsManager.instance.Completed);
+
+            EventsManager.instance.EventNextStepOrder3(1);
+            Assert.Equal("Hang the cube", boardText.text);           // the step's wait
+            Assert.True(ListInstructionsManager.instance.Completed);
+            Host.Seconds(1.1f);
+            Assert.Equal("Read its weight in air", boardText.text);
+            Assert.True(card.activeSelf);
+            Assert.Empty(Host.Exceptions);
         }
     }
 }

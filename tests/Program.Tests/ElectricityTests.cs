@@ -197,7 +197,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void MagnetModePullsMetalUpToItsMaximum()
+        public void MagnetModePullsMetalUpToItsMaximumAndSliderModeComesOnAfterTheReset()
         {
             Electromagnet magnet = Magnet(out int[] full);
             Collider field = magnet.GetComponent<BoxCollider>();
@@ -223,6 +223,11 @@ namespace Program.Tests
             magnet.TurnOff();
             Assert.Equal("0", magnet.attractedCountText.text);
             Assert.Null(items[0].transform.parent);
+
+            magnet.ActivateSliderMode();
+            Assert.False(magnet.resetIndicator.activeSelf);
+            Host.Seconds(2.1f);
+            Assert.True(magnet.resetIndicator.activeSelf);
             Assert.Empty(Host.Exceptions);
         }
 

@@ -3,6 +3,10 @@ using Template;
 using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
+using ExpManager = Shadow_characteristics_convex_lens.ExpManager;
+using ImageStand = Shadow_characteristics_convex_lens.ImageStand;
+using LightSource = Shadow_characteristics_convex_lens.LightSource;
+using SequenceManager = Shadow_characteristics_convex_lens.SequenceManager;
 
 namespace Program.Tests
 {
@@ -80,6 +84,44 @@ namespace Program.Tests
             Assert.Equal(90f, filter.currentAngle, 3);                 // clamped at the maximum
             Assert.Equal(1, reached);                                  // the target is reported once
             Assert.InRange(spot.targetRenderer.material.color.a, 0.9f, 1f);
+        }
+
+        [Fact]
+        public void TheOuterBeamIsTheLitSourcesAndNoneWhileBothLightsAreOff()
+        {
+            LabTest.Instructions(0);
+            LabTest.On(Make<Bridge>("Bridge"));
+            LabTest.On(Make<XAPISender>("XAPISender"));
+            StepsOrderTemplate order = LabTest.Serialized(Make<StepsOrderTemplate>("StepsOrder"));
+            order.steps = new[] { LabTest.Serialized(new StepOrderElement()) };
+            LabTest.On(order);
+            LabTest.On(Make<SequenceManager>("SequenceManager"));
+            ExpManager lab = Make<ExpManager>("ExpManager");
+            ImageStand stand = LabTest.Serialized(Make<ImageStand>("ImageStand"));
+            (lab.ImageStand, lab.LensStand, lab.LightStand) = (stand.gameObject, new GameObject("LensStand"), new GameObject("LightStand"));
+            (lab.OuterLightLaser, lab.OuterLightBulb) = (new GameObject("LaserBeam"), new GameObject("BulbBeam"));
+            LightSource Source(string name, ExpManager.LightType type)
+            {
+                LightSource source = Make<LightSource>(name);
+                source.gameObject.AddComponent<BoxCollider>();
+                (source.Light, source.LightType, source.ImageStand) = (new GameObject(name + "Light"), type, stand);
+                return source;
+            }
+            lab.LaserSource = Source("Laser", ExpManager.LightType.Laser);
+            lab.BulbSource = Source("Bulb", ExpManager.LightType.Bulb);
+            (lab.LaserSource.OtherSource, lab.BulbSource.OtherSource) = (lab.BulbSource, lab.LaserSource);
+            foreach (Component c in new Component[] { stand, lab, lab.LaserSource, lab.BulbSource }) LabTest.On(c);
+            Host.Frame();
+
+            lab.EnableOuterLight(true);                             // the scene's outer-light switch
+            Assert.False(lab.OuterLightLaser.activeSelf);
+            Assert.False(lab.OuterLightBulb.activeSelf);
+
+            Host.Click(lab.LaserSource.gameObject);
+            lab.EnableOuterLight(true);
+            Assert.True(lab.OuterLightLaser.activeSelf);
+            Assert.False(lab.OuterLightBulb.activeSelf);
+            Assert.Empty(Host.Exceptions);
         }
     }
 }
