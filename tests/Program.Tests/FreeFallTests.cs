@@ -1,4 +1,6 @@
+using AutoLocalization;
 using FreeFall;
+using LanguageTranslator;
 using StandIn;
 using Template;
 using TMPro;
@@ -14,7 +16,7 @@ using Row = FreeFall.Row;
 
 namespace Program.Tests
 {
-    public class FreeFallTests : SceneTest
+    public class FreeFallTests : LabTest
     {
         static TextMeshProUGUI Text(string name) => new GameObject(name).AddComponent<TextMeshProUGUI>();
         static Table[] Tables()
@@ -24,17 +26,32 @@ namespace Program.Tests
                 tables[i] = new Table { columns = new[] { Text("h"), Text("t"), Text("t2"), Text("2h") } };
             return tables;
         }
+        static InputField Field(string name)
+        {
+            var field = new GameObject(name).AddComponent<InputField>();
+            field.gameObject.AddComponent<Image>();
+            field.gameObject.AddComponent<InputFielsResetWhenPointerExit>();
+            return field;
+        }
         static Row[] Rows()
         {
             var rows = new Row[3];
             for (int i = 0; i < rows.Length; i++)
-                rows[i] = new Row { deltaTimeSquare = new GameObject("t2").AddComponent<InputField>(), heightX2 = new GameObject("2h").AddComponent<InputField>() };
+                rows[i] = new Row { deltaTimeSquare = Field("t2"), heightX2 = Field("2h") };
             return rows;
         }
 
         [Fact]
         public void MetalBallLetGoAtTheFirstGateGivesItsFallTimeAndHeightToTheTimerAndTable()
         {
+            Settings();
+            MessageRobot robot = Robot(("wrongValue", "Check the value"));
+            LanguageManager words = Make<LanguageManager>("LanguageManager");
+            Set(words, "languageDatabase", Get<LanguageDatabase>(LanguageManagerUI.instance, "languageDatabase"));
+            On(words);
+            BubbleMessage bubble = Make<BubbleMessage>("Bubble");
+            Set(bubble, "panels", new[] { new GameObject("Small"), new GameObject("Mid"), new GameObject("Large") });
+            On(bubble);
             var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             camera.transform.position = new Vector3(0f, 1f, -10f);
             FPSManager fps = Make<FPSManager>("FPS");
@@ -65,7 +82,8 @@ namespace Program.Tests
             Table[] metalTable = Tables();
             Set(tables, "metalTable", metalTable);
             Set(tables, "corkTable", Tables());
-            Set(tables, "metalInputFields", Rows());
+            Row[] metalRows = Rows();
+            Set(tables, "metalInputFields", metalRows);
             Set(tables, "corkInputFields", Rows());
             var panels = new[] { new GameObject("CorkTable"), new GameObject("MetalTable") };
             panels[1].SetActive(false);
@@ -92,6 +110,18 @@ namespace Program.Tests
             Assert.Equal("0.404", metalTable[0].columns[1].text);
             Assert.True(panels[1].activeSelf);
             Assert.True(ball.isThrew);
+
+            // Δt² typed as Unity prints 0.404² (net10's own text is "0.16321601"); a wrong entry costs one try.
+            InputField square = metalRows[0].deltaTimeSquare;
+            Host.Type(square, "0.16");
+            Assert.Equal(Color.red, square.image.color);
+            Assert.Equal("Check the value", Said(robot));
+            Assert.Equal(1, tables.numberOfTries);
+            Assert.Equal(1, square.GetComponent<InputFielsResetWhenPointerExit>().nOfTries);
+            Host.Type(square, "3216");
+            Assert.Equal("0.163216", square.text);
+            Assert.True(square.readOnly);
+            Assert.Equal(Color.green, square.image.color);
             Host.Seconds(1.1f);
             Assert.True(ball == null);
             Assert.Empty(Host.Exceptions);

@@ -65,6 +65,61 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void TimerPanelOpenedForASecondTimedStepStaysOpenAfterTheFirstRanOut()
+        {
+            Sounds();
+            Timer timer = Make<Timer>("Timer");
+            timer.time = 5f;
+            timer.quickTime = 1f;
+            On(Serialized(timer));
+            TimerPanel panel = Make<TimerPanel>("TimerPanel");
+            Button start = Make<Button>("Start", panel.transform);
+            On(start);
+            var text = new GameObject("Time").AddComponent<TextMeshProUGUI>();
+            Set(panel, "startButton", start);
+            Set(panel, "timeText", text);
+            Host.Frame();
+
+            On(Serialized(panel));
+            Host.Click(start);
+            Host.Seconds(8f);
+            Assert.False(panel.gameObject.activeSelf);
+
+            On(panel);
+            Host.Seconds(3f);
+            Assert.True(panel.gameObject.activeSelf);
+            Assert.Equal("00:05", text.text);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void QuizTimerShowsTheTimeLeftAndEndsTheQuizAtItsFullTime()
+        {
+            QuizFive.QuizFiveQuestionsMaanger quiz = Make<QuizFive.QuizFiveQuestionsMaanger>("QuizFive");
+            QuizFive.QuizFivePanel panel = quiz.quizPanel = Make<QuizFive.QuizFivePanel>("QuizFivePanel");
+            panel.quizElementsPanel = new GameObject("Elements");
+            panel.endPanel = new GameObject("End");
+            panel.closeButton = Make<Button>("Close");
+            On(quiz);
+            QuizTimer timer = Make<QuizTimer>("QuizTimer");
+            timer.time = timer.timeRemaining = 60f;
+            timer.timerIsRunning = true;
+            TimerUI shown = Make<TimerUI>("Time");
+            var text = shown.gameObject.AddComponent<TextMeshProUGUI>();
+            On(Serialized(timer));
+            On(shown);
+
+            Host.Seconds(30.5f);
+            Assert.Equal("00:29", text.text);
+            Assert.True(panel.quizElementsPanel.activeSelf);
+            Host.Seconds(30f);
+            Assert.Equal("00:00", text.text);
+            Assert.False(panel.quizElementsPanel.activeSelf);
+            Assert.True(panel.closeButton.gameObject.activeSelf);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
         public void TimersHoldWhilePausedAndEndOnceWhenStopped()
         {
             PauseManager pause = Pause();
