@@ -1,6 +1,4 @@
 using ArchimedesPrinciple;
-using AutoLocalization;
-using LanguageTranslator;
 using CalculateWeight;
 using StandIn;
 using Template;
@@ -18,12 +16,6 @@ namespace Program.Tests
         {
             Instructions(3);
             MessageRobot robot = Robot(("AlertWeightInAirMessage", "Read the weight of the cube in air"));
-            LanguageManager words = Make<LanguageManager>("LanguageManager");
-            Set(words, "languageDatabase", Get<LanguageDatabase>(LanguageManagerUI.instance, "languageDatabase"));
-            On(words);
-            BubbleMessage bubble = Make<BubbleMessage>("Bubble");
-            Set(bubble, "panels", new[] { new GameObject("Small"), new GameObject("Mid"), new GameObject("Large") });
-            On(bubble);
             On(Serialized(Make<BalanceKey>("BalanceKey")));
             EnabledFields fields = Serialized(Make<EnabledFields>("Fields"));
             fields.objectsWeight = Serialized(Make<ObjectsWeight>("Weights"));

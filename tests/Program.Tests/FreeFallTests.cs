@@ -1,6 +1,4 @@
-using AutoLocalization;
 using FreeFall;
-using LanguageTranslator;
 using StandIn;
 using Template;
 using TMPro;
@@ -46,12 +44,6 @@ namespace Program.Tests
         {
             Settings();
             MessageRobot robot = Robot(("wrongValue", "Check the value"));
-            LanguageManager words = Make<LanguageManager>("LanguageManager");
-            Set(words, "languageDatabase", Get<LanguageDatabase>(LanguageManagerUI.instance, "languageDatabase"));
-            On(words);
-            BubbleMessage bubble = Make<BubbleMessage>("Bubble");
-            Set(bubble, "panels", new[] { new GameObject("Small"), new GameObject("Mid"), new GameObject("Large") });
-            On(bubble);
             var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             camera.transform.position = new Vector3(0f, 1f, -10f);
             FPSManager fps = Make<FPSManager>("FPS");

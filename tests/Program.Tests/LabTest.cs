@@ -55,7 +55,7 @@ namespace Program.Tests
             return settings;
         }
 
-        /// <summary>The robot's message bubble, in English, over the shared translation database.</summary>
+        /// <summary>The robot's message bubble, in English, over one translation database that the UI and the experiment share.</summary>
         public static MessageRobot Robot(params (string key, string meaning)[] words)
         {
             LanguageManagerUI language = Make<LanguageManagerUI>("LanguageManagerUI");
@@ -68,6 +68,12 @@ namespace Program.Tests
             }
             Set(language, "languageDatabase", database);
             On(language);
+            LanguageManager experimentWords = Make<LanguageManager>("LanguageManager");
+            Set(experimentWords, "languageDatabase", database);
+            On(experimentWords);
+            BubbleMessage bubble = Make<BubbleMessage>("Bubble");
+            Set(bubble, "panels", new[] { new GameObject("Small"), new GameObject("Mid"), new GameObject("Large") });
+            On(bubble);
             MessageRobot robot = Make<MessageRobot>("Robot");
             GameObject panel = new GameObject("Bubble");
             panel.SetActive(false);
