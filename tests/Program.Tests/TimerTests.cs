@@ -19,6 +19,15 @@ namespace Program.Tests
             return timer;
         }
 
+        Timer CountDown(float time)
+        {
+            Timer timer = Make<Timer>("Timer");
+            timer.time = time;
+            timer.quickTime = 1f;
+            On(Serialized(timer));
+            return timer;
+        }
+
         [Fact]
         public void StartButtonFillsTheTimeSliderSpedUpAndRingsOnceAtTheEnd()
         {
@@ -45,10 +54,7 @@ namespace Program.Tests
         public void TimerPanelCountsDownAndShowsMinutesAndSeconds()
         {
             AudioSource sound = Sounds().GetComponent<AudioSource>();
-            Timer timer = Make<Timer>("Timer");
-            timer.time = 90f;
-            timer.quickTime = 1f;
-            On(Serialized(timer));
+            Timer timer = CountDown(90f);
             var panel = Make<EnzymeReaction_DORDEREN_21.TimerPanel>("TimerPanel");
             var text = new GameObject("Time").AddComponent<TextMeshProUGUI>();
             Set(panel, "timeText", text);
@@ -68,10 +74,7 @@ namespace Program.Tests
         public void TimerPanelOpenedForASecondTimedStepStaysOpenAfterTheFirstRanOut()
         {
             Sounds();
-            Timer timer = Make<Timer>("Timer");
-            timer.time = 5f;
-            timer.quickTime = 1f;
-            On(Serialized(timer));
+            Timer timer = CountDown(5f);
             TimerPanel panel = Make<TimerPanel>("TimerPanel");
             Button start = Make<Button>("Start", panel.transform);
             On(start);
@@ -142,10 +145,7 @@ namespace Program.Tests
             Assert.Single(sound.OneShots);
 
             // A count-down started twice still ends once, at zero.
-            Timer timer = Make<Timer>("Timer");
-            timer.time = 2f;
-            timer.quickTime = 1f;
-            On(Serialized(timer));
+            Timer timer = CountDown(2f);
             Host.Frame();
             timer.StartTimer();
             timer.StartTimer();
