@@ -124,7 +124,7 @@ namespace Program.Tests
             Assert.Equal("100/100", summary.experimentTotalScore.text);
             Assert.Equal("00:02:05", summary.experimentTime.text);
             Assert.Equal("Full marks, and quick!", summary.feedbackText.text);
-            Assert.Equal(new[] { 80, 45 }, ExpirmentDataManager.instance.StepTimeDatas.Select(step => step.time));
+            Assert.Equal("1:80;2:45", string.Join(";", ExpirmentDataManager.instance.StepTimeDatas.Select(step => step.stepIndex + ":" + step.time)));
             Assert.Empty(Host.Exceptions);
         }
     

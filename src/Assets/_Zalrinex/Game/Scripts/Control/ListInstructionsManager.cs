@@ -165,7 +165,7 @@ namespace Template
                 maxIndex = index;
                 if (ExpirmentDataManager.instance)
                 {
-                    ExpirmentDataManager.instance.FinalInstruction = maxIndex + 1;
+                    ExpirmentDataManager.instance.FinalInstruction = maxIndex;
                 }
             }
             StopAllCoroutines();
