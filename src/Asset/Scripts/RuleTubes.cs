@@ -81,11 +81,12 @@ namespace ConditionsForLivingFungi309
 
         void ChangeSpeed()
         {
+            float ratio = Timer.instance.quickTime / speedTimer;
             speedTimer = Timer.instance.quickTime;
             foreach (RuleTubes tb in ruleTubes)
             {
-                tb.fillingSolotionsBalloons.fillingSpeed *= speedTimer;
-                tb.fillingSolotions.fillingSpeed *= speedTimer;
+                tb.fillingSolotionsBalloons.fillingSpeed *= ratio;
+                tb.fillingSolotions.fillingSpeed *= ratio;
             }
         }
         #endregion
