@@ -34,6 +34,7 @@ public class RodHolderCheck : MonoBehaviour
 
         if (counter == 2)
         {
+            counter++;
             unityEvent.Invoke();
             if(meshRenderer)
             meshRenderer.material.DOColor(newColor, durationChange).OnComplete(() => meshRenderer.material.DOColor(newMaterial.color, durationChange));
