@@ -10,12 +10,12 @@ namespace Template
 
         public void SetChildTo(int index)
         {
-            elment[currentIndex].child.SetParent(elment[currentIndex].parent);
+            elment[index].child.SetParent(elment[index].parent);
         }
 
         public void OutChild(int index)
         {
-            elment[currentIndex].child.SetParent(null);
+            elment[index].child.SetParent(null);
         }
 
         [ContextMenu("Test Set Child")]
