@@ -36,7 +36,7 @@ public class CellValue : MonoBehaviour
     {
             value = int.Parse(valueText.text);
             value--;
-            if (value < 0)
+            if (value <= 0)
             {
                 value = 0;
                 isZero = true;
