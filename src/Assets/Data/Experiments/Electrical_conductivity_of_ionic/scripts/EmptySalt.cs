@@ -21,7 +21,7 @@ namespace Electrical_conductivity_of_ionic
         public bool oneShot = false;
 
         public bool Empty { get => empty; set => empty = value; }
-        public bool OneShot { get => empty; set => empty = value; }
+        public bool OneShot { get => oneShot; set => oneShot = value; }
 
         void Start()
         {
