@@ -70,6 +70,7 @@ namespace Quiz
             {
                 QuizManager.instance.PlaySound("InCorrect");
                 gameObject.transform.GetChild(0).GetComponent<Image>().color = falseColor;
+                GetComponent<Button>().interactable = false;
                 StartCoroutine(NextQuestion());
             }
         }

@@ -17,6 +17,7 @@ namespace Template
 
         private void ButtonClick()
         {
+            button.interactable = false;
             if (QuizManager.instance.CheckAnswer(index))
             {
                 gameObject.GetComponent<Image>().color = Color.green;
@@ -38,6 +39,7 @@ namespace Template
         IEnumerator NextQuestion()
         {
             yield return new WaitForSeconds(1);
+            button.interactable = true;
             QuizManager.instance.NextQuestion();
         }
     }
