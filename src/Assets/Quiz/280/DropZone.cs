@@ -69,6 +69,15 @@ namespace Quiz
         {
             if (currentGameobject == null)
             {
+                DraggabelItemData item = GetComponentInChildren<DraggabelItemData>();
+                if (item != null)
+                {
+                    currentGameobject = item.gameObject;
+                }
+            }
+
+            if (currentGameobject == null)
+            {
                 return false;
             }
 
