@@ -189,13 +189,15 @@ namespace Template
         {
             for (int i = 0; i < anim.Count; i++)
             {
-                tempAnimDatas[i].speed = anim[i].speed;
+                if (anim[i] != null)
+                    tempAnimDatas[i].speed = anim[i].speed;
             }
 
             for (int i = 0; i < systems.Count; i++)
             {
 
-                tempParticles[i].isPlay = systems[i].isPlaying;
+                if (systems[i] != null)
+                    tempParticles[i].isPlay = systems[i].isPlaying;
             }
             for (int i = 0; i < sequnceImages.Count; i++)
             {
@@ -232,11 +234,13 @@ namespace Template
         {
             foreach (var item in anim)
             {
-                item.speed = 0;
+                if (item != null)
+                    item.speed = 0;
             }
             foreach (var item in systems)
             {
-                item.Pause();
+                if (item != null)
+                    item.Pause();
             }
 
             foreach (var item in sequnceImages)
@@ -254,12 +258,13 @@ namespace Template
         {
             for (int i = 0; i < anim.Count; i++)
             {
-                anim[i].speed = tempAnimDatas[i].speed;
+                if (anim[i] != null)
+                    anim[i].speed = tempAnimDatas[i].speed;
             }
 
             for (int i = 0; i < systems.Count; i++)
             {
-                if (tempParticles[i].isPlay)
+                if (tempParticles[i].isPlay && systems[i] != null)
                 {
                     systems[i].Play();
                 }
