@@ -8,11 +8,13 @@ namespace Template
         private  Transform rotationTransform;
         private DragGameObject dragGameObject;
         private Transform initTransform;
+        private Quaternion initRotation;
 
         void Awake()
         {
             dragGameObject = GetComponent<DragGameObject>();
             initTransform = transform;
+            initRotation = transform.rotation;
         }
 
         // Update is called once per frame
@@ -24,7 +26,7 @@ namespace Template
             }
             else
             {
-                transform.rotation = initTransform.rotation;
+                transform.rotation = initRotation;
             }
         }
     }
