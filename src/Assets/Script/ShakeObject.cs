@@ -45,7 +45,7 @@ namespace Template
             yield return new WaitForSeconds(0.1f);
 
 
-            DOTween.KillAll();
+            transform.DOKill();
             transform.DOLocalMoveY(enValue, timeDuaration);
         }
 
