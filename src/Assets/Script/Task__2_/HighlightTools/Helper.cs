@@ -30,6 +30,8 @@ namespace HighlightTool
 
         private bool startHelper;
 
+        private Coroutine highlightRoutine;
+
         public void Awake()
         {
             if (instance == null)
@@ -48,14 +50,18 @@ namespace HighlightTool
         {
             startHelper = true;
 
-            StartCoroutine(HighlightHelper());
+            highlightRoutine = StartCoroutine(HighlightHelper());
         }
 
         public void StopHighlight()
         {
             startHelper = false;
 
-            StopCoroutine(HighlightHelper());
+            if (highlightRoutine != null)
+            {
+                StopCoroutine(highlightRoutine);
+                highlightRoutine = null;
+            }
         }
 
      
