@@ -54,6 +54,7 @@ namespace Magnifying
 
         float timeBeforPause;
         bool cortineIsPlay;
+        Magnify returningMagnifying;
 
         /// <summary>
         /// Play Cortine after resum
@@ -62,7 +63,7 @@ namespace Magnifying
         {
             if (cortineIsPlay)
             {
-                StartCoroutine(ReturnMagnify(currentMagnifying));
+                StartCoroutine(ReturnMagnify(returningMagnifying));
             }
         }
 
@@ -144,6 +145,7 @@ namespace Magnifying
         IEnumerator ReturnMagnify(Magnify magnifying)
         {
             cortineIsPlay = true;
+            returningMagnifying = magnifying;
 
             currentMagnifying = null;
             if (autoReturn)
