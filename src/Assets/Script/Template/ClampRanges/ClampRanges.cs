@@ -107,7 +107,6 @@ namespace Template
                             currentYHightMax = yHightMaxTemp;
                             isClampX = false;
 
-                            return;
                         }
 
                         transform.localPosition = new Vector3(
