@@ -20,9 +20,9 @@ namespace Template
         }
         public void PlayAnimation()
         {
-            DOTween.KillAll();
+            DOTween.Kill(this);
             DOTween.Sequence().Append(transform.DOMoveY(transform.transform.position.y + yPos, endTime))
-            .Append(transform.DOMoveY(transform.position.y - yPos, endTime)).SetLoops(-1, LoopType.Yoyo);
+            .Append(transform.DOMoveY(transform.position.y - yPos, endTime)).SetLoops(-1, LoopType.Yoyo).SetTarget(this);
         }
     }
 }

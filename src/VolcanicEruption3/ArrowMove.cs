@@ -16,13 +16,13 @@ namespace VolcanicEruption3
 
         private void OnEnable()
         {
-            DOTween.KillAll(false);
+            DOTween.Kill(this);
             DOTween.Sequence().Append(transform.DOMoveY(transform.position.y + posY, time))
-            .Append(transform.DOMoveY(transform.position.y - posY, time)).SetLoops(-1, LoopType.Yoyo);
+            .Append(transform.DOMoveY(transform.position.y - posY, time)).SetLoops(-1, LoopType.Yoyo).SetTarget(this);
         }
         private void OnDisable()
         {
-            DOTween.KillAll(true);
+            DOTween.Kill(this, true);
             Destroy(arrow);
         }
     }

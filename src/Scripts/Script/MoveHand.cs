@@ -33,19 +33,19 @@ namespace Acid_and_base_neutralization
 
         public void PlayAnimationX()
         {
-            DG.Tweening.DOTween.KillAll();
+            DOTween.Kill(this);
             Sequence seq = DOTween.Sequence();
             seq.Append(transform.DOMoveX(transform.transform.position.x + xPos, time))
-                .Append(transform.DOMoveX(transform.position.x - xPos, time)).SetLoops(-1, LoopType.Yoyo);
+                .Append(transform.DOMoveX(transform.position.x - xPos, time)).SetLoops(-1, LoopType.Yoyo).SetTarget(this);
 
         }
         public void PlayAnimationY()
         {
             Debug.Log("----");
-            DG.Tweening.DOTween.KillAll();
+            DOTween.Kill(this);
             Sequence seq = DOTween.Sequence();
             seq.Append(transform.DOMoveY(transform.transform.position.y + yPos, time))
-                .Append(transform.DOMoveY(transform.position.y - yPos, time)).SetLoops(-1, LoopType.Yoyo);
+                .Append(transform.DOMoveY(transform.position.y - yPos, time)).SetLoops(-1, LoopType.Yoyo).SetTarget(this);
         }
     }
 

@@ -17,16 +17,16 @@ namespace Template
 
         private void OnEnable()
         {
-            DOTween.KillAll();
+            DOTween.Kill(this);
 
             Sequence s = DOTween.Sequence();
             s.Append(transform.DOMoveX(transform.position.x + posX, time));
-            s.Append(transform.DOMoveX(transform.position.x - posX, time)).SetLoops(-1, LoopType.Yoyo);
+            s.Append(transform.DOMoveX(transform.position.x - posX, time)).SetLoops(-1, LoopType.Yoyo).SetTarget(this);
         }
 
         public void DestroyArrow()
         {
-            DOTween.KillAll(true);
+            DOTween.Kill(this, true);
             Destroy(arrow);
         }
     }

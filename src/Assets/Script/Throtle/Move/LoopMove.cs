@@ -21,24 +21,24 @@ namespace Template
         public void Move()
         {
 
-            DOTween.KillAll();
+            DOTween.Kill(this);
 
             switch (axis)
             {
                 case Axis.X:
                     DOTween.Sequence().Append(transform.DOMoveX(transform.position.x + valueIncrement, time))
                         .Append(transform.DOMoveX(transform.position.x - valueIncrement, time))
-                        .SetLoops(-1, LoopType.Yoyo);
+                        .SetLoops(-1, LoopType.Yoyo).SetTarget(this);
                     break;
                 case Axis.Y:
                     DOTween.Sequence().Append(transform.DOMoveY(transform.position.y + valueIncrement, time))
                         .Append(transform.DOMoveY(transform.position.y - valueIncrement, time))
-                        .SetLoops(-1, LoopType.Yoyo);
+                        .SetLoops(-1, LoopType.Yoyo).SetTarget(this);
                     break;
                 case Axis.Z:
                     DOTween.Sequence().Append(transform.DOMoveZ(transform.position.z + valueIncrement, time))
                         .Append(transform.DOMoveZ(transform.position.z - valueIncrement, time))
-                        .SetLoops(-1, LoopType.Yoyo);
+                        .SetLoops(-1, LoopType.Yoyo).SetTarget(this);
                     break;
                 default:
                     break;
@@ -48,7 +48,7 @@ namespace Template
 
         public void DestroyArrow()
         {
-            DOTween.KillAll(true);
+            DOTween.Kill(this, true);
         }
 
         [ContextMenu("Test")]

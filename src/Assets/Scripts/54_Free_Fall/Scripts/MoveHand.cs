@@ -15,11 +15,11 @@ namespace FreeFall
         }
         public void PlayAnimation()
         {
-            DOTween.KillAll(false);
+            DOTween.Kill(this);
             DOTween.Sequence()
                 .Append(transform.DOMoveY(transform.transform.position.y + yPos, time))
                 .Append(transform.DOMoveY(transform.position.y - yPos, time))
-                .SetLoops(-1, LoopType.Yoyo);
+                .SetLoops(-1, LoopType.Yoyo).SetTarget(this);
         }
     }
 }

@@ -15,16 +15,16 @@ public class ArrowMove : MonoBehaviour
 
     void OnEnable()
     {
-        DOTween.KillAll();
+        DOTween.Kill(this);
         DOTween.Sequence()
              .Append(transform.DOMoveX(transform.position.x + posX, time))
              .Append(transform.DOMoveX(transform.position.x - posX, time))
-             .SetLoops(-1, LoopType.Yoyo);
+             .SetLoops(-1, LoopType.Yoyo).SetTarget(this);
     }
 
     public void DestroyArrow()
     {
         arrow.SetActive(false);
-        DOTween.KillAll(true);
+        DOTween.Kill(this, true);
     }
 }
