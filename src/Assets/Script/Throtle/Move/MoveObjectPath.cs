@@ -41,7 +41,7 @@ namespace Template
 
         public void StopAnimation()
         {
-            DOTween.Kill(true);
+            DOTween.Kill(transform);
         }
 
         public void PlayMixAnimation(int index)
@@ -54,7 +54,7 @@ namespace Template
         {
             UpdatePath();
 
-            DOTween.Sequence()
+            DOTween.Sequence().SetTarget(transform)
                 .Append(transform.DOMove(pathElemnets[currentIndex].posToMove.position,
                 pathElemnets[currentIndex].timeMove))
                 .Append(transform.DORotate(pathElemnets[currentIndex].roationValue.eulerAngles
@@ -81,7 +81,7 @@ namespace Template
 
             this.onComplete = onComplete;
 
-            DOTween.Sequence()
+            DOTween.Sequence().SetTarget(transform)
                 .Append(transform.DOMove(pathElemnets[currentIndex].posToMove.position,
                 pathElemnets[currentIndex].timeMove))
                 .Append(transform.DORotate(pathElemnets[currentIndex].roationValue.eulerAngles
