@@ -194,6 +194,7 @@ namespace FreeFall
                 index = 3;
 
                 AddCalculationFromCalculator(value);
+                return true;
             }
 
             if (Mathf.Approximately(answers[answersIndex].deltaTimeSquare, value))
@@ -228,6 +229,7 @@ namespace FreeFall
                 tablesPanels[tableInex].SetActive(false);
                 StepsOrderManager.instance.CompleteTheStep(EventStepType.Calculate);
                 GraphManager.instance.SetValues(tabelValues, graphIndex);
+                CalcaluteSlope();
                 answers.Clear();
                 tabelValues.Clear();
                 answersIndex = 0;
