@@ -8,14 +8,14 @@ namespace MeasuringThepH
         public GameObject pointer;
         private void OnEnable()
         {
-            DOTween.KillAll();
+            pointer.transform.DOKill();
             Sequence arrow = DOTween.Sequence();
-            arrow.Append(pointer.transform.DOMoveY(pointer.transform.position.y + 0.03f, 1)).Append(pointer.transform.DOMoveY(pointer.transform.position.y - 0.03f, 1)).SetLoops(-1);
+            arrow.Append(pointer.transform.DOMoveY(pointer.transform.position.y + 0.03f, 1)).Append(pointer.transform.DOMoveY(pointer.transform.position.y - 0.03f, 1)).SetLoops(-1).SetTarget(pointer.transform);
         }
 
         public void DestroyPointer()
         {
-            DOTween.KillAll(true);
+            pointer.transform.DOKill(true);
             pointer.SetActive(false);
         }
     }
