@@ -85,7 +85,7 @@ namespace balancedAndUnbalancedForces
                 ImageActivator();
             }
 
-            else
+            else if (!arrow1Done && !arrow2Done)
             {
                 ImageActivator();
             }
