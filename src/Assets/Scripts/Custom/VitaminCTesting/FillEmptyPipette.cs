@@ -141,6 +141,11 @@ namespace Template
 
         void FillAndEmpty(Collider other)
         {
+            if (currentRuleIndex >= pipetteRules.Length)
+            {
+                return;
+            }
+
             if (other.GetComponent<MaterialData>() != null && inHand && !isFill)
             {
                 if (other.GetComponent<MaterialData>().materialType == CurrentRule().materialType)

@@ -165,6 +165,11 @@ namespace DetectingItemsByFlame
         private void OnTriggerEnter(Collider other)
         {
 
+            if (currentRuleIndex >= pipetteRules.Length)
+            {
+                return;
+            }
+
             if (other.name.Equals(otherTag))
             {
                 wait = false;
