@@ -287,7 +287,10 @@ namespace Template
         private void SetColor(Color c,float time)
         {
             fillSolotion.material.DOColor(c, time);   
-            liquidManager.Coloring(c, time);
+            if (useLiquid)
+            {
+                liquidManager.Coloring(c, time);
+            }
         }
 
         private void SetColorAfterHeat()
@@ -296,7 +299,10 @@ namespace Template
             if(indexcolorHeat < colorAfterHeat.Length)
             {
                 SetColor(colorAfterHeat[indexcolorHeat], durationChangeColor[indexcolorHeat]);
-                liquidManager.Coloring(colorAfterHeat[indexcolorHeat], durationChangeColor[indexcolorHeat]);
+                if (useLiquid)
+                {
+                    liquidManager.Coloring(colorAfterHeat[indexcolorHeat], durationChangeColor[indexcolorHeat]);
+                }
                 indexcolorHeat++;
             }
             else
