@@ -245,7 +245,7 @@ public class Electromagnet : MonoBehaviour
     public void ActivateSliderMode()
     {
         sliderModeActive = true;
-        sliderMode = new MagnetMode();
+        if (sliderMode == null) sliderMode = new MagnetMode();
         if (currentMode != null)
         {
             baseForce = currentMode.attractForce;
