@@ -143,6 +143,7 @@ namespace Refraction
             {
                 Destroy(item);
             }
+            activeLineInScence.Clear();
             if (canSkipToNextPaper)
             {
                 Destroy(papers[paperIndex]);
