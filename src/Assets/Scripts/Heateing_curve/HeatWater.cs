@@ -18,7 +18,7 @@ namespace Heateing_Curve
 
         public float temperatur;
 
-        private int index = 3;
+        private int index = 2;
 
         public bool startTimer;
 
