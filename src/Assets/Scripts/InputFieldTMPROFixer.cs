@@ -48,13 +48,14 @@ public class InputFieldTMPROFixer : MonoBehaviour {
 
     void FixText(string s){
         inputField.onValueChanged.RemoveListener(FixText);
+        int addedLength = s.Length - (textHolder ?? "").Length;
         textHolder = "";
         
         if (s.Length > enterText.Length){
             if (enterText.Length == 0){
                 enterText = enterText.Insert(enterText.Length, s);
             }else{
-                enterText = enterText.Insert(enterText.Length, s[s.Length - 1].ToString());
+                enterText = enterText.Insert(enterText.Length, s.Substring(s.Length - Mathf.Clamp(addedLength, 1, s.Length)));
             }
             
         }else if (s.Length > 0){
@@ -77,7 +78,7 @@ public class InputFieldTMPROFixer : MonoBehaviour {
             for (var i = 0; i < inputField.textComponent.textInfo.lineCount; i++)
             {
                 startIndex = inputField.textComponent.textInfo.lineInfo[i].firstCharacterIndex;
-                endIndex = i == inputField.textComponent.textInfo.lineCount - 1 ? inputField.text.Length : inputField.textComponent.textInfo.lineInfo[i].firstCharacterIndex;
+                endIndex = i == inputField.textComponent.textInfo.lineCount - 1 ? inputField.text.Length : inputField.textComponent.textInfo.lineInfo[i + 1].firstCharacterIndex;
                 length = endIndex - startIndex;
                 fixedText.Add(inputField.text.Substring(startIndex, length) + (j + 1 < holder.Count ? "" : ""));
             }
