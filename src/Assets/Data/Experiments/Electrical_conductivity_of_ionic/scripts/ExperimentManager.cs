@@ -165,7 +165,7 @@ namespace Electrical_conductivity_of_ionic
 
                 foreach (GameObject item in resetRotate)
                 {
-                    item.transform.rotation = new Quaternion(0, 0, 0, 0);
+                    item.transform.rotation = Quaternion.identity;
                 }
 
 
@@ -277,7 +277,7 @@ namespace Electrical_conductivity_of_ionic
 
                 foreach (GameObject item in resetRotate)
                 {
-                    item.transform.rotation = new Quaternion(0, 0, 0, 0);
+                    item.transform.rotation = Quaternion.identity;
                 }
 
                 resetFinelShot = true;

@@ -135,7 +135,7 @@ namespace Electrical_conductivity
                 }
                 foreach (GameObject go in resetRotate)
                 {
-                    go.transform.rotation = new Quaternion(0, 0, 0, 0);
+                    go.transform.rotation = Quaternion.identity;
                 }
                 resetOneShot = true;
             }
@@ -226,7 +226,7 @@ namespace Electrical_conductivity
                 }
                 foreach (GameObject go in resetRotate)
                 {
-                    go.transform.rotation = new Quaternion(0, 0, 0, 0);
+                    go.transform.rotation = Quaternion.identity;
                 }
                 resetFinelShot = true;
                 bulb.GetComponent<Renderer>().material = resetMaterial;
