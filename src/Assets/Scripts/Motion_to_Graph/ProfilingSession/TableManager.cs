@@ -29,7 +29,7 @@ namespace Heateing_Curve
 
         private bool isOpenFPS;
 
-        private int avgCounter = 20;
+        private int avgCounter = 0;
         private int columnCounter;
         private float avg;
         private float sum;
@@ -58,6 +58,7 @@ namespace Heateing_Curve
                 columnCounter = 0;
                 sum = 0;
                 avg = 0;
+                avgCounter++;
                 if (avgCounter >= rowsTexts.Length)
                 {
                     StepsOrderManager.instance.SetStepCompleted();
