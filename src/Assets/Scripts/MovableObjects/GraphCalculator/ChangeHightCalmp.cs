@@ -51,6 +51,7 @@ namespace Template
 
         private void OnTriggerEnter(Collider other)
         {
+            if (!other.GetComponent<ObjectHight>()) return;
             calmpScript = other.GetComponent<ObjectHight>();
             for (int i = 0; i < clampValues.Length; i++)
             {
@@ -69,6 +70,7 @@ namespace Template
 
         private void OnTriggerExit(Collider other)
         {
+            if (!other.GetComponent<ObjectHight>()) return;
             calmpScript = other.GetComponent<ObjectHight>();
             for (int i = 0; i < clampValues.Length; i++)
             {
