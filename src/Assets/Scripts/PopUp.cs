@@ -7,6 +7,11 @@ namespace Refraction
         [SerializeField] Transform panel;
         Vector3 size;
 
+        void Awake()
+        {
+            size = panel.localScale;
+        }
+
         void Start()
         {
             
