@@ -115,7 +115,7 @@ namespace Quiz
 
         public void CreateQuiz()
         {
-            if (currentQuestionIndex == questions.Length - 1)
+            if (currentQuestionIndex >= questions[currentLocalizeIndex].questions.Length)
             {
                 return;
             }
@@ -157,7 +157,7 @@ namespace Quiz
 
             SetLanguageAttributes();
 
-            if (currentQuestionIndex == questions.Length - 1)
+            if (currentQuestionIndex >= questions[currentLocalizeIndex].questions.Length)
             {
                 return;
             }
@@ -250,6 +250,8 @@ namespace Quiz
             
             if (answerdCorrectly)
             {
+                numberOfTries = 0;
+                answerdCorrectly = false;
                 PlayNext();
             }
            else if (numberOfTries > maxNumberOfTries)
@@ -320,7 +322,7 @@ namespace Quiz
             }
 
 
-            if (currentQuestionIndex == questions.Length-1)
+            if (currentQuestionIndex >= questions[currentLocalizeIndex].questions.Length)
             {
                 return;
             }
@@ -427,6 +429,7 @@ namespace Quiz
             else
             {
                 answerButton = answerButtonsList[answerIndex];
+                answerButton.SetActive(true);
             }
 
             answerButton.GetComponent<AnswerButton>().SetData(
@@ -467,6 +470,11 @@ namespace Quiz
                 CreateAnswer(questionIndex, i);
             }
 
+            for (int i = answersLength; i < answerButtonsList.Count; i++)
+            {
+                answerButtonsList[i].SetActive(false);
+            }
+
 
         }
 
@@ -479,6 +487,17 @@ namespace Quiz
 
 
             currentQuizPanel.dragDropPanel.SetActive(true);
+
+            foreach (GameObject card in draggleCards)
+            {
+                Destroy(card);
+            }
+            foreach (GameObject slot in itemsSlots)
+            {
+                Destroy(slot);
+            }
+            draggleCards.Clear();
+            itemsSlots.Clear();
             int draggbleCardsLength = questions[currentLocalizeIndex].questions[questionIndex].draggableCards.Length;
 
             for (int i = 0; i < draggbleCardsLength; i++)
@@ -558,6 +577,13 @@ namespace Quiz
                             gameObject.transform.SetSiblingIndex(index);
                             gameObject.SetActive(true);
                         }
+                        else
+                        {
+                            Destroy(choseFromDropDownList[index]);
+                            gameObject = Instantiate(currentQuizPanel.dropDownPrefab, currentQuizPanel.choseFromDropDownPanel.transform);
+                            gameObject.transform.SetSiblingIndex(index);
+                            choseFromDropDownList[index] = gameObject;
+                        }
                     }
 
                     gameObject.GetComponent <DropDownItem>().SetData(correctIndex, items);
@@ -581,6 +607,14 @@ namespace Quiz
                             gameObject.transform.SetSiblingIndex(index);
                            
                         }
+                    }
+
+                    if (gameObject == null)
+                    {
+                        Destroy(choseFromDropDownList[index]);
+                        gameObject = Instantiate(currentQuizPanel.textPrefab, currentQuizPanel.choseFromDropDownPanel.transform);
+                        gameObject.transform.SetSiblingIndex(index);
+                        choseFromDropDownList[index] = gameObject;
                     }
 
                     gameObject.SetActive(true);
@@ -637,6 +671,13 @@ namespace Quiz
                             gameObject.transform.SetSiblingIndex(index);
                             gameObject.SetActive(true);
                         }
+                        else
+                        {
+                            Destroy(fillEmptyFields[index]);
+                            gameObject = Instantiate(currentQuizPanel.fillInputFieldPrefab, currentQuizPanel.fillEmptyPanel.transform);
+                            gameObject.transform.SetSiblingIndex(index);
+                            fillEmptyFields[index] = gameObject;
+                        }
 
                     }
                 }
@@ -667,6 +708,13 @@ namespace Quiz
                             gameObject = fillEmptyFields[index];
                             gameObject.transform.SetSiblingIndex(index);
                             gameObject.SetActive(true);
+                        }
+                        else
+                        {
+                            Destroy(fillEmptyFields[index]);
+                            gameObject = Instantiate(currentQuizPanel.textPrefab, currentQuizPanel.fillEmptyPanel.transform);
+                            gameObject.transform.SetSiblingIndex(index);
+                            fillEmptyFields[index] = gameObject;
                         }
                     }
                 }
@@ -725,7 +773,7 @@ namespace Quiz
                     else
                     {
 
-                        for (int i = 0; i < mixed.Count; i++)
+                        for (int i = index; i <= index; i++)
                         {
                             if (mixed[i].name.Contains("Input"))
                             {
@@ -741,8 +789,10 @@ namespace Quiz
 
                         if (gameObject == null)
                         {
+                            Destroy(mixed[index]);
                             gameObject = Instantiate(currentQuizPanel.fillInputFieldPrefab, currentQuizPanel.mixedPanel.transform);
-                            mixed.Add(gameObject);
+                            gameObject.transform.SetSiblingIndex(index);
+                            mixed[index] = gameObject;
                         }
 
                     }
@@ -763,7 +813,7 @@ namespace Quiz
                     }
                     else
                     {
-                        for (int i = 0; i < mixed.Count; i++)
+                        for (int i = index; i <= index; i++)
                         {
                             if(mixed[i].name.Contains("DropDown"))
                             {
@@ -781,6 +831,14 @@ namespace Quiz
 
 
 
+                    if (gameObject == null)
+                    {
+                        Destroy(mixed[index]);
+                        gameObject = Instantiate(currentQuizPanel.dropDownPrefab, currentQuizPanel.mixedPanel.transform);
+                        gameObject.transform.SetSiblingIndex(index);
+                        mixed[index] = gameObject;
+                    }
+
                     gameObject.GetComponent < DropDownItem>().SetData(correctIndex, items);
 
                     break;
@@ -797,7 +855,7 @@ namespace Quiz
                     else
                     {
 
-                        for (int i = 0; i < mixed.Count; i++)
+                        for (int i = index; i <= index; i++)
                         {
                             if (mixed[i].name.Contains("Text"))
                             {
@@ -805,6 +863,14 @@ namespace Quiz
                                 gameObject.transform.SetSiblingIndex(index);
                                 break;
                             }
+                        }
+
+                        if (gameObject == null)
+                        {
+                            Destroy(mixed[index]);
+                            gameObject = Instantiate(currentQuizPanel.textPrefab, currentQuizPanel.mixedPanel.transform);
+                            gameObject.transform.SetSiblingIndex(index);
+                            mixed[index] = gameObject;
                         }
 
 
@@ -946,7 +1012,7 @@ namespace Quiz
             int inputFieldsCounter = 0;
             foreach(GameObject intputFiled in fillEmptyFields)
             {
-                if (intputFiled.GetComponent<FillEmptyField>())
+                if (intputFiled.activeSelf && intputFiled.GetComponent<FillEmptyField>())
                 {
                     inputFieldsCounter++;
                 }
@@ -994,7 +1060,7 @@ namespace Quiz
 
             foreach (GameObject element in fillEmptyFields)
             {
-                if (element.GetComponent<FillEmptyField>() && element.GetComponent<FillEmptyField>().CheckAnswer())
+                if (element.activeSelf && element.GetComponent<FillEmptyField>() && element.GetComponent<FillEmptyField>().CheckAnswer())
                 {
                     lenth++;
                 }
