@@ -112,6 +112,7 @@ public class RandomBalanceMeasurement : MonoBehaviour
         if (activeEntry != null && Mathf.Approximately(currentWeight, targetWeight))
         {
             onComplete.Invoke();
+            activeEntry = null;
         }
     }
 
