@@ -47,6 +47,7 @@ namespace FactorsAffectingSolubilitySolidsInWater35
                 {
                     offFire.Invoke();
                 }
+                StopAllCoroutines();
                 audioSource.Stop();
                 isFiring = false;
                 fireFlame.SetActive(false);

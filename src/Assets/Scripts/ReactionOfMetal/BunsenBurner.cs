@@ -52,6 +52,7 @@ namespace ReactionOfMetal
                 {
                     offFire.Invoke();
                 }
+                StopAllCoroutines();
                 audioSource.Stop();
                 isFiring = false;
                 fireFlame.SetActive(false);

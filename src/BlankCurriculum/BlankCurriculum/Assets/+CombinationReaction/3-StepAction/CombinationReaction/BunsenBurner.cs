@@ -58,6 +58,7 @@ namespace CombinationReaction
                 {
                     offFire.Invoke();
                 }
+                StopAllCoroutines();
                 audioSource.Stop();
                 isFiring = false;
                 fireFlame.SetActive(false);
