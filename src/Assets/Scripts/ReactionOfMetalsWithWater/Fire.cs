@@ -15,14 +15,14 @@ namespace ReactionOfMetalsWithWater
         void Start()
         {
             fire1 = Instantiate(fire, parent);
-            fire.transform.localPosition = Vector3.zero;
-            fire.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
+            fire1.transform.localPosition = Vector3.zero;
+            fire1.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
         }
 
 
         void Update()
         {
-            foreach (Transform item in fire.transform)
+            foreach (Transform item in fire1.transform)
             {
                 item.localScale = new Vector3(0.1f, 0.1f, 0.1f);
             }
