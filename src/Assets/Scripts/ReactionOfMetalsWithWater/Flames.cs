@@ -33,7 +33,7 @@ namespace ReactionOfMetalsWithWater
                 audio.Play();
                 t2 = true;
             }
-            if (other.gameObject == Tube2)
+            if (other.gameObject == Tube3)
             {
                 t3 = true;
             }
