@@ -78,7 +78,7 @@ namespace Rock_dissolution
             MessageRobot.instance.ShowTextMessageWithShareDB("NotifyCanGoNext", false, 4f);
             for (int i = 0; i < chalks.Length; i++)
             {
-                chalks[i].particleSystems[i].Stop();
+                foreach (var ps in chalks[i].particleSystems) ps.Stop();
             }
             foreach (var item in chalk)
             {
