@@ -9,7 +9,7 @@ public class RulerBasedOnRotation : MonoBehaviour
     {
        float a= Angle.angleValue;
         xPos=1.007259f*Mathf.Tan(a);
-     transform.localPosition=new Vector3(xPos,transform.position.y,transform.position.z);
+     transform.localPosition=new Vector3(xPos,transform.localPosition.y,transform.localPosition.z);
     }
 }
 }
