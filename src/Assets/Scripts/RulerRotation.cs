@@ -27,7 +27,7 @@ namespace Refraction
         }
         public void Rotate(float value)
         {
-            Quaternion rotation = new Quaternion(transform.rotation.x, value, transform.rotation.z, transform.rotation.w);
+            Quaternion rotation = Quaternion.Euler(transform.eulerAngles.x, value, transform.eulerAngles.z);
             transform.rotation = rotation;
         }
     }
