@@ -62,7 +62,6 @@ namespace Template
             indexCamera = 0;
             cameraImg.sprite = mainSceneIcons[indexCamera];
             fpsCamera.transform.position = fpsPostion.position;
-            fpsCamera.transform.position= new Vector3(0,0,0);
         }
 
         public void SwitchCamera()
