@@ -14,7 +14,7 @@ namespace Template
                 Image image = eventData.pointerDrag.GetComponent<Image>();
                 if (QuizManager.instance.Questions[QuizManager.instance.currentLocalizeIndex].questions[QuizManager.instance.currentQuestionIndex].quizType == QuizType.Drag)
                 {
-                    QuizManager.instance.Questions[QuizManager.instance.currentLocalizeIndex].questions[QuizManager.instance.currentQuestionIndex].answersDragedOrder[QuizManager.instance.currentQuestionIndex]
+                    QuizManager.instance.Questions[QuizManager.instance.currentLocalizeIndex].questions[QuizManager.instance.currentQuestionIndex].answersDragedOrder[this.GetComponent<ItemSlotData>().index]
                         = eventData.pointerDrag.GetComponent<ItemSlotData>().index;
                 }
                 else
