@@ -73,6 +73,11 @@ namespace Template
             else if (questions[currentLocalizeIndex].questions[currentQuestionIndex].quizType == QuizType.DragAnswer || questions[currentLocalizeIndex].questions[currentQuestionIndex].quizType == QuizType.Drag)
             {
                 quizPanel.DragAnswerPanels();
+                foreach (var item in draggedItemsGameObjects)
+                {
+                    Destroy(item);
+                }
+                draggedItemsGameObjects.Clear();
                 for (int i = 0; i < questions[currentLocalizeIndex].questions[currentQuestionIndex].draggedItems.Length; i++)
                 {
                     CreateDraggableItems(i);
@@ -94,6 +99,10 @@ namespace Template
             }
             else if (answersGameObjects.Count < answerCount)
             {
+                for (int a = 0; a < answersGameObjects.Count; a++)
+                {
+                    CreateAnswer(currentQuestionIndex, a, true);
+                }
                 for (int a = answersGameObjects.Count; a < answerCount; a++)
                 {
                     CreateAnswer(currentQuestionIndex, a, false);
@@ -208,10 +217,7 @@ namespace Template
             ResetColor();
             audioSource.Stop();
             currentQuestionIndex++;
-            for (int i = 0; i < answerCount; i++)
-            {
-                CreateQuestion();
-            }
+            CreateQuestion();
         }
         public void PreviusQuestion()
         {
@@ -237,6 +243,7 @@ namespace Template
             draggedcounter++;
             if (draggedcounter >= 2)
             {
+                draggedcounter = 0;
                 PlayCorrectAnswerSound();
                 StartCoroutine(FininshQuiz());
             }
