@@ -37,6 +37,7 @@ namespace Replacment
                 item.a = dropdown[i].captionText.text;
                 i++;
                 item.b = dropdown[i].captionText.text;
+                i++;
             }
         }
 
