@@ -32,8 +32,8 @@ namespace VitaminCTesting1 {
             for (int i = 0; i < QuizManager.instance.quizPanel.itemsSlotsContainer.transform.childCount; i++)
             {
                 originalChilds.Add(QuizManager.instance.quizPanel.itemsSlotsContainer.transform.GetChild(i));
-                Destroy(originalChilds[i].GetComponent<DraggableCard>());
-                Destroy(originalChilds[i].GetComponent<Button>());
+                DestroyImmediate(originalChilds[i].GetComponent<DraggableCard>());
+                DestroyImmediate(originalChilds[i].GetComponent<Button>());
             }
 
             foreach (Transform child in originalChilds) {
@@ -45,7 +45,7 @@ namespace VitaminCTesting1 {
             {
                 for (int j = 0; j < originalChilds.Count && i != j; j++)
                 {
-                    if (originalChilds[i].gameObject.GetComponent<ItemSlotData>().orderIndex > originalChilds[j].gameObject.GetComponent<ItemSlotData>().orderIndex) {
+                    if (originalChilds[i].gameObject.GetComponent<ItemSlotData>().orderIndex < originalChilds[j].gameObject.GetComponent<ItemSlotData>().orderIndex) {
                             Transform swap = originalChilds[i];
                             originalChilds[i] = originalChilds[j];
                             originalChilds[j] = swap;
