@@ -9,6 +9,7 @@ namespace YeastGrowth_DORDEREN_16
         public GoNextStep spoon;
         private void OnTriggerEnter(Collider other)
         {
+            if (other.gameObject.name != paperName) return;
             drip.SetActive(true);
             StepsOrderManager.instance.SetStepCompleted(5);
         }
