@@ -9,16 +9,16 @@ namespace UseTheUniversalIndicator
 
         void OnEnable()
         {
-            DOTween.KillAll();
+            pointer.transform.DOKill();
             Sequence seq = DOTween.Sequence();
             seq.Append(pointer.transform.DOMoveY(pointer.transform.position.y + 0.03f, 1))
                 .Append(pointer.transform.DOMoveY(pointer.transform.position.y - 0.03f, 1));
-            seq.SetLoops(-1);
+            seq.SetLoops(-1).SetTarget(pointer.transform);
         }
 
         public void DestroyPointer()
         {
-            DOTween.KillAll(true);
+            pointer.transform.DOKill(true);
             pointer.SetActive(false);
         }
     }
