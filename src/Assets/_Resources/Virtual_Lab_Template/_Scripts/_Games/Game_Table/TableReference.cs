@@ -32,6 +32,7 @@ namespace Template
         private void Start()
         {
             TableManager.instance.AlignTableBasedOnLanguage();
+            closeButton.onClick.AddListener(CloseButonClick);
         }
 
 
