@@ -63,7 +63,7 @@ namespace Template
                 UIReferncePanels.instance.helperPanelButton.GetComponent<Button>().interactable = true;
             }
             transform.DOKill(false);
-            transform.DOMove(init.transform.position, 1, false);
+            transform.DOMove(init.transform.position, 1, false).OnComplete(() => cameraMove.enabled = true);
             transform.DORotateQuaternion(init.transform.rotation, 1);
         }
         [ContextMenu("Set Focus")]
