@@ -71,7 +71,7 @@ namespace Template
         IEnumerator DO(int index)
         {
             currentIndex = index;
-            timeBeforPause[index] = elmentEvent[index].time;
+            if (!cortineIsPlays[index]) timeBeforPause[index] = elmentEvent[index].time;
             cortineIsPlays[index] = true;
             if (timeBeforPause[index] > 0)
             {
