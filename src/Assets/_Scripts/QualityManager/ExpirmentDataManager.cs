@@ -229,7 +229,7 @@ namespace Template
             {
                 if ((FinalInstruction - 1) > 0)
                 {
-                    if (StepTimeDatas.Count < FinalInstruction)
+                    if (StepTimeDatas.Count < FinalInstruction - 1)
                     {
                         StepTimeDatas.Add(new StepTimeData
                         {
@@ -239,7 +239,7 @@ namespace Template
                     }
                     else
                     {
-                        StepTimeDatas[FinalInstruction - 1].time += ((int)Time - lastTime);
+                        StepTimeDatas[FinalInstruction - 2].time += ((int)Time - lastTime);
                     }
                 }
                 lastTime = (int)Time;
