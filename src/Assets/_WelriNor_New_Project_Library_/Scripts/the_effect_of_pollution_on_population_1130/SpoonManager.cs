@@ -25,6 +25,7 @@ namespace the_effect_of_pollution_on_population
                 ListInstructionsManager.instance.currentIndex == 6 && counter == 2)
             {
                 StepsOrderTemplate.instance.SetStepCompleted();
+                counter = 0;
             }      
         }
 
@@ -36,6 +37,7 @@ namespace the_effect_of_pollution_on_population
             {
                 sugarInDish.GetComponent<ShrinkObject>().sizeshrink = new Vector3(1.9f, 1.9f, 1.9f);
                 sugarInDish.GetComponent<ShrinkObject>().Play();
+                counter2 = 0;
             }
         }
 
