@@ -99,6 +99,11 @@ namespace Template
                     instructionsLanguages[SettingsManager.instance.OtherLanguageIndex].instructions[currentIndex].completed = true;
                 }
                 currentIndex++;
+                if (currentIndex >= instructionsLength)
+                {
+                    PalyInstruction(currentIndex);
+                    return;
+                }
                 StopAllCoroutines();
                 StartCoroutine(Next());
                 StartCoroutine(EndInstructionSound());
