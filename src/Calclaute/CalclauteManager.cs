@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using System.Globalization;
 
 namespace Template
 {
@@ -61,7 +62,7 @@ namespace Template
         void updateDigitLabel ()
         {
             if (!errorDisplayed){
-                digitLabel.text = currentVal.ToString();
+                digitLabel.text = currentVal.ToString(CultureInfo.InvariantCulture);
             }
             displayValid = false;
         }
@@ -149,7 +150,7 @@ namespace Template
                 clearCalc ();
 
 			if ((caption >= '0' && caption <= '9') || caption == '.') {
-				if (digitLabel.text.Length < 15 || !displayValid){
+				if ((digitLabel.text.Length < 15 || !displayValid) && !(caption == '.' && displayValid && digitLabel.text.Contains("."))){
 					if (!displayValid){
 						digitLabel.text = (caption == '.')? "0" : "";
 					} else if (digitLabel.text == "0" && caption != '.'){
@@ -164,7 +165,7 @@ namespace Template
 				clearCalc ();
 
 			} else if (caption == '±') {
-				currentVal = -float.Parse(digitLabel.text);
+				currentVal = -float.Parse(digitLabel.text, CultureInfo.InvariantCulture);
 				updateDigitLabel ();
 				specialAction = true;
 
@@ -172,7 +173,7 @@ namespace Template
 				specialAction = true;
 
 			} else if (displayValid || storedOperator == '=' || specialAction) {
-				currentVal = float.Parse (digitLabel.text);
+				currentVal = float.Parse (digitLabel.text, CultureInfo.InvariantCulture);
 				displayValid = false;
 
 				if (storedOperator != ' '){

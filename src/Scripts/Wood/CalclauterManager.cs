@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Template;
+using System.Globalization;
 
 namespace Wood
 {
@@ -59,7 +60,7 @@ namespace Wood
         {
             if (errorDisplayed== false)
             {
-                digitLabel.text = currentVal.ToString("0.00");
+                digitLabel.text = currentVal.ToString("0.00", CultureInfo.InvariantCulture);
             }
         }
 
@@ -110,7 +111,7 @@ namespace Wood
             }
             if (caption >= '0' && caption <= '9' || caption == '.')
             {
-                if (digitLabel.text.Length < 15 || displayValid == false)
+                if ((digitLabel.text.Length < 15 || displayValid == false) && !(caption == '.' && displayValid && digitLabel.text.Contains(".")))
                 {
                     if (displayValid == false)
                     {
@@ -132,7 +133,7 @@ namespace Wood
                 }
                 else if (caption == '±')
                 {
-                    currentVal = -float.Parse(digitLabel.text);
+                    currentVal = -float.Parse(digitLabel.text, CultureInfo.InvariantCulture);
                     updateDigitLabel();
                     specialAction = true;
                 }
@@ -144,7 +145,7 @@ namespace Wood
                 }
                 else if (displayValid || storedOperator == '=' || specialAction)
                 {
-                    currentVal = float.Parse(digitLabel.text);
+                    currentVal = float.Parse(digitLabel.text, CultureInfo.InvariantCulture);
                     displayValid = false;
                     if (storedOperator != ' ')
                     {
