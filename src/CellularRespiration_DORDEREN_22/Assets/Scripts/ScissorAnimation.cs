@@ -16,6 +16,7 @@ namespace CellularRespiration_DORDEREN_22
         {
             animator = GetComponent<Animator>();
             repostionObject = GetComponent<RepostionObject>();
+            initRotation = transform.rotation;
             corotinePause = new CorotinePause(time, EndCut);
             corotinePause.StartEvents();
         }
