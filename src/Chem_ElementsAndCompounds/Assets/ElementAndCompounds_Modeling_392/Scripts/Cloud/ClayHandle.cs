@@ -31,9 +31,12 @@ namespace ElementAndCompoundModelingAndCompound392
             if (other.name.Equals(otherName))
             {
                 meshRenderer.enabled = false;
-                claysOnPetri[currentIndx].SetActive(true);
+                if (currentIndx < claysOnPetri.Length)
+                {
+                    claysOnPetri[currentIndx].SetActive(true);
+                }
                 dragGameObject.OnMouseUp();
-                if (currentIndx < claysOnPetri.Length - 1)
+                if (currentIndx < claysOnPetri.Length)
                 {
                     currentIndx++;
                 }
