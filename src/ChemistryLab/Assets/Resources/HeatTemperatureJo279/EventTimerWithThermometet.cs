@@ -81,7 +81,7 @@ namespace HeatTemperatureJo279
 
             currntIndex++;
 
-            if (currntIndex < rules.Length - 1)
+            if (currntIndex < rules.Length)
             {
 
                 firstThermometer.tempReadSpeed = rules[currntIndex].speed;
