@@ -44,6 +44,7 @@ namespace Template
         int currentIndexQuestion;
         bool isPreDone;
         bool isPostDone;
+        bool isResetting;
 
 
 
@@ -257,6 +258,7 @@ namespace Template
 
         public void CheckAnswerInputField(string text)
         {
+            if (isResetting) return;
             switch (teacherQuestionTypes)
             {
                 case TeacherQuestionTypes.PRE:
@@ -621,7 +623,9 @@ namespace Template
 
         public void ResetElements()
         {
+            isResetting = true;
             answerInputField.text = string.Empty;
+            isResetting = false;
             answerInputField.interactable = true;
             answerInputField.gameObject.SetActive(false);
 
