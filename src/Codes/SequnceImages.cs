@@ -16,12 +16,14 @@ namespace Template
         public void Play()
         {
             isPlay = true;
+            StopAllCoroutines();
             StartCoroutine(PlaySequnce());
         }
         public void RePlay()
         {
             currentIndex = 0;
             isPlay = true;
+            StopAllCoroutines();
             StartCoroutine(PlaySequnce());
         }
 
