@@ -84,6 +84,7 @@ namespace FluidsInMotionProperties67
                 solotion.gameObject.SetActive(false);
                 playAnimator.Stop("Play");
                 audioSource.Stop();
+                cortineIsPlay = false;
             }
         }
 
