@@ -63,7 +63,10 @@ namespace Genetic_material_extraction
         IEnumerator WaitToEnable()
         {
             yield return new WaitForSeconds(0.5f);
-            gameObject.GetComponent<Collider>().enabled = true;
+            if (index < 2)
+            {
+                gameObject.GetComponent<Collider>().enabled = true;
+            }
         }
     }
 }
