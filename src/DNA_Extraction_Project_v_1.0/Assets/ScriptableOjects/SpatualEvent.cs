@@ -33,6 +33,7 @@ namespace Genetic_material_extraction
         private int count;
         private int dishCounter;
         private bool isDoneFirst;
+        private int mixMode;
         void Start()
         {
             objectPath = GetComponent<MoveObjectPath>();
@@ -60,6 +61,7 @@ namespace Genetic_material_extraction
                 dishCounter++;
                 textCanves2.SetActive(true);
                 text2.text = dishCounter.ToString();
+                mixMode = 1;
                 objectPath.PlayMixAnimation(index);
                 if (index == 2)
                 {
@@ -75,6 +77,7 @@ namespace Genetic_material_extraction
                 repostion.activeRepostion = false;
                 rotateWhen.enabled = false;
                 objectHight.enabled = false;
+                mixMode = 2;
                 objectPath.PlayMixAnimation(1);
                 waterLiquid.material.DOColor(waterLiquidColor, 8f);
             }
@@ -88,6 +91,7 @@ namespace Genetic_material_extraction
                 textCanves.SetActive(true);
                 count++;
                 text.text = count.ToString();
+                mixMode = 3;
                 objectPath.PlayMixAnimation(1);
                 drip2.SetActive(false);
                 strwbarryMashed.SetActive(false);
@@ -95,10 +99,12 @@ namespace Genetic_material_extraction
         }
         private void EndMix()
         {
+            if (mixMode != 1) return;
             dragGame.blockDrag = false;
             repostion.activeRepostion = true;
             rotateWhen.enabled = true;
             objectHight.enabled = true;
+            spoon.enabled = true;
             saltInBeaker.gameObject.SetActive(false);
             if (indexDish == 0)
             {
@@ -134,6 +140,7 @@ namespace Genetic_material_extraction
         }
         private void EndMixSeconed()
         {
+            if (mixMode != 2) return;
             dragGame.blockDrag = false;
             repostion.activeRepostion = true;
             rotateWhen.enabled = true;
@@ -152,12 +159,14 @@ namespace Genetic_material_extraction
         }
         private void EndMixThree()
         {
+            if (mixMode != 3) return;
             if (ListInstructionsManager.instance.currentIndex == 9)
             {
                 dragGame.blockDrag = false;
                 repostion.activeRepostion = true;
                 rotateWhen.enabled = true;
                 objectHight.enabled = true;
+                spoon.enabled = true;
                 if (count < 5)
                 {
                     MessageRobot.instance.ShowTextMessageWithSize("AlertMixAgain", false, 4f, MessageSize.Samll);
@@ -190,6 +199,7 @@ namespace Genetic_material_extraction
             repostion.activeRepostion = false;
             rotateWhen.enabled = false;
             objectHight.enabled = false;
+            mixMode = 2;
             objectPath.PlayMixAnimation(1);
             saltInBeaker.Decrease(0f);
         }
