@@ -18,7 +18,7 @@ namespace Template
 
         private void Awake()
         {
-            tempClampValues = clampValues;
+            tempClampValues = JsonUtility.FromJson<ClampValues>(JsonUtility.ToJson(clampValues));
         }
 
         void Update()
@@ -59,7 +59,7 @@ namespace Template
         }
         public void RestValues()
         {
-            clampValues = tempClampValues;
+            clampValues = JsonUtility.FromJson<ClampValues>(JsonUtility.ToJson(tempClampValues));
         }
 
 
