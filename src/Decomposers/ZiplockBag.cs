@@ -21,6 +21,7 @@ namespace Decomposers{
 
         Vector3 init;
         Vector3 initRotate;
+        bool crumbsChanged;
         
         void Start()
         {
@@ -40,7 +41,8 @@ namespace Decomposers{
         }
 
         void OnTriggerEnter(Collider col){
-            if(col.gameObject.name == objectName){
+            if(!crumbsChanged && col.gameObject.name == objectName){
+                crumbsChanged = true;
                 foreach (var item in crumbs)
                 {
                     item.crumbsOld.SetActive(false);
