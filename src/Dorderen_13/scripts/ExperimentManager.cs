@@ -59,6 +59,7 @@ namespace FreezingPointDrop_DORDEREN_13
 
         public void EnableTimer()
         {
+            count = 0;
             for (int i = 0; i < spatulaControllers.Length; i++)
             {
                 if (spatulaControllers[i].isMoving)
