@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 using Template;
+using System.Globalization;
 
 namespace Refraction
 {
@@ -48,7 +49,7 @@ namespace Refraction
         void updateDigitLabel()
         {
             if (!errorDisplayed)
-                digitLabel.text = currentVal.ToString();
+                digitLabel.text = currentVal.ToString(CultureInfo.InvariantCulture);
             displayValid = false;
         }
         void calcResult(char activeOp)
@@ -99,7 +100,7 @@ namespace Refraction
 
             if ((caption >= '0' && caption <= '9') || caption == '.')
             {
-                if ((digitLabel.text.Length < 15) || !displayValid)
+                if (((digitLabel.text.Length < 15) || !displayValid) && !(caption == '.' && displayValid && digitLabel.text.Contains(".")))
                 {
                     if (!displayValid)
                         digitLabel.text = (caption == '.') ? "0" : "";
@@ -117,7 +118,7 @@ namespace Refraction
                 }
                 else if (caption == '±')
                 {
-                    currentVal = -float.Parse(digitLabel.text);
+                    currentVal = -float.Parse(digitLabel.text, CultureInfo.InvariantCulture);
                     updateDigitLabel();
                     specialAction = true;
                 }
@@ -129,12 +130,13 @@ namespace Refraction
                 }
                 else if (caption == 's')
                 { //sin
-                    currentVal = float.Parse(digitLabel.text);
+                    currentVal = float.Parse(digitLabel.text, CultureInfo.InvariantCulture);
                     calcResult('s');
+                    specialAction = true;
                 }
                 else if (displayValid || storedOperator == '=' || specialAction)
                 {
-                    currentVal = float.Parse(digitLabel.text);
+                    currentVal = float.Parse(digitLabel.text, CultureInfo.InvariantCulture);
                     displayValid = false;
                     if (storedOperator != ' ')
                     {
