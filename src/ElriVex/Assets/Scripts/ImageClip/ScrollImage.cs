@@ -21,19 +21,23 @@ namespace Img
         }
         public void MoveLeft()
         {
+            float previousValue = currentValue;
             currentValue += incrementValue;
             currentValue = Mathf.Clamp(currentValue, minValue, maxValue);
             ScrollRect.content.anchoredPosition = new Vector2(currentValue, 0);
-            currentScreenValue -= incrementScreenValue;
+            if (currentValue != previousValue)
+                currentScreenValue -= incrementScreenValue;
             lensImage.GetComponent<RectTransform>().anchoredPosition = new Vector2(currentScreenValue, 0);
         }
         public void MoveRight()
         {
+            float previousValue = currentValue;
              currentValue -= incrementValue;
             currentValue = Mathf.Clamp(currentValue, minValue, maxValue);
             ScrollRect.content.anchoredPosition = new Vector2(currentValue, 0);
             print("Crrunt val: " + currentScreenValue);
-             currentScreenValue += incrementScreenValue;
+             if (currentValue != previousValue)
+                currentScreenValue += incrementScreenValue;
             lensImage.GetComponent<RectTransform>().anchoredPosition = new Vector2(currentScreenValue, 0);
             print("Crrunt val after: " + currentScreenValue);
         }
