@@ -87,8 +87,14 @@ namespace AnimalClassification
             }
         }
         //PLAY THE STEP
+        bool stepPending;
         void StepCompleted()
         {
+            if (stepPending)
+            {
+                return;
+            }
+            stepPending = true;
             StartCoroutine(PlayAfter());
         }
         void StepCompletedData()
@@ -137,6 +143,10 @@ namespace AnimalClassification
         {
             EventsManager.nextStep -= StepCompletedData;
         }
+        private void OnDisable()
+        {
+            stepPending = false;
+        }
         void Update()
         {
         }
@@ -150,6 +160,7 @@ namespace AnimalClassification
         IEnumerator PlayAfter()
         {
             yield return new WaitForSeconds(steps[ListInstructionsManager.instance.currentIndex].timeWait);
+            stepPending = false;
             //SET COMPLETED
             steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
 
