@@ -4,7 +4,7 @@ using Template;
 namespace LeafDicotyledon
 {
     [System.Serializable]
-public class StepDate : MonoBehaviour
+public class StepData : MonoBehaviour
     {
         public EventStepType eventStepType;
         public int stepIndex;
