@@ -50,7 +50,7 @@ namespace TheEarthworm
         }
         public void SetStepCompleted(int stepIndex)
         {
-            if (steps[ListInstructionsManager.instance.currentIndex].eventStepType == CurrentEvventType())
+            if (ListInstructionsManager.instance.currentIndex == stepIndex)
             {
                 StepCompleted();
             }

@@ -59,7 +59,7 @@ namespace StomataLeaf
         }
         public void SetStepCompleted(int stepIndex)
         {
-            if (steps[ListInstructionsManager.instance.currentIndex].eventStepType == CurrentEvventType())
+            if (ListInstructionsManager.instance.currentIndex == stepIndex)
             {
                 StepCompleted();
             }

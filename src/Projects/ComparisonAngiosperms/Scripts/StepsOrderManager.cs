@@ -66,7 +66,7 @@ namespace ComparisonAngiosperms {
 
         public void SetStepCompleted(int stepIndex)
         {
-            if (steps[Template.ListInstructionsManager.instance.currentIndex].eventStepType == CurrentEvventType())
+            if (Template.ListInstructionsManager.instance.currentIndex == stepIndex)
             {            
                 
                 StepCompleted();
