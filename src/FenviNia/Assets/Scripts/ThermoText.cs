@@ -33,6 +33,8 @@ namespace ReactionOfMetalsWithWater
 
         private void OnTriggerExit(Collider other)
         {
+            if (!other.CompareTag(reffTag))
+                return;
                 currentTemp = currentTempRoom;
                 tempText.text = ((int)currentTemp.currentTemp).ToString();
         }
