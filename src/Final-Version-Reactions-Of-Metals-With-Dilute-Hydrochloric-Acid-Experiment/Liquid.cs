@@ -65,7 +65,7 @@ namespace ReactionOfMetalsWithDiluteHydrochloricAcid
 
         private void CheckIfDoneWithTheLiquid(GraduatedPipe graduatedPipe)
         {
-            if(graduatedPipe.currentNumberOfDropIn >= graduatedPipe.maxNumberOfDropIn)
+            if(graduatedPipe.currentNumberOfDropIn + 1 >= graduatedPipe.maxNumberOfDropIn)
             {
                 GetComponent<Collider>().enabled = false;
 
