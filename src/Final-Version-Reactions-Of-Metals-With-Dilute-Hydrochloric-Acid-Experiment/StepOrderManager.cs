@@ -65,6 +65,7 @@ namespace ReactionOfMetalsWithDiluteHydrochloricAcid
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex && steps[ListInstructionsManager.instance.currentIndex].stepCompleted == false)
             {
+                steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
 
             }

@@ -52,6 +52,7 @@ namespace MonocotyledonsDicotyledonsPlants92
             {
                 if (!steps[ListInstructionsManager.instance.currentIndex].stepCompleted)
                 {
+                    steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                     StepCompleted();
                 }
             }

@@ -53,6 +53,7 @@ namespace SporophyticGametophyticPhaseFunaria96
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex  && !steps[ListInstructionsManager.instance.currentIndex].stepCompleted) 
             {
+                steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
             }
         }

@@ -81,6 +81,7 @@ namespace Template
            
             if (ListInstructionsManager.instance.currentIndex == stepIndex && !steps[ListInstructionsManager.instance.currentIndex].stepCompleted)
             {
+                steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
 
                 StepCompleted();
             }

@@ -39,6 +39,7 @@ namespace MassAndWeight63
         {
             if (Template.ListInstructionsManager.instance.currentIndex == stepIndex && !steps[Template.ListInstructionsManager.instance.currentIndex].stepCompleted)
             {
+                steps[Template.ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
             }
         }

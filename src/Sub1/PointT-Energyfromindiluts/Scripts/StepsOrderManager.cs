@@ -45,6 +45,7 @@ namespace SpecificHeatMeasurement85
 
             if (ListInstructionsManager.instance.currentIndex == stepIndex && !steps[ListInstructionsManager.instance.currentIndex].stepCompleted)
             {
+                steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
             }
         }

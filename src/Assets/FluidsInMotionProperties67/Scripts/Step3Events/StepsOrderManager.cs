@@ -51,6 +51,7 @@ namespace CombinationReaction
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex
                 && !steps[ListInstructionsManager.instance.currentIndex].stepCompleted) {
+                steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
             }
         }

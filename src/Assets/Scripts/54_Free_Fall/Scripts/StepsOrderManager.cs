@@ -66,6 +66,7 @@ namespace FreeFall
             if (Template.ListInstructionsManager.instance.currentIndex == stepIndex
                 && steps[Template.ListInstructionsManager.instance.currentIndex].stepCompleted == false)
             {
+                steps[Template.ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
             }
         }

@@ -61,6 +61,7 @@ namespace SolubilityConcept
             if (Template.ListInstructionsManager.instance.currentIndex ==
                 stepIndex && !steps[Template.ListInstructionsManager.instance.currentIndex].stepCompleted)
             {
+                steps[Template.ListInstructionsManager.instance.currentIndex].stepCompleted = true;
 
                 StepCompleted();
 

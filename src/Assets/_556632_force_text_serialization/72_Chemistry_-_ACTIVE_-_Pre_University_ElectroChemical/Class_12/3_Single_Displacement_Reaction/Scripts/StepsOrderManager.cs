@@ -53,6 +53,7 @@ namespace SingleDisplacementReaction82
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex && !steps[ListInstructionsManager.instance.currentIndex].stepCompleted)
             {
+                steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
                 StepCompleted();
             }
         }
