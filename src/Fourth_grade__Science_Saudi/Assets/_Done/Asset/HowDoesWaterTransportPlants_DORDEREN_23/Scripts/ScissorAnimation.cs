@@ -14,6 +14,7 @@ namespace HowDoesWaterTransportPlants_DORDEREN_23
         void Start()
         {
             animator = GetComponent<Animator>();
+            initRotation = transform.rotation;
         }
         public void CloseScissor()
         {
