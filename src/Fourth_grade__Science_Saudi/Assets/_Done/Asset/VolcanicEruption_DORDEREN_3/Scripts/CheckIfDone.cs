@@ -122,6 +122,8 @@ namespace VolcanicEruption3
         {
             if ((maxTrys - trys) - 1 == 0)
             {
+                end = true;
+                StepsOrderTemplate.instance.SetStepCompleted();
                 EndQuestion(false);
             }
             if (trys < maxTrys)
