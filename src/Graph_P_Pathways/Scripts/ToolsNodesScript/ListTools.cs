@@ -209,6 +209,7 @@ namespace Template
                     }
 
                     invincibleTimeLeft = dataTools[i].timeToPlayNext[SettingsManager.instance.OtherLanguageIndex];
+                    cortineIsPlay1 = true;
 
                     while (invincibleTimeLeft > 0)
                     {
@@ -217,6 +218,8 @@ namespace Template
 
                         invincibleTimeLeft -= Time.deltaTime;
                     }
+
+                    cortineIsPlay1 = false;
 
                     for (int j = 0; j < dataTools[i].tools.Length; j++)
                     {
