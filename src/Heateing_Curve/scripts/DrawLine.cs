@@ -41,9 +41,9 @@ namespace Heateing_Curve
                     foreach (GameObject line in lines)
                     {
                         Destroy(line);
-                        end = false;
-
                     }
+                    lines.Clear();
+                    end = false;
                 }
                 if (backOne)
                 {
@@ -55,8 +55,9 @@ namespace Heateing_Curve
                     foreach (GameObject line in lines)
                     {
                         Destroy(line);
-                        backAll = false;
                     }
+                    lines.Clear();
+                    backAll = false;
                 }
                 #endregion
                 if (isInRange)
