@@ -54,10 +54,10 @@ namespace Template
         {
             if (rotateWhenDrag != null || dragGameObject != null || repostionObject != null)
             {
-                rotateWhenDrag.enabled = false;
-                dragGameObject.enabled = false;
-                dragGameObject.blockDrag = true;
-                repostionObject.enabled = false;
+                if (rotateWhenDrag != null) rotateWhenDrag.enabled = false;
+                if (dragGameObject != null) dragGameObject.enabled = false;
+                if (dragGameObject != null) dragGameObject.blockDrag = true;
+                if (repostionObject != null) repostionObject.enabled = false;
                 isRotating = true;
             }
             else
@@ -76,7 +76,7 @@ namespace Template
             endMix.Invoke();
             if (rotateWhenDrag != null || dragGameObject != null || repostionObject != null)
             {
-                dragGameObject.blockDrag = false;
+                if (dragGameObject != null) dragGameObject.blockDrag = false;
             }
         }
 
