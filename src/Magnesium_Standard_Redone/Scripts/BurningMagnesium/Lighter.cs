@@ -77,6 +77,7 @@ namespace BurningMagnesium
                     yield return new WaitUntil(() => !(invincibleTimeLeft == 0));
                     invincibleTimeLeft -= Time.deltaTime;
                 }
+                timeBeforPause = 0f;
                 //custome methods
                 effects.SetActive(true);
                 effects.transform.DOMoveX(0.001f, 127f);
@@ -96,6 +97,7 @@ namespace BurningMagnesium
                     yield return new WaitUntil(() => !(invincibleTimeLeft == 0));
                     invincibleTimeLeft -= Time.deltaTime;
                 }
+                timeBeforPause1 = 0f;
                 //custome methods
                 ash[0].SetActive(true);
 
@@ -111,6 +113,7 @@ namespace BurningMagnesium
                     yield return new WaitUntil(() => !(invincibleTimeLeft == 0));
                     invincibleTimeLeft -= Time.deltaTime;
                 }
+                timeBeforPause2 = 0f;
                 //custome methods
                 ash[1].SetActive(true);
 
@@ -126,6 +129,7 @@ namespace BurningMagnesium
                     yield return new WaitUntil(() => !(invincibleTimeLeft == 0));
                     invincibleTimeLeft -= Time.deltaTime;
                 }
+                timeBeforPause3 = 0f;
                 //custome methods
                 ash[2].SetActive(true);
 
