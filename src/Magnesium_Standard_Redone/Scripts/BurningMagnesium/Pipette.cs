@@ -39,7 +39,7 @@ namespace BurningMagnesium
 
                     // custome methods 
                     papers[1].SetActive(true);
-                    papers[0].GetComponent<Renderer>().material.DOColor(color, 4);
+                    papers[1].GetComponent<Renderer>().material.DOColor(color, 4);
                     dripEffect.GetComponent<ParticleSystem>().Play();
                     SoundSceneManager.instance.PlayClip(2);
                     StartCoroutine(StepDone());
