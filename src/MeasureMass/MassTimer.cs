@@ -75,6 +75,7 @@ namespace MeasureMass {
          if (resetButton.isClicked) {
             DOTween.Sequence().Append(resetButton.transform.DOMoveZ(resetButton.transform.position.z - 0.005f, 0.3f)).OnComplete(() => {
                resetButton.transform.DOMoveZ(resetButton.transform.position.z + 0.005f, 0.3f);
+               resetButton.isClicked = false;
                Timer.instance.RestTime();
                Timer.instance.timerIsRunning = false;
                oldBalance.SetActive(true);
