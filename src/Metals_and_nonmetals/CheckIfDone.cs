@@ -45,7 +45,7 @@ namespace Metals_and_nonmetals
         void StartCheck()
         {
             if(ListInstructionsManager.instance.currentIndex == stepIndex &&
-                ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+                ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
                 ButtonClick();
         }
 

@@ -43,7 +43,7 @@ namespace ModelingTheExpansionOfTheUniverse377
 
         void StartCheck()
         {
-            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
 
 

@@ -39,7 +39,7 @@ namespace NewtonsSecondLaw {
       }
 
       private void StartCheck() {
-         if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed) {
+         if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end))) {
             ButtonClick();
          }
       }

@@ -38,7 +38,7 @@ namespace ChemicalSedimentaryRocksdoIKnowAboutPine244 {
 
         void StartCheck()
         {
-            if (ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+            if (ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
                 ButtonClick();
         }
 

@@ -37,7 +37,7 @@ namespace Iron_Rusting
         void StartCheck()
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz
-                                                                          && !ListInstructionsManager.instance.Completed)
+                                                                          && (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
                 ButtonClick();
             }

@@ -46,7 +46,7 @@ namespace Watch_collenchyma_cells
         private void StartCheck()
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz &&
-                !ListInstructionsManager.instance.Completed)
+                (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
                 ButtonClick();
             }

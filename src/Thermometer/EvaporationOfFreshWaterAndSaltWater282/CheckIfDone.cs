@@ -47,7 +47,7 @@ namespace EvaporationOfFreshWaterAndSaltWater282
         }
         void StartCheck()
         {
-            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
                 ButtonClick();
             }

@@ -43,7 +43,7 @@ namespace ActivityChain_PAL_03
 
         void StartCheck()
         {
-            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && ListInstructionsManager.instance.Completed == false)
+            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && (ListInstructionsManager.instance.Completed == false || (done && !end)))
             {
                 ButtonClick();
             }

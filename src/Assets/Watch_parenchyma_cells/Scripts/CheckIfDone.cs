@@ -42,7 +42,7 @@ namespace Watch_parenchyma_cells
         void StartCheck()
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex &&
-                 ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+                 ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
 
                 ButtonClick();

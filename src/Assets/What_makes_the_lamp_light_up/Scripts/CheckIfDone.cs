@@ -46,7 +46,7 @@ namespace What_makes_the_lamp_light_up
         {
             if (Template.ListInstructionsManager.instance.currentIndex == stepIndex
                 && Template.ListInstructionsManager.instance.IsQuiz
-                && !Template.ListInstructionsManager.instance.Completed
+                && (!Template.ListInstructionsManager.instance.Completed || (done && !end))
                 )
             {
                 ButtonClick();

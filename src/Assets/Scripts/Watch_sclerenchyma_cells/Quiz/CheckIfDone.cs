@@ -48,7 +48,7 @@ namespace Watch_sclerenchyma_cells
         /// </summary>
         void StartCheck()
         {
-            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+            if (ListInstructionsManager.instance.currentIndex == stepIndex && ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
                 ButtonClick();
             }

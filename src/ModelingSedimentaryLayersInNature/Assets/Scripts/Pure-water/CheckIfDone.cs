@@ -41,7 +41,7 @@ namespace PureWater
         private void StartCheck()
         {
             if (ListInstructionsManager.instance.currentIndex == stepIndex
-                && ListInstructionsManager.instance.IsQuiz && !ListInstructionsManager.instance.Completed)
+                && ListInstructionsManager.instance.IsQuiz && (!ListInstructionsManager.instance.Completed || (done && !end)))
             {
                 ButtonClick();
             }

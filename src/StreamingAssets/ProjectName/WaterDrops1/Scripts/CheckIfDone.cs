@@ -46,7 +46,7 @@ namespace WaterDrops1
         {
             if (Template.ListInstructionsManager.instance.currentIndex == stepIndex
                 && Template.ListInstructionsManager.instance.IsQuiz
-                && !Template.ListInstructionsManager.instance.Completed
+                && (!Template.ListInstructionsManager.instance.Completed || (done && !end))
                 )
             {
                 ButtonClick();
