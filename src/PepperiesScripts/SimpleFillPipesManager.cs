@@ -25,14 +25,14 @@ namespace Pippet
 
         public bool AllFilled()
         {
-            bool allFilled= false;
+            bool allFilled= true;
             for (int i = 0; i < groupRules.Length; i++)
             {
                 for (int j = 0; j < groupRules[i].emptyPippets.rules.Length; j++)
                 {
                     if(groupRules[i].emptyPippets.rules[j].stepsIndex== stepsIndex)
                     {
-                        allFilled = groupRules[i].emptyPippets.rules[j].completed;
+                        allFilled = allFilled && groupRules[i].emptyPippets.rules[j].completed;
                     }
                 }
 
