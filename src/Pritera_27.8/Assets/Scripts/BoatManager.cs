@@ -48,7 +48,7 @@ namespace the_effect_of_force_on_bodies
                 trigger1.SetActive(false);
                 trigger2.SetActive(true);
                 fillingSolotion.Decrease(0);
-                if (counter <=5)
+                if (counter < 5)
                 {
                     counter++;
                 }
@@ -59,7 +59,7 @@ namespace the_effect_of_force_on_bodies
                 trigger2.SetActive(false);
                 trigger1.SetActive(true);
                 fillingSolotion.Increase(40);
-                if (counter <=5)
+                if (counter < 5)
                 {
                     counter++;
                 }
