@@ -86,7 +86,7 @@ namespace Template
             }
 
 
-            while (!UniWebView.instance && !Login.instance)
+            while (!UniWebView.instance)
             {
                 await Task.Yield();
             }
