@@ -55,8 +55,10 @@ namespace RefractionOfLightInsideGlass397
                 EventsManager.instance.DisableSwitchStepsOrder1();
             audioSource.Play();
             moveToPoint.MoveTo(moveIndex);
-            moveToPoint.movmentElements[moveIndex].endMove.AddListener(() =>
+            UnityAction onEndMove = null;
+            onEndMove = () =>
             {
+                moveToPoint.movmentElements[moveIndex].endMove.RemoveListener(onEndMove);
                 if (moveRules[count].indexsMove.Length - 1 > moveRules[count].currentIndex)
                 {
                     moveRules[count].currentIndex++;
@@ -77,7 +79,8 @@ namespace RefractionOfLightInsideGlass397
                 }
                 if (EventsManager.instance)
                     EventsManager.instance.EnableSwitchStepsOrder1();
-            });
+            };
+            moveToPoint.movmentElements[moveIndex].endMove.AddListener(onEndMove);
         }
 
         public void StartInitMove(bool isWait)
