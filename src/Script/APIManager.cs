@@ -366,7 +366,7 @@ namespace Template
         }
         public async void GetSchools(System.Action<Domains[]> action)
         {
-            UnityWebRequest www = UnityWebRequest.Get(domain + "https://labs-directory.example/api/v1/domains");
+            UnityWebRequest www = UnityWebRequest.Get("https://labs-directory.example/api/v1/domains");
 
             www.downloadHandler = new DownloadHandlerBuffer();
             www.SendWebRequest();
