@@ -17,6 +17,12 @@ namespace Template
             SettingsManager.OnChangeSfx += SeValue;
         }
 
+        void Start()
+        {
+            if (SettingsManager.instance)
+                SeValue();
+        }
+
         private void OnDestroy()
         {
             SettingsManager.OnChangeSfx -= SeValue;
