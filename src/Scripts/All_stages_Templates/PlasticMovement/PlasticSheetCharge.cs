@@ -30,6 +30,7 @@ public class PlasticSheetCharge : MonoBehaviour
     public UnityEvent OnCharged;
 
     Material mat;
+    Color baseEmissionColor;
     bool rubbing;
     Vector3 lastPosition;
     float lastRubTime;
@@ -39,6 +40,7 @@ public class PlasticSheetCharge : MonoBehaviour
         if (targetRenderer != null)
         {
             mat = targetRenderer.material;
+            baseEmissionColor = mat.GetColor("_EmissionColor");
 
             if (mat.HasProperty(emissionProperty))
                 mat.SetFloat(emissionProperty, startIntensity);
@@ -140,6 +142,9 @@ public class PlasticSheetCharge : MonoBehaviour
         StopAllCoroutines();
         currentCharge = 0;
         chargedState = false;
+
+        if (mat)
+            mat.SetColor("_EmissionColor", baseEmissionColor);
 
         if (mat && mat.HasProperty(emissionProperty))
             mat.SetFloat(emissionProperty, startIntensity);
