@@ -94,7 +94,7 @@ namespace ArchimedesPrinciple
                         sendToCube = true;
                     }
                 }
-                if (sendToCube)
+                if (sendToCube && !woodRow)
                 {
                     woodCube.SetActive(true);
                     tools.InActiveAll();
@@ -118,7 +118,7 @@ namespace ArchimedesPrinciple
                     sendToCube = true;
                 }
             }
-            if (sendToCube)
+            if (sendToCube && !woodRow)
             {
                 woodCube.SetActive(true);
                 tools.InActiveAll();
@@ -143,7 +143,7 @@ namespace ArchimedesPrinciple
                         sendToCube = true;
                     }
                 }
-                if (sendToCube)
+                if (sendToCube && !metalRow)
                 {
                     metalCube.SetActive(true);
                     tools.InActiveAll();
@@ -166,7 +166,7 @@ namespace ArchimedesPrinciple
                     sendToCube = true;
                 }
             }
-            if (sendToCube)
+            if (sendToCube && !metalRow)
             {
                 metalCube.SetActive(true);
                 tools.InActiveAll();
