@@ -25,8 +25,9 @@ namespace ArchimedesPrinciple
                 {
                     print("hhhhhhhhhhhhhhhhhhhh");
                     Template.MessageRobot.instance.ShowTextMessageWithSize(key2, false, 4, Template.MessageSize.Samll);
+                    return;
                 }
-                else
+                else if (i == checker.Length - 1)
                 {
                     Template.MessageRobot.instance.ShowTextMessageWithShareDB(canGoNextKey, false, 4);
                     print("kkkkkkkkkkkkkkkkkkk");
