@@ -62,7 +62,7 @@ namespace SpoonCollector
                     collectorSoul = other.GetComponent<Collector>().Materials;
                     int numSpoonSoul = spoonsData.Length;
                     int numCollectorSoul = collectorSoul.Length;
-                    for (int j = 0; j < numSpoonSoul; j++)
+                    for (int j = 0; j < numSpoonSoul && isFull; j++)
                     {
                         for (int i = 0; i < numCollectorSoul; i++)
                         {
