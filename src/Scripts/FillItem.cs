@@ -20,11 +20,12 @@ namespace Template
             if (fillAmount > 0)
             {
                 fillAmount -= ammountEmpty;
-                for (int i = 0; i < piceValue; i++)
+                for (int i = 0, removed = 0; i < fillObjects.Length && removed < piceValue; i++)
                 {
-                    if (i <= piceValue)
+                    if (fillObjects[i].activeSelf)
                     {
                         fillObjects[i].SetActive(false);
+                        removed++;
                     }
                 }
 
