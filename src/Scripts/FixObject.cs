@@ -44,7 +44,7 @@ namespace Template
                         transform.DOMove(fixPostion.point.position, SpeedMove);
                     else if(fixPostions.Length > 0)
                     {
-                        transform.DOMove(fixPostions[GetIndex(other.gameObject.name)].point.localPosition, SpeedMove);
+                        transform.DOMove(fixPostions[GetIndex(other.gameObject.name)].point.position, SpeedMove);
                     }
                     ActiveObjects(true);
                     InActiveObjects();
