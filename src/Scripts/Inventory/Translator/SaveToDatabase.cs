@@ -25,7 +25,8 @@ namespace ExcelDataBase
                 language.wordTranslation = new List<WordTranslation>();
                 WordTranslation wordT = new WordTranslation();
                 language.word = splitData[0];
-                for (int j = 1; j < splitData.Count - 1; j++)
+                int fieldsCount = splitData[splitData.Count - 1].Trim() == string.Empty ? splitData.Count - 1 : splitData.Count;
+                for (int j = 1; j < fieldsCount; j++)
                 {
                     wordT = new WordTranslation();
                     int countryindex = j - 1;
