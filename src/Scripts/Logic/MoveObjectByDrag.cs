@@ -133,11 +133,11 @@ public class MoveObjectByDrag : MonoBehaviour
         currentValue = 0f;
         targetTriggered = false;
 
-        transform.position = startPosition;
+        transform.localPosition = startPosition;
     }
     public void OverridePositionReference()
     {
-        startPosition = transform.position;
+        startPosition = transform.localPosition;
 
         currentValue = 0;
         targetTriggered = false;
