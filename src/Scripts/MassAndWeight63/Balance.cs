@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Events;
 using StaticNotifyRule;
@@ -49,7 +50,7 @@ namespace MassAndWeight63
                     currentIndex += 2;
                     currentWeight = weight.currentWeight;
                     currentMass = weight.currentMass;
-                    animator.SetTrigger(currentMass.ToString("0.0"));
+                    animator.SetTrigger(currentMass.ToString("0.0", CultureInfo.InvariantCulture));
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Events;
 namespace TensionForce_JO_63
@@ -69,7 +70,7 @@ namespace TensionForce_JO_63
                                 break;
                         }
                     }
-                    animator.SetTrigger(currentMass.ToString("0.0"));
+                    animator.SetTrigger(currentMass.ToString("0.0", CultureInfo.InvariantCulture));
                 }
             }
         }
