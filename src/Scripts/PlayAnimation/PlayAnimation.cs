@@ -46,6 +46,7 @@ namespace AnimationTemplate
         public void PlayAfterTime(float time)
         {
             timeToWait = time;
+            corotinePause.time = time;
             corotinePause.StartCorotinePause();
         }
 
