@@ -179,9 +179,14 @@ namespace QuizTemplate
 
         public void CheckOnInputValue()
         {
+            int correctAnswers = 0;
             for (int i = 0; i < answerInputFields.Length; i++)
             {
-                float inValue = float.Parse(answerInputFields[i].inputField.text);
+                float inValue;
+                if (!float.TryParse(answerInputFields[i].inputField.text, out inValue))
+                {
+                    inValue = float.NaN;
+                }
 
                 if (trysCount < maxTrys)
                 {
@@ -208,7 +213,7 @@ namespace QuizTemplate
 
                         answerInputFields[i].inputField.readOnly = true;
 
-                        ListInstructionsManager.instance.SetComplete();
+                        correctAnswers++;
 
 
                         UIReferncePanels.instance.ActivePanel(UIReferncePanels.panelTypes.FeedBackPanel);
@@ -222,12 +227,18 @@ namespace QuizTemplate
 
                     answerInputFields[i].inputField.readOnly = true;
 
-                    ListInstructionsManager.instance.SetComplete();
+                    correctAnswers++;
 
                     UIReferncePanels.instance.ActivePanel(UIReferncePanels.panelTypes.FeedBackPanel);
                 }
 
-                trysCount++;
+            }
+
+            trysCount++;
+
+            if (correctAnswers == answerInputFields.Length && !ListInstructionsManager.instance.Completed)
+            {
+                ListInstructionsManager.instance.SetComplete();
             }
         }
     }
