@@ -67,6 +67,7 @@ namespace ElectrostaticDischargeTubesElementSpectrums212
             }
             else if(ListInstructionsManager.instance.currentIndex == 6)
             {
+                all = true;
                 for(int i=0;i<wireOther.Length;i++)
                 {
                     for(int j=1;j<wireOther[i].highlighterRules.Length;j++)
