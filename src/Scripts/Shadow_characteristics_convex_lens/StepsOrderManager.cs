@@ -31,8 +31,7 @@ namespace Shadow_characteristics_convex_lens
 
             steps[stepIndex].stepCompleted = isComplete;	
             ListInstructionsManager.instance.instructionsLanguages[SettingsManager.instance.LanguageIndex].instructions[ListInstructionsManager.instance.currentIndex].completed = isComplete;
-            ListInstructionsManager.instance.currentIndex = stepIndex + 1;
-            ListInstructionsManager.instance.PalyInstruction(ListInstructionsManager.instance.currentIndex);
+            ListInstructionsManager.instance.currentIndex = stepIndex;
             ActiveTutorial(true);
             StepCompletedData();
             StepCompleted();
