@@ -29,7 +29,7 @@ namespace PopcornPressure_DORDEREN_12
 
         public void StopAnimation()
         {
-            DOTween.Kill(true);
+            transform.DOKill(true);
         }
 
         public void Shake()

@@ -49,7 +49,7 @@ namespace Template
 
         public void StopAnimation()
         {
-            DOTween.Kill(true);
+            transform.DOKill(true);
         }
 
         public void PlayMixAnimation()
