@@ -104,7 +104,7 @@ namespace StaticNotifyRule
                 if (rules[i].collider.enabled)
                 {
                     if (!rules[i].obj.activeInHierarchy)
-                        return;
+                        continue;
                     if (rules[i].dragGameObject && rules[i].dragGameObject.blockDrag)
                         continue;
                     //Add new
