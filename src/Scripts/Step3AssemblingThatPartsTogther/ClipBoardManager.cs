@@ -127,6 +127,11 @@ namespace LiquidDensity
             }
 
 
+            if (weightCalculator.isOccupied || isOpen)
+            {
+                return;
+            }
+
             if (HelperPanel.instance)
             {
                 HelperPanel.instance.EnDisButtons(false, null, true);
