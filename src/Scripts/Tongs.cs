@@ -67,6 +67,7 @@ namespace PopcornPressure_DORDEREN_12
 
         void EndHolder()
         {
+            isHold = false;
             carryObject.transform.DOMove(finalPlace.transform.position, 1);
             carryObject.transform.SetParent(null);
             afterHold.Invoke();
