@@ -212,7 +212,7 @@ namespace Wood
                 FillVolume(VolumeCalculation);
                 DensityCaluculation = (double.Parse(rowTextREf[rowIndexCounter].col[0].text) / VolumeCalculation);
                 density[rowIndexCounter] = DensityCaluculation;
-                double densityTxt = (int)(DensityCaluculation * 100) / 100f;
+                double densityTxt = System.Math.Round(DensityCaluculation, 2, System.MidpointRounding.AwayFromZero);
                 densitiyValues.Add(densityTxt);
                 DinsetySum += densityTxt;
             }

@@ -181,7 +181,7 @@ namespace How_do_I_determine_the_density_of_some_objects
                 FillVolume(VolumeCalculation);
                 DensityCaluculation = double.Parse(rowTextREf[rowIndexCounter].col[0].text) / VolumeCalculation;
                 density[rowIndexCounter] = DensityCaluculation;
-                double d = (int)(DensityCaluculation * 100) / 100f;
+                double d = System.Math.Round(DensityCaluculation, 2, System.MidpointRounding.AwayFromZero);
                 densitiyValues.Add(d);
                 DinsetySum += d;
             }
