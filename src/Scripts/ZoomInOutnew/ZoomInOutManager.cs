@@ -66,6 +66,7 @@ namespace ZoomInOut
             {
                 arrowsPanel.SetActive(false);
                 zoomOutButton.SetActive(false);
+                zoomInButton.SetActive(true);
             }
         }
 
