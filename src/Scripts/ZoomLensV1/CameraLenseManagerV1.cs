@@ -54,7 +54,7 @@ namespace EvvitiaTemplate
                 }
             }
 
-            DOTween.Kill(this, false);
+            DOTween.Kill(cameraView.transform, false);
 
             lensSetting[camSettngIndex].seconedCamera.gameObject.SetActive(true);
 
@@ -84,7 +84,7 @@ namespace EvvitiaTemplate
             }
 
             UIReferncePanels.instance.maskImg.SetActive(false);
-            DOTween.Kill(this, false);
+            DOTween.Kill(cameraView.transform, false);
 
             if (cameraView.activeInHierarchy)
             {

@@ -18,6 +18,7 @@ namespace Symbiosis
         }
         public void CameraLenseMovement(int camPosIndex)
         {
+            DOTween.Kill(cameraView.transform);
             DOTween.Sequence(seconedCamera.transform.DOMove(camPos[camPosIndex].position, durationMove))
                        .Append(seconedCamera.transform.DORotateQuaternion(camPos[camPosIndex].rotation, durationMove));
             cameraView.SetActive(true);
