@@ -62,12 +62,13 @@ namespace FishBehaviorJO335
             }
 
             offcet = (point.localPosition - centerTopPoint.localPosition).normalized * radius;
+            offcet = new Vector3(Mathf.Abs(offcet.x), Mathf.Abs(offcet.y), Mathf.Abs(offcet.z));
 
             transform.localPosition = new Vector3(Mathf.Clamp(transform.localPosition.x, centerTopPoint.localPosition.x - offcet.x, centerTopPoint.localPosition.x + offcet.x), transform.localPosition.y, Mathf.Clamp(transform.localPosition.z, centerTopPoint.localPosition.z - offcet.z, centerTopPoint.localPosition.z + offcet.z));
         }
         public void GoTo(string moveName)
         {
-            DOTween.Kill(this, false);
+            DOTween.Kill(transform, false);
             foreach(MoveRules item in rules)
             { 
                 if(item.moveName == moveName)
