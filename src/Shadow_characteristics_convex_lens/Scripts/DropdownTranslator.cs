@@ -17,6 +17,11 @@ namespace Shadow_characteristics_convex_lens
             SettingsManager.OnChangeLanguage += LoadItems;
             LoadItems();
         }
+
+        private void OnDestroy()
+        {
+            SettingsManager.OnChangeLanguage -= LoadItems;
+        }
         
         /// <summary>
         /// Fill the dropdown with the translated items, replacing the current options when language changes
