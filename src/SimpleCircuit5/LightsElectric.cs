@@ -44,6 +44,7 @@ namespace SimpleCircuit5
 
         public void HandleStepIndex()
         {
+            onLight = false;
             foreach (LightData item in lightData)
             {
                 if (item.isEnableAllWithOffLight)
