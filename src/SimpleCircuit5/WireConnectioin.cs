@@ -66,7 +66,7 @@ namespace SimpleCircuit5
             {
                 if (!rule.noConnection)
                 {
-                    if (!lightsElectric.onLight && button3Dv1.isOn)
+                    if (!lightsElectric.onLight && button3Dv1 && button3Dv1.isOn)
                     {
                         button3Dv1.GetComponent<SwitchColor>().SwithcLightColor();
                     }
