@@ -37,6 +37,7 @@ namespace SpecificHeatMeasurement85
                 if (isFiring)
                     offFire.Invoke();
                 audioSource.Stop();
+                StopAllCoroutines();
                 isFiring = false;
                 fireFlame.SetActive(false);
                 switchKey.localPosition = new Vector3(switchKey.localPosition.x, switchKey.localPosition.y, switchKey.localPosition.z + .02f);
