@@ -50,7 +50,7 @@ namespace CameraTest
             if (zooming && !mouseUP)
             {
                 float step = zoomSpeed * Time.deltaTime;
-                cam.transform.Translate(initVector * step, Space.World);
+                cam.transform.position = Vector3.MoveTowards(cam.transform.position, initVector, step);
             }
 
 
