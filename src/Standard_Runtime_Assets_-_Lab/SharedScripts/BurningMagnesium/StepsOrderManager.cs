@@ -47,7 +47,8 @@ namespace BurningMagnesium
         }
         public void SetStepCompleted()
         {
-            if (steps[ListInstructionsManager.instance.currentIndex].eventStepType == CurrentEvventType())
+            if (steps[ListInstructionsManager.instance.currentIndex].eventStepType == CurrentEvventType() &&
+                !steps[ListInstructionsManager.instance.currentIndex].stepCompleted)
                 StepCompleted();
         }
         public void SetStepCompleted(int stepIndex)
@@ -147,6 +148,7 @@ namespace BurningMagnesium
             if (EventsManager.instance)
                 EventsManager.instance.DisableSwitchStepsOrder();
 
+            steps[ListInstructionsManager.instance.currentIndex].stepCompleted = true;
             yield return new WaitForSeconds(steps[ListInstructionsManager.instance.currentIndex].timeWait);
             if (EventsManager.instance)
                 EventsManager.instance.EnableSwitchStepsOrder();
