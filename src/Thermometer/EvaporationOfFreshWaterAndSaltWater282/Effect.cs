@@ -151,6 +151,7 @@ namespace EvaporationOfFreshWaterAndSaltWater282
                     images[i - 1].enabled = false;
                     if (i % 2 == 0)
                     {
+                        currentIndex = i;
                         if (timeBeforPause1 > 0)
                         {
                             invincibleTimeLeft = timeBeforPause1;
@@ -164,6 +165,7 @@ namespace EvaporationOfFreshWaterAndSaltWater282
                             }
                         }
 
+                        currentIndex = i + 1;
                         rulesFill[index].done.Invoke();
 
                         break;
