@@ -120,6 +120,7 @@ namespace Pippet
                     fill.Invoke();
                     isFill = true;
                     shouldIncrease = true;
+                    shouldDecrease = false;
                     PlaySound(buretteSounds.fill);
                 }
             }
@@ -139,6 +140,7 @@ namespace Pippet
                     empytBeaker.IncreaseFill(fillAmountPipe);
                     empytBeaker.materialsInside.Add(materialType);
                     shouldDecrease = true;
+                    shouldIncrease = false;
                     isFill = false;
                     empytBeaker.ColorFill();
                     PlaySound(buretteSounds.empty);

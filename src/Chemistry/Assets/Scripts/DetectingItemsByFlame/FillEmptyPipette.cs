@@ -193,6 +193,7 @@ namespace DetectingItemsByFlame
                 {
                     isFill = true;
                     shouldIncrease = true;
+                    shouldDecrease = false;
                     fillSolotion.material.DOColor(CurrentRule().color, CurrentRule().timeColoring);
                     PlaySound(pipetteSounds.fill);
                 }
@@ -213,6 +214,7 @@ namespace DetectingItemsByFlame
                         pipe.IncreaseFill(CurrentRule().emptyAmount, CurrentRule().shouldGoNext, transform);
                         pipe.materialsInside.Add(CurrentRule().materialType);
                         shouldDecrease = true;
+                        shouldIncrease = false;
                         isFill = false;
                         pipe.ColorFill();
                         CurrentRule().completed = true;
