@@ -20,6 +20,7 @@ namespace Video
 
         private bool isPlayClicked = false;
         private bool isSliderDragging = false;
+        private bool wasPlayingBeforePause = false;
 
         public bool IsPlayClicked { get { return isPlayClicked; } set { isPlayClicked = value; } }
         public bool IsSliderDragging { get { return isSliderDragging; } set { isSliderDragging = value; } }
@@ -71,9 +72,10 @@ namespace Video
         {
             if (isPause)
             {
-                videoPlayer.Stop();
+                wasPlayingBeforePause = videoPlayer.isPlaying;
+                videoPlayer.Pause();
             }
-            else
+            else if (wasPlayingBeforePause)
             {
                 videoPlayer.Play();
             }
