@@ -30,7 +30,7 @@ public class CameraC : MonoBehaviour
             float depthCatch = cam.WorldToScreenPoint(gameObject.transform.position).z;
             Vector3 pos = new Vector3(0, 0, 0);
             pos = new Vector3(Input.mousePosition.x + mOffset.x, Input.mousePosition.y + mOffset.y, depthCatch);
-            transform.position = cam.WorldToScreenPoint(pos);
+            transform.position = cam.ScreenToWorldPoint(pos);
         }
     }
 }
