@@ -19,7 +19,7 @@ namespace MeasuringTools
         public BoxCollider blockCollider;
         int currentState;
         public int CurrentState { get { return currentState; } 
-            set {currentState++;  } }
+            set {currentState = value;  } }
         // Start is called before the first frame update
         void Start()
         {
