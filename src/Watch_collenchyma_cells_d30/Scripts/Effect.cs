@@ -55,6 +55,7 @@ namespace The_effect_of_light
         private float timeBeforPause1;
         private float timeBeforPause2;
         private bool cortineIsPlay;
+        private bool endOfDayWait;
 
         private void Awake()
         {
@@ -127,6 +128,8 @@ namespace The_effect_of_light
             for (int i = currentIndex; i < images.Length; i++)
             {
                 currentIndex = i;
+                if (endOfDayWait)
+                    goto EndOfDay;
 
                 if (i == 1 || i == 11 || i == 21)
                 {
@@ -195,6 +198,8 @@ namespace The_effect_of_light
                 }
 
                 images[i].enabled = true;
+                endOfDayWait = true;
+                EndOfDay:
                 if (timeBeforPause2 > 0)
                 {
                     invincibleTimeLeft = timeBeforPause2;
@@ -207,6 +212,7 @@ namespace The_effect_of_light
                 }
                 timeBeforPause1 = time1;
                 timeBeforPause2 = time2;
+                endOfDayWait = false;
             }
 
             cortineIsPlay = false;
