@@ -21,9 +21,10 @@ namespace The_effect_of_light
             {
                 foreach (var item in _InputField)
                 {
-                    if (item.text != string.Empty)
-                        ListInstructionsManager.instance.SetComplete();
+                    if (item.text == string.Empty)
+                        return;
                 }
+                ListInstructionsManager.instance.SetComplete();
             }
         }
     }
