@@ -34,6 +34,7 @@ namespace Template
             if (other.GetComponent<Weight>() == null) return;
 
             this.itemWeight = other.GetComponent<Weight>().GetWeight();
+            if (this.currentWeight > this.itemWeight) this.currentWeight = 0f;
 
             other.transform.position = placeHolder.position;
         }
