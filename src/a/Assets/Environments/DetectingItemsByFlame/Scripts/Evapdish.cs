@@ -33,7 +33,7 @@ namespace DetectingItemsByFlame
 				GetComponent<SendLRSStatment>().Send("Take Cotton To EvapDish");
 			}
 
-			if(other.name.Equals(lighterName) && !fireOn){
+			if(other.name.Equals(lighterName) && !fireOn && haveCotton){
 			    var colorOverLife = fireEffect.colorOverLifetime;
 			    colorOverLife.color = fireGradient;
 				fireEffect.Play();
