@@ -49,7 +49,7 @@ public class BubbleShow : MonoBehaviour
 		if (Timer.instance.quickTime != currentQuickTime)
 		{
 			currentQuickTime = Timer.instance.quickTime;
-			corotinePause.time = Timer.instance.timeRemaining / currentQuickTime / (float)whiteBubles.Length;
+			corotinePause.time = Timer.instance.timeRemaining / currentQuickTime / (float)Mathf.Max(whiteBubles.Length - index, 1);
 		}
 	}
 
