@@ -67,7 +67,7 @@ namespace HorzMov_58
             if (mov)
             {
 
-                if (speed > finalSpeed)
+                if (speed < finalSpeed)
                 {
 
                     speed += Time.deltaTime * acc;
