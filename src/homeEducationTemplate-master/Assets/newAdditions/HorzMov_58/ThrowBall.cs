@@ -77,7 +77,7 @@ namespace HorzMov_58
             if (mov)
             {
 
-                if (speed > finalSpeed)
+                if (speed < finalSpeed)
                 {
                     speed += Time.deltaTime * acc;
                     transform.position = new Vector3(transform.position.x + speed * Time.deltaTime, transform.position.y, transform.position.z);
@@ -135,10 +135,10 @@ namespace HorzMov_58
 
         void ResetVeiw()
         {
+            StopMov();
             transform.position = startpos;
             ToolsManager.instance.hightNode.GetComponent<Collider>().enabled = true;
             GetComponent<RepostionObject>().enabled = true;
-            StopMov();
 
             MessageRobot.instance.ShowTextMessageWith("AlertFillDatainTable", false, 4);
         }
