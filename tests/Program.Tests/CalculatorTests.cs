@@ -63,6 +63,7 @@ namespace Program.Tests
             Assert.Equal("8", Press("c2^3="));
             Assert.Equal("-1", Press("c4-5="));
             Assert.Equal("123456789012345", Press("c1234567890123456"));  // the display holds 15 characters
+            Assert.Equal("1.5", Press("c1..5="));                     // a second point is refused
             Assert.Empty(Host.Exceptions);
         }
     }

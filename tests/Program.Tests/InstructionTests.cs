@@ -104,6 +104,11 @@ namespace Program.Tests
             Assert.Equal(3, ExpirmentDataManager.instance.FinalInstruction);
             Assert.Equal(100, ExpirmentDataManager.instance.Progress);
             Assert.Equal("Write the result", boardText.text);
+
+            // Next on the last step, as a steps order that moves on by itself calls it, keeps the end.
+            list.PalyNextInstruction();
+            Assert.Equal(2, list.currentIndex);
+            Assert.True(panels[6].activeSelf);
             Assert.Empty(Host.Exceptions);
         }
     }

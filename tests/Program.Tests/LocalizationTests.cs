@@ -18,10 +18,10 @@ namespace Program.Tests
         const string Csv = "Key,Arabic,English,\nStartEpxText,ابدأ التجربة,Start the experiment,\nDoneText,أحسنت,Well done,\n";
 
         // The sheet as the translator saves it, read into a database through the component's menu command.
-        static LanguageDatabase ImportCsv()
+        static LanguageDatabase ImportCsv(string csv = Csv)
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, Csv);
+            File.WriteAllText(file, csv);
             SaveToDatabase import = Make<SaveToDatabase>("SaveToDatabase");
             import.textAssetData = new TextAsset(File.ReadAllText(file));
             import.languageDatabase = ScriptableObject.CreateInstance<LanguageDatabase>();
@@ -46,6 +46,10 @@ namespace Program.Tests
 
             string[] lines = File.ReadAllLines(Path.Combine(Application.dataPath, "translations-export.csv"));
             Assert.Equal(new[] { "Key,Arabic,English,", "StartEpxText,ابدأ التجربة,Start the experiment", "DoneText,أحسنت,Well done" }, lines);
+
+            // The exported sheet read back keeps both languages of each word.
+            LanguageDatabase again = ImportCsv(string.Join("\n", lines) + "\n");
+            Assert.Equal(new[] { "أحسنت", "Well done" }, again.database[1].wordTranslation.Select(w => w.meaning));
         }
 
         [Fact]

@@ -51,6 +51,9 @@ namespace Program.Tests
             Host.Seconds(16f);
             Assert.Equal("25.0", reading.text);
             Near(placeHolder.position, block.transform.position);
+            Host.TriggerEnter(pan, stone);
+            Host.Seconds(11f);
+            Assert.Equal("10.0", reading.text);
         }
 
         [Fact]
