@@ -165,6 +165,11 @@ namespace DetectingItemsByFlame
         private void OnTriggerEnter(Collider other)
         {
 
+            if (currentRuleIndex >= pipetteRules.Length)
+            {
+                return;
+            }
+
             if (other.name.Equals(otherTag))
             {
                 wait = false;
@@ -188,6 +193,7 @@ namespace DetectingItemsByFlame
                 {
                     isFill = true;
                     shouldIncrease = true;
+                    shouldDecrease = false;
                     fillSolotion.material.DOColor(CurrentRule().color, CurrentRule().timeColoring);
                     PlaySound(pipetteSounds.fill);
                 }
@@ -208,6 +214,7 @@ namespace DetectingItemsByFlame
                         pipe.IncreaseFill(CurrentRule().emptyAmount, CurrentRule().shouldGoNext, transform);
                         pipe.materialsInside.Add(CurrentRule().materialType);
                         shouldDecrease = true;
+                        shouldIncrease = false;
                         isFill = false;
                         pipe.ColorFill();
                         CurrentRule().completed = true;
