@@ -7,13 +7,11 @@ namespace Template
         [SerializeField]
         private  Transform rotationTransform;
         private DragGameObject dragGameObject;
-        private Transform initTransform;
         private Quaternion initRotation;
 
         void Awake()
         {
             dragGameObject = GetComponent<DragGameObject>();
-            initTransform = transform;
             initRotation = transform.rotation;
         }
 
