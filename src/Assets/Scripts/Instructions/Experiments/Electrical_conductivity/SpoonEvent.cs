@@ -57,7 +57,7 @@ namespace Electrical_conductivity
             {
                 EventsManager.instance.EnableSwitchStepsOrder1();
             }
-            StepsOrderTemplate.instance.SetStepCompleted((int)11);
+            StepsOrderTemplate.instance.SetStepCompleted(11);
         }
     }
 }
