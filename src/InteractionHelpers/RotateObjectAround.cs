@@ -55,8 +55,11 @@ namespace Template
             if (rotateWhenDrag != null || dragGameObject != null || repostionObject != null)
             {
                 if (rotateWhenDrag != null) rotateWhenDrag.enabled = false;
-                if (dragGameObject != null) dragGameObject.enabled = false;
-                if (dragGameObject != null) dragGameObject.blockDrag = true;
+                if (dragGameObject != null)
+                {
+                    dragGameObject.enabled = false;
+                    dragGameObject.blockDrag = true;
+                }
                 if (repostionObject != null) repostionObject.enabled = false;
                 isRotating = true;
             }

@@ -773,17 +773,12 @@ namespace Quiz
                     else
                     {
 
-                        for (int i = index; i <= index; i++)
+                        if (mixed[index].name.Contains("Input"))
                         {
-                            if (mixed[i].name.Contains("Input"))
-                            {
-                                gameObject = mixed[i];
-                                gameObject.transform.SetSiblingIndex(index);
-                                gameObject.GetComponent<FillEmptyField>().SetData(correctInputFieldIndex);
-                                gameObject.SetActive(true);
-                                break;
-                            }
-
+                            gameObject = mixed[index];
+                            gameObject.transform.SetSiblingIndex(index);
+                            gameObject.GetComponent<FillEmptyField>().SetData(correctInputFieldIndex);
+                            gameObject.SetActive(true);
                         }
 
 
@@ -813,17 +808,11 @@ namespace Quiz
                     }
                     else
                     {
-                        for (int i = index; i <= index; i++)
+                        if(mixed[index].name.Contains("DropDown"))
                         {
-                            if(mixed[i].name.Contains("DropDown"))
-                            {
-
-                                gameObject = mixed[i];
-                                gameObject.transform.SetSiblingIndex(index);
-                                gameObject.SetActive(true);
-                                break;
-
-                            }
+                            gameObject = mixed[index];
+                            gameObject.transform.SetSiblingIndex(index);
+                            gameObject.SetActive(true);
                         }
 
                        
@@ -855,14 +844,10 @@ namespace Quiz
                     else
                     {
 
-                        for (int i = index; i <= index; i++)
+                        if (mixed[index].name.Contains("Text"))
                         {
-                            if (mixed[i].name.Contains("Text"))
-                            {
-                                gameObject = mixed[i];
-                                gameObject.transform.SetSiblingIndex(index);
-                                break;
-                            }
+                            gameObject = mixed[index];
+                            gameObject.transform.SetSiblingIndex(index);
                         }
 
                         if (gameObject == null)
