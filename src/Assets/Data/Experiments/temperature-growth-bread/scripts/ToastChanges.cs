@@ -95,8 +95,8 @@ namespace temperature_growth_bread
                 if (EventsManager.instance)
                 {
                     EventsManager.instance.EnableSwitchStepsOrder();
+                    EventsManager.instance.EnableSwitchStepsOrder1();
                 }
-                EventsManager.instance.EnableSwitchStepsOrder1();
                 MessageRobot.instance.ShowTextMessageWithShareDB("NotifyCanGoNext", false, 4);
                 foreach (GameObject item in bags)
                 {
