@@ -50,9 +50,8 @@ namespace Measure_the_diameter
                 micrometer[index].onComplete.Invoke();
                 StartCoroutine(Wait());
                 complete = true;
+                index++;
             }
-
-            index++;
         }
         public void ResetTools()
         {
