@@ -32,10 +32,9 @@ public class HammerMotion : MonoBehaviour
 
     IEnumerator MotionLoop()
     {
-        yield return new WaitForSeconds(1.0f);
-        startPosition = transform.localPosition;
-
         isRunning = true;
+        yield return new WaitForSeconds(1.0f);
+        startPosition = transform.position;
 
         Vector3 topPosition =
             startPosition +
