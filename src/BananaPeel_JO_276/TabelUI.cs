@@ -32,13 +32,12 @@ namespace BananaPeel_JO_276
                             }
                             print("Day one");
                             
-                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[0].gameObject.SetActive(false);
-
                             t = true;
                         }
 
                         if (t)
                         {
+                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[0].gameObject.SetActive(false);
                             StepsOrderTemplate.instance.SetStepCompleted(16);
                             foreach (var t1 in bags)
                             {
@@ -59,13 +58,12 @@ namespace BananaPeel_JO_276
                             {
                                 return;
                             }
-                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[1].gameObject.SetActive(false);
-
                             k1 = true;
                         }
 
                         if (k1)
                         {
+                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[1].gameObject.SetActive(false);
                             StepsOrderTemplate.instance.SetStepCompleted(17);
                             foreach (var t1 in bags)
                             {
@@ -86,13 +84,12 @@ namespace BananaPeel_JO_276
                             {
                                 return;
                             }
-                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[2].gameObject.SetActive(false);
-
                             k = true;
                         }
 
                         if (k)
                         {
+                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[2].gameObject.SetActive(false);
                             StepsOrderTemplate.instance.SetStepCompleted(18);
                             foreach (var t1 in bags)
                             {
@@ -113,13 +110,12 @@ namespace BananaPeel_JO_276
                             {
                                 return;
                             }
-                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[3].gameObject.SetActive(false);
-
                             d = true;
                         }
 
                         if (d)
                         {
+                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[3].gameObject.SetActive(false);
 
                             StepsOrderTemplate.instance.SetStepCompleted(19);
                             foreach (var t1 in bags)
@@ -142,13 +138,12 @@ namespace BananaPeel_JO_276
                                 return;
                             }
                            
-                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[4].gameObject.SetActive(false);
-
                             q = true;
                         }
 
                         if (q)
                         {
+                            changeThrow.daysButtons[SettingsManager.instance.LanguageIndex].buttons[4].gameObject.SetActive(false);
                             StepsOrderTemplate.instance.SetStepCompleted(20);
                             foreach (var t1 in bags)
                             {
