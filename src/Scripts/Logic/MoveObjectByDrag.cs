@@ -113,8 +113,6 @@ public class MoveObjectByDrag : MonoBehaviour
                 pos.z = startPosition.z + currentValue;
                 break;
         }
-        pos.x = 0;
-        pos.z = 0;
         transform.localPosition = pos;
     }
 
