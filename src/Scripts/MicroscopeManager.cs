@@ -136,14 +136,13 @@ namespace CellDivision
         }
         void OnMouseDown()
         {
-
+            if (!canClcik) return;
             UIReferncePanels.instance.maskImg.SetActive(true);
             if (HelperPanel.instance)
                 HelperPanel.instance.EnDisButtons(false);
             else
                 UIReferncePanels.instance.helperPanelButton.GetComponent<UnityEngine.UI.Button>().interactable = false;
 
-            if (!canClcik) return;
             collider.enabled = false;
             ClickManager.instance.canClick = true;
             Cam.transform.DOMove(MicroCamPos.position, 1.5f).SetEase(Ease.OutCirc);
