@@ -76,15 +76,15 @@ namespace Validate
                     done = true;
                     allDone.Invoke();
                 }
-                else
+            }
+            else
+            {
+                if (haveMessage)
                 {
-                    if (haveMessage)
+                    // if had any values
+                    if (validateInputFieldAnyValue.Length > 0)
                     {
-                        // if had any values
-                        if (validateInputFieldAnyValue.Length > 0)
-                        {
-                            MessageRobot.instance.ShowTextMessageWith(notCorrectRobotMessageKey, false, 0.2f);
-                        }
+                        MessageRobot.instance.ShowTextMessageWith(notCorrectRobotMessageKey, false, 0.2f);
                     }
                 }
             }
