@@ -14,10 +14,10 @@ namespace StomataLeaf {
         {
             if (!notMove)
             {
+                notMove = true;
                 yield return new WaitForSeconds(.5f);
 
                 StepsOrderManager.instance.SetStepCompleted();
-                notMove = true;
             }
         }
     }
