@@ -21,10 +21,10 @@ namespace PrepareFireExtinguisherModel6
         }
         private void OnTriggerEnter(Collider other)
         {
-            other.GetComponent<InterActionControl>().rulesTool[0].active = false;
-            InteractionTools.instance.ActiveAll();
             if (other.name.Equals(lighterName) && !isOn)
             {
+                other.GetComponent<InterActionControl>().rulesTool[0].active = false;
+                InteractionTools.instance.ActiveAll();
                 isOn = true;
                 flame.SetActive(true);
                 corotinePause.StartCorotinePause();
