@@ -196,10 +196,10 @@ namespace LiquidDensity
         {
             float tween = 100;
             playInstraction.StartCorotinePause();
+            PlaySound(fillSound);
             DOTween.To(() => tween, x => tween = x, 0, 1).OnUpdate(() =>
             {
                 burette.SetBlendShapeWeight(0, tween);
-                PlaySound(fillSound);
                 Fill();
 
             }).OnComplete(() =>
