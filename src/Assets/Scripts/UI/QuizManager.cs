@@ -68,6 +68,7 @@ namespace Template
             quizPanel.questionText.font = questions[currentLocalizeIndex].font;
             if (questions[currentLocalizeIndex].questions[currentQuestionIndex].quizType == QuizType.ChoseAnswer)
             {
+                quizPanel.ChosseAnswerPanels();
                 CreateAnswerProcess();
             }
             else if (questions[currentLocalizeIndex].questions[currentQuestionIndex].quizType == QuizType.DragAnswer || questions[currentLocalizeIndex].questions[currentQuestionIndex].quizType == QuizType.Drag)

@@ -49,9 +49,13 @@ namespace Template
             draggableItemsContainerHorizontal.SetActive(true);
             draggableItemsContainerVertical.SetActive(true);
         }
-        void ChosseAnswerPanels()
+        public void ChosseAnswerPanels()
         {
-
+            imageHolder.gameObject.SetActive(false);
+            itemsSlotsContainer.SetActive(false);
+            answersContainer.SetActive(true);
+            draggableItemsContainerHorizontal.SetActive(false);
+            draggableItemsContainerVertical.SetActive(false);
         }
     }
 }
