@@ -1,64 +1,42 @@
 using Template;
 using UnityEngine;
 using UnityEngine.UI;
-using Validate;
 using TMPro;
 
 namespace Vegetative_reproduction
 {
-[System.Serializable]
-public class InputRules
+public class TablePanel : MonoBehaviour
 {
-    public TMP_InputField inputField;
-    public ValidateInputField inputFieldValidate;
-    public bool isDone;
-}
-[System.Serializable]
-public class InputRulesEN
-{
-    public TMP_InputField inputField;
-    public ValidateInputField inputFieldValidate;
-    public bool isDone;
-}
-public class EnableInputfileds : MonoBehaviour
-{
-    public GameObject ruler;
-    public InputRules [] inputRules;
-    public InputRulesEN [] inputRulesENs;
-    public SliderTime sliderTime;
-    public SliderTime sliderTimEN;
-    public ChangeOnionThroughDays changeOnionThrough;
-  
-
-    private void Start()
+    public Button closeButton;
+    public EnableInputfileds inputfileds;
+    public ChangeOnionThroughDays changeThrow;
+    bool completeDayOne;
+    bool completeDayTwo;
+    bool completeDayThree;
+    bool completeDayFour;
+    bool completeDayFive;
+    private void Awake()
     {
-        sliderTime.endTime.AddListener(EnableRuler);
-        sliderTimEN.endTime.AddListener(EnableRuler);
-        ruler.GetComponent<FixObjectV1>().fixObjectData[0].fixEvent.AddListener(() => 
+        closeButton.onClick.AddListener(OnEndEditFields);
+    }
+    public void OnEndEditFields()
+    {
+        
+        if (!inputfileds.inputRules[changeThrow.inputIndex].isDone || !inputfileds.inputRulesENs[changeThrow.inputIndex].isDone)
         {
-           InputFiledsActivate(changeOnionThrough.inputIndex);
-        });
-    }
-    public void EnableRuler()
-    {
-        MessageRobot.instance.ShowTextMessageWithSizeEXPType("AlertUseRuler", false, 4f, MessageSize.Samll,ExpiremntType.Instruction);
-        ruler.GetComponent<BlockDragObjects>().UnBlockDarg();
-    }
-    public void InputFiledsActivate(int index)
-    {
-        inputRules[index].inputField.interactable = true;
-        inputRules[index].inputFieldValidate.tMP_InputField.interactable = true;
-
-        inputRulesENs[index].inputField.interactable = true;
-        inputRulesENs[index].inputFieldValidate.tMP_InputField.interactable = true;
-    }
-    public void ResetRuler()
-    {
-        ruler.GetComponent<BlockDragObjects>().BlockDarg();
-        ruler.GetComponent<RepostionObject>().activeRepostion = true;
-        ruler.GetComponent<RotateWhenDrag>().enabled = true;
-        ruler.GetComponent<FixObjectV1>().fixObjectData[0].isFixed = false;
-
+            if (inputfileds.inputRules[changeThrow.inputIndex].inputField.text != string.Empty && inputfileds.inputRules[changeThrow.inputIndex].inputFieldValidate.isDone ||
+               inputfileds.inputRulesENs[changeThrow.inputIndex].inputField.text != string.Empty && inputfileds.inputRulesENs[changeThrow.inputIndex].inputFieldValidate.isDone)
+            {
+                changeThrow.onionRules[changeThrow.inputIndex].dayButton.gameObject.SetActive(false);
+                changeThrow.onionRules[changeThrow.inputIndex].dayButtonEN.gameObject.SetActive(false);
+                inputfileds.ResetRuler();
+                inputfileds.inputRules[changeThrow.inputIndex].inputField.readOnly = true;
+                inputfileds.inputRulesENs[changeThrow.inputIndex].inputField.readOnly = true;
+                StepsOrderTemplate.instance.SetStepCompleted();
+                inputfileds.inputRules[changeThrow.inputIndex].isDone = true;
+                inputfileds.inputRulesENs[changeThrow.inputIndex].isDone = true;
+            }
+        }
     }
 }
 }
