@@ -8,6 +8,7 @@ namespace DetermineHeatOfEthanol_pal_05
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -7,6 +7,7 @@ namespace HowDoMusclesWork_7
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

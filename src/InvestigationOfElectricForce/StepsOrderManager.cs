@@ -8,6 +8,7 @@ namespace InvestigationOfElectricForce
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace MeasureMass {
 
       private void Awake() {
          instance = this;
+         StepsOrderTemplate.instance = this;
       }
    }
 }

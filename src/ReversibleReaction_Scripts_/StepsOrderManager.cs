@@ -8,6 +8,7 @@ namespace ReversibleReactions {
 
       private void Awake() {
          instance = this;
+         StepsOrderTemplate.instance = this;
       }
    }
 }

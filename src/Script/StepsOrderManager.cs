@@ -9,6 +9,7 @@ namespace CharacteristicsOfProtists {
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

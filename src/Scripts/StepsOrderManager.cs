@@ -10,6 +10,7 @@ namespace CellDivision
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

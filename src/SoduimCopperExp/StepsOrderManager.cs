@@ -11,6 +11,7 @@ namespace SoduimCopperExp
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -10,6 +10,7 @@ namespace ElectricMotor
 		void Awake()
 		{
 			instance = this;
+			StepsOrderTemplate.instance = this;
 		}
 
 	}

@@ -9,6 +9,7 @@ namespace BacteriaInYogurt
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace CompareStrengthsAcids
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace FluidsInMotionProperties67
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
 
     }

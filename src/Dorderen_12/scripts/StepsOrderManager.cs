@@ -11,6 +11,7 @@ namespace PopcornPressure_DORDEREN_12
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
     #endregion

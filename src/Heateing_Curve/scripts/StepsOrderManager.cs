@@ -9,6 +9,7 @@ namespace Heateing_Curve
 
         void Awake(){
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

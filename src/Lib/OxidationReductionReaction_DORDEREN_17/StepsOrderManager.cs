@@ -10,6 +10,7 @@ namespace OxidationReductionReaction_DORDEREN_17
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

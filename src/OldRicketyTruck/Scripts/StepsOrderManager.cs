@@ -9,6 +9,7 @@ namespace OldRicketyTruck
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
 }

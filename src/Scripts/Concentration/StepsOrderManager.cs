@@ -10,6 +10,7 @@ namespace Concentration
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

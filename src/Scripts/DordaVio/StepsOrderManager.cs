@@ -10,6 +10,7 @@ namespace Acid_and_base_neutralization
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace SeparationOfCopper
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -8,6 +8,7 @@ namespace VariationMetals
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
 }

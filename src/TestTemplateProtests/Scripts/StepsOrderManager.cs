@@ -10,6 +10,7 @@ namespace CharacteristicsOfBacteria
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -10,6 +10,7 @@ namespace FreezingPointDrop_DORDEREN_13
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace PropagationByCuttings
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

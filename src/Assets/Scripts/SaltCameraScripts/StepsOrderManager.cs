@@ -11,6 +11,7 @@ namespace Salt
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -10,6 +10,7 @@ namespace chemical_reaction_29_Plis
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
 
 
         }

@@ -11,6 +11,7 @@ namespace ThecharacterizationOfCarbohydrates
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
 
     }

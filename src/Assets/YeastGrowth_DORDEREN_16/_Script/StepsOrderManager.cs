@@ -7,6 +7,7 @@ namespace YeastGrowth_DORDEREN_16{
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -12,6 +12,7 @@ namespace HorzMov_58
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
             
         }
 

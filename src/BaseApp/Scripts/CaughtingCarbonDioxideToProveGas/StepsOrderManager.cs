@@ -10,6 +10,7 @@ namespace ProveOxygenGas
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 

@@ -10,6 +10,7 @@ namespace OsmosisBio
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -7,6 +7,7 @@ namespace CellularRespiration_DORDEREN_22
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

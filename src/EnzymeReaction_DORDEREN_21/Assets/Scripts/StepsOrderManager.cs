@@ -7,6 +7,7 @@ namespace EnzymeReaction_DORDEREN_21
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

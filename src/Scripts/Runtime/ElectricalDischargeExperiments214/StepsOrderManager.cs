@@ -9,6 +9,7 @@ namespace ElectricalDischargeExperiments214
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -10,6 +10,7 @@ namespace DetectionOfStarch
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
        
     }

@@ -9,6 +9,7 @@ namespace StateOfMatter_DORDEREN_20
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

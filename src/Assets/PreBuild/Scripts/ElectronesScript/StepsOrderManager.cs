@@ -10,6 +10,7 @@ namespace Electrones
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

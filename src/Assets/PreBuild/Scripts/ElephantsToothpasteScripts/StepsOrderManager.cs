@@ -11,6 +11,7 @@ namespace ElephantsToothpaste
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

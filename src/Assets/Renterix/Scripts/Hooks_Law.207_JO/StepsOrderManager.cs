@@ -9,6 +9,7 @@ namespace Hooks_Law_207_JO
         void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

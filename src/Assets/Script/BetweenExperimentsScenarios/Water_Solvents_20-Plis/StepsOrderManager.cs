@@ -8,6 +8,7 @@ namespace Water_Solvent_20_Plis
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace Symbiosis
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
       
     }

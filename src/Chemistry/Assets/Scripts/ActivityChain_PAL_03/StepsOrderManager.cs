@@ -9,6 +9,7 @@ namespace ActivityChain_PAL_03
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace Difference_between_hexane_and_hexene_21_plis
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

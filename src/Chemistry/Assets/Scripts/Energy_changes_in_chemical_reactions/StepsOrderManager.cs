@@ -9,6 +9,7 @@ namespace Energy_changes_in_chemical_reactions
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

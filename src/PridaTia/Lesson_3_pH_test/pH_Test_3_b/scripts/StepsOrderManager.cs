@@ -10,6 +10,7 @@ namespace DetectingOfProtein
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

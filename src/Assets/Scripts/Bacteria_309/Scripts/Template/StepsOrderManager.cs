@@ -9,6 +9,7 @@ namespace Bacteria_310
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -11,6 +11,7 @@ namespace VitaminCTesting1
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 

@@ -8,6 +8,7 @@ namespace CalciumPreparationByElectrolysis_24{
 		private void Awake()
 		{
 			instance = this;
+			Template.StepsOrderTemplate.instance = this;
 		}
 
 	}

@@ -8,6 +8,7 @@ namespace DetectingItemsByFlame{
         private void Awake()
         {
             instance = this;
+            Template.StepsOrderTemplate.instance = this;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace Electroplating
 		private void Awake()
 		{
 			instance = this;
+			Template.StepsOrderTemplate.instance = this;
 		}
 	}
 }

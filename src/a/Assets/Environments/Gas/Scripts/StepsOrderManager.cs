@@ -8,6 +8,7 @@ namespace Gas{
 		private void Awake()
 		{
 			instance = this;
+			Template.StepsOrderTemplate.instance = this;
 		}
 	}
 }

@@ -7,6 +7,7 @@ namespace HowDoesWaterTransportPlants_DORDEREN_23
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }

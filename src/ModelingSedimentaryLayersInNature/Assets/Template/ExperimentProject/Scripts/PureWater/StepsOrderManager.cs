@@ -10,6 +10,7 @@ namespace PureWater
         private void Awake()
         {
             instance = this;
+            StepsOrderTemplate.instance = this;
         }
     }
 }
