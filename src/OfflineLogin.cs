@@ -127,7 +127,7 @@ public class OfflineLogin : MonoBehaviour
             loadingPanel.SetActive(false);
     }
 
-    // مهم: هذه الدالة تحمل الرقم السري بعد الخروج لأن الرقم محفوظ محليًا
+    // مهم: هذه الدالة تحمل اسم المستخدم بعد الخروج لأنه محفوظ محليًا؛ الرقم السري لا يُحفظ
     void LoadSavedCredentials()
     {
         if (usernameInput != null)
@@ -140,29 +140,23 @@ public class OfflineLogin : MonoBehaviour
             passwordInput.text = PlayerPrefs.GetString(PASSWORD_KEY, "");
         }
 
-        Debug.Log("Saved username/password loaded.");
+        Debug.Log("Saved username loaded.");
     }
 
     void SaveCredentials()
     {
         string username = "";
-        string password = "";
 
         if (usernameInput != null)
         {
             username = usernameInput.text.Trim();
         }
 
-        if (passwordInput != null)
-        {
-            password = passwordInput.text;
-        }
-
         PlayerPrefs.SetString(USERNAME_KEY, username);
-        PlayerPrefs.SetString(PASSWORD_KEY, password);
+        PlayerPrefs.DeleteKey(PASSWORD_KEY);
         PlayerPrefs.Save();
 
-        Debug.Log("Username and password saved.");
+        Debug.Log("Username saved.");
     }
 
     IEnumerator CheckSavedLogin()
@@ -851,8 +845,8 @@ public class OfflineLogin : MonoBehaviour
         Debug.LogError("LOGIN FAILED: " + message);
     }
 
-    // الخروج لا يمسح الرقم السري؛ فقط يمسح token/offline_token
-    // وبالتالي يعود المستخدم لصفحة الدخول مع اسم المستخدم والرقم السري موجودين
+    // الخروج لا يمسح اسم المستخدم؛ فقط يمسح token/offline_token
+    // وبالتالي يعود المستخدم لصفحة الدخول مع اسم المستخدم موجودًا
     public void Logout()
     {
         Debug.Log("Logout...");
@@ -877,7 +871,7 @@ public class OfflineLogin : MonoBehaviour
         // هذا السطر يخليهم يظهرون بعد الخروج مباشرة أيضًا
         LoadSavedCredentials();
 
-        Debug.Log("Logout completed. Username and password remain saved.");
+        Debug.Log("Logout completed. Username remains saved.");
     }
 
     void ClearSavedLogin()
@@ -888,8 +882,8 @@ public class OfflineLogin : MonoBehaviour
         PlayerPrefs.DeleteKey(OFFLINE_TOKEN_KEY);
         PlayerPrefs.DeleteKey(LOGIN_TIME_KEY);
 
-        // لا نحذف USERNAME_KEY ولا PASSWORD_KEY
-        // لأنك تريد تذكر رقم المستخدم والرقم السري بعد الخروج والدخول.
+        // لا نحذف USERNAME_KEY
+        // لأنك تريد تذكر رقم المستخدم بعد الخروج والدخول؛ الرقم السري لا يُحفظ.
 
         PlayerPrefs.Save();
     }

@@ -27,6 +27,8 @@ namespace Program.Tests
             Assert.False(login.loadingPanel.activeSelf);
             Assert.Equal("Connection error: Cannot connect to destination host", login.errorMessage.text);
             Assert.False(login.experimentPanel.activeSelf);
+            Assert.Equal("ali", login.GetSavedUsername());
+            Assert.Equal("", login.GetSavedPassword());
 
             scene.Press("Exit");
             Assert.True(login.exitPopup.activeSelf);
