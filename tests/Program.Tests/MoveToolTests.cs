@@ -104,7 +104,7 @@ namespace Program.Tests
         public void KnobDragIsClampedAndReachesItsTargetRangeOnce()
         {
             MoveObjectByDrag knob = Make<MoveObjectByDrag>("Knob");
-            knob.transform.localPosition = new Vector3(0f, 1f, 0f);
+            knob.transform.localPosition = new Vector3(2f, 1f, 3f);
             int reached = 0;
             On(Serialized(knob));
             knob.onTargetRangeReached.AddListener(() => reached++);
@@ -114,7 +114,7 @@ namespace Program.Tests
             Host.SetMousePosition(Input.mousePosition + new Vector3(50f, 0f, 0f));
             Host.Frame();
             Assert.Equal(0.5f, knob.currentValue, 3);
-            Near(new Vector3(0f, 1.5f, 0f), knob.transform.localPosition);
+            Near(new Vector3(2f, 1.5f, 3f), knob.transform.localPosition);
             Assert.Equal(1, reached);
             Host.SetMousePosition(Input.mousePosition + new Vector3(0f, 200f, 0f));
             Host.Frame();
