@@ -1,4 +1,5 @@
 using CalculateWeight;
+using Measure_the_diameter;
 using StandIn;
 using Template;
 using TMPro;
@@ -91,6 +92,38 @@ namespace Program.Tests
             Host.TriggerExit(pan, beaker);
             Host.MouseUp();
             Assert.Equal("30.0", reading.text);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void MicrometerClickedAtAnotherStepStillTurnsItsSpindleAtItsOwnStep()
+        {
+            ListInstructionsManager steps = Instructions(1);
+            MicormeterEvent micrometer = Make<MicormeterEvent>("Micrometer");
+            micrometer.gameObject.AddComponent<BoxCollider>();
+            var spindle = new GameObject("Spindle");
+            var closed = new GameObject("Closed").transform;
+            closed.position = new Vector3(0.5f, 0f, 0f);
+            micrometer.micrometer = new[]
+            {
+                new MicrometerFunctional { movingPart = spindle, endPoint = closed, rotateAngle = Quaternion.identity, stepIndex = 2, timeToMove = 1f },
+                new MicrometerFunctional { movingPart = spindle, endPoint = closed, rotateAngle = Quaternion.identity, stepIndex = 3, timeToMove = 1f },
+            };
+            int turned = 0;
+            On(Serialized(micrometer));
+            micrometer.micrometer[0].onComplete.AddListener(() => turned++);
+            Host.Frame();
+
+            Host.Click(micrometer.gameObject);
+            Host.Seconds(2f);
+            Near(Vector3.zero, spindle.transform.position);
+            Assert.Equal(0, turned);
+            steps.currentIndex = 2;
+            Host.Click(micrometer.gameObject);
+            Host.Seconds(2f);
+            Assert.Equal(1, turned);
+            Assert.True(micrometer.micrometer[0].completed);
+            Near(closed.position, spindle.transform.position);
             Assert.Empty(Host.Exceptions);
         }
     }
