@@ -92,4 +92,55 @@ namespace Program.Tests
             Assert.True(arrow.activeSelf);
         }
     }
+
+    public class MicroscopeTests : LabScene
+    {
+        [Fact]
+        public void ClickingTheMicroscopeBeforeTheSlideIsOnItLeavesTheScreenUnlocked()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Put the slide on the microscope") });
+            UIReferncePanels.instance.maskImg = new GameObject("Mask");
+            UIReferncePanels.instance.maskImg.SetActive(false);
+            Button helper = UIReferncePanels.instance.helperPanelButton.AddComponent<Button>();
+            CellDivision.MicroscopeManager microscope = Make<CellDivision.MicroscopeManager>("Microscope");
+            microscope.gameObject.AddComponent<BoxCollider>();
+            microscope.Cam = new GameObject("Cam");
+            microscope.MicroCamPos = new GameObject("MicroCamPos").transform;
+            microscope.MicroCamPos.position = new Vector3(0f, 1f, 0.5f);
+            LabTest.On(microscope);
+            Host.Frame();
+
+            Host.Click(microscope.gameObject);
+            Host.Seconds(1.6f);
+            Assert.False(UIReferncePanels.instance.maskImg.activeSelf);
+            Assert.True(helper.interactable);
+            Near(Vector3.zero, microscope.Cam.transform.position);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void TwoSliceEventsWithinHalfASecondCompleteOneStep()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Cut a thin slice of the leaf"), Step("Put the slice on the slide"), Step("Add a drop of water") });
+            LabTest.On(Make<EventsManager>("EventsManager"));
+            LabTest.On(LabTest.Serialized(Make<ListExperimentObjects>("Tools")));
+            StomataLeaf.StepsOrderManager order = Make<StomataLeaf.StepsOrderManager>("StepsOrder");
+            order.steps = new[] { new StomataLeaf.StepOrderElement(), new StomataLeaf.StepOrderElement(), new StomataLeaf.StepOrderElement(), new StomataLeaf.StepOrderElement() };
+            LabTest.On(LabTest.Serialized(order));
+            StomataLeaf.SliceEventGoNext slice = Make<StomataLeaf.SliceEventGoNext>("Slice");
+            LabTest.On(slice);
+            Host.Frame();
+            ListInstructionsManager.instance.PalyNext();
+            Host.Click(next);
+            Assert.Equal("Cut a thin slice of the leaf", boardText.text);
+
+            slice.GoNext();
+            Host.Seconds(0.2f);
+            slice.GoNext();
+            Host.Seconds(1f);
+            Assert.Equal("Put the slice on the slide", boardText.text);
+            Assert.Equal(2, ListInstructionsManager.instance.currentIndex);
+            Assert.Empty(Host.Exceptions);
+        }
+    }
 }

@@ -1,6 +1,9 @@
+using System.Linq;
 using StandIn;
 using Template;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Program.Tests
@@ -109,6 +112,56 @@ namespace Program.Tests
             list.PalyNextInstruction();
             Assert.Equal(2, list.currentIndex);
             Assert.True(panels[6].activeSelf);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void ACountedActionDoneEnoughTimesCompletesTheStepOfADerivedStepsOrder()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Put two cells on the slide"), Step("Look through the microscope") });
+            LabTest.On(Make<EventsManager>("EventsManager"));
+            LabTest.On(LabTest.Serialized(Make<ListExperimentObjects>("Tools")));
+            CellDivision.StepsOrderManager order = Make<CellDivision.StepsOrderManager>("StepsOrder");
+            order.steps = new[] { new StepOrderElement(), new StepOrderElement(), new StepOrderElement() };
+            LabTest.On(LabTest.Serialized(order));
+            EventNextWithCount cells = Make<EventNextWithCount>("Cells");
+            (cells.maxCount, cells.stepIndex) = (2, 1);
+            LabTest.On(cells);
+            Host.Frame();
+            ListInstructionsManager.instance.PalyNext();
+            Host.Click(next);
+
+            cells.Check();
+            Host.Frame();
+            Assert.Equal("Put two cells on the slide", boardText.text);
+            cells.Check();
+            Host.Frame();
+            Assert.Equal("Look through the microscope", boardText.text);
+            Assert.True(order.steps[1].stepCompleted);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void AfterDaysOnTheLastStepClosesTheDrawerAndLetsTheStudentGoOnWithoutAnEventsManager()
+        {
+            Lab(Enumerable.Range(0, 13).Select(i => Step("Step " + i)).ToArray(), "NotifyCanGoNext", "You can go to the next step");
+            ListInstructionsManager.instance.currentIndex = 11;
+            temperature_growth_bread.ToastChanges toast = Make<temperature_growth_bread.ToastChanges>("Toast");
+            (toast.afterDays, toast.afterDaysEN) = (Make<Button>("AfterDays"), Make<Button>("AfterDaysEn"));
+            toast.drawer = new GameObject("Drawer");
+            Transform closed = new GameObject("Closed").transform;
+            closed.position = new Vector3(0, 0, 1);
+            toast.drawer.AddComponent<MoveToPoint>().movmentElements = new[] { new MovmentElement(), new MovmentElement { movePoint = closed, endMove = new UnityEvent() } };
+            LabTest.On(LabTest.Serialized(toast));
+            LabTest.On(toast.afterDays);
+            Host.Frame();
+
+            Host.Click(toast.afterDays);
+            Assert.False(toast.afterDays.interactable);
+            Host.Seconds(3.5f);
+            Near(closed.position, toast.drawer.transform.position);
+            Assert.True(ListInstructionsManager.instance.Completed);
+            Assert.Equal("You can go to the next step", robotText.text);
             Assert.Empty(Host.Exceptions);
         }
     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Liquid;
+using LiquidDensity;
 using ReactionOfMetalsWithWater;
 using StandIn;
 using Template;
@@ -114,6 +115,50 @@ namespace Program.Tests
             Assert.InRange(half.g, 0.4f, 0.6f);
             Host.Seconds(1.1f);
             Assert.Equal(Color.red, liquid.GetComponent<Renderer>().material.color);
+        }
+
+        [Fact]
+        public void BuretteFilledAtTheBottlePlaysItsFillSoundOnceAsItReleases()
+        {
+            LabTest.Instructions(1);
+            LabTest.Cameras();
+            LabTest.On(Make<EventsManager>("EventsManager"));
+            LiquidDensity.StepsOrderManager steps = Make<LiquidDensity.StepsOrderManager>("StepsOrder");
+            steps.steps = new[] { new LiquidDensity.StepOrderElement() };
+            LabTest.On(LabTest.Serialized(steps));
+            LiquidBottleManager bottle = Make<LiquidBottleManager>("EthanolBottle");
+            bottle.type = MaterialType.Ethanol;
+            bottle.fillingPos = new GameObject("FillingPos");
+            bottle.fillingPos.transform.position = new Vector3(1f, 1.2f, 0f);
+            var bottleCollider = bottle.gameObject.AddComponent<BoxCollider>();
+            FillManager burette = LabTest.Serialized(Make<FillManager>("EthanolBurette"));
+            var buretteCollider = burette.gameObject.AddComponent<BoxCollider>();
+            LabTest.Serialized(burette.gameObject.AddComponent<DragGameObject>());
+            burette.gameObject.AddComponent<RepostionObject>();
+            burette.gameObject.AddComponent<Template.RotateWhenDrag>();
+            burette.gameObject.AddComponent<SkinnedMeshRenderer>();
+            burette.gameObject.AddComponent<OrderObject>();
+            AudioSource audio = burette.gameObject.AddComponent<AudioSource>();
+            burette.type = MaterialType.Ethanol;
+            burette.fillSpeed = 0.0001f;
+            burette.fluid = new GameObject("Fluid");
+            burette.fluid.transform.localPosition = new Vector3(0f, 0.00085f, 0f);
+            burette.fillSound = new AudioClip { name = "Fill" };
+            Set(burette, "Step", 1);
+            LabTest.On(bottle);
+            LabTest.On(burette);
+            Host.Frame();
+
+            Host.MouseDown(burette.gameObject);
+            Host.MouseDrag(new Vector3(1f, 1.5f, 0f));
+            Host.TriggerEnter(buretteCollider, bottleCollider);
+            Host.MouseUp();
+            Host.Seconds(12.5f);
+            Assert.Empty(audio.OneShots);
+            Host.Seconds(2f);
+            Assert.True(burette.capacity > 0.5f);
+            Assert.Equal(new[] { burette.fillSound }, audio.OneShots);
+            Assert.Empty(Host.Exceptions);
         }
     }
 }

@@ -248,5 +248,50 @@ namespace Program.Tests
             Assert.True(panel.closeButton.gameObject.activeSelf);
             Assert.Empty(Host.Exceptions);
         }
+
+        [Fact]
+        public void QuizShowsTheAnswersAndHidesTheDragContainersForAChoiceQuestionAfterADragQuestion()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Take the quiz") });
+            UIReferences ui = Make<UIReferences>("UIReferences");
+            ui.mainPanel = new GameObject("MainPanel");
+            ui.switchersButton = new GameObject("Switchers");
+            QuizManager manager = Make<QuizManager>("QuizManager");
+            Set(manager, "audioSource", manager.gameObject.AddComponent<AudioSource>());
+            string json = ("{'questions':[{},{'questions':[{'quizType':1,'text':'Order the steps','draggedItems':[{'text':'Heat','orderIndex':0}]}," +
+                "{'quizType':0,'text':'Which metal rusts?','answers':[{'text':'Iron','mark':1},{'text':'Gold','mark':0}]}]}]}").Replace('\'', '"');
+            Set(manager, "questions", Get<object>(JsonUtility.FromJson(json, typeof(QuizManager).Assembly.GetType("Template.Type")), "questions"));
+            Template.QuizPanel panel = manager.quizPanel = Make<Template.QuizPanel>("QuizPanel");
+            panel.questionText = Make<Text>("Question", panel.transform);
+            panel.imageHolder = Make<Image>("Image", panel.transform);
+            panel.answer = Make<AnswerButton>("AnswerPrefab").gameObject;
+            panel.answer.AddComponent<Button>();
+            panel.answer.AddComponent<Image>();
+            panel.draggedItem = Make<ItemSlotData>("DraggedPrefab").gameObject;
+            foreach (GameObject prefab in new[] { panel.answer, panel.draggedItem })
+            {
+                Make<Text>("Text", prefab.transform).gameObject.SetActive(true);
+                prefab.SetActive(true);
+            }
+            panel.itemsSlotsContainer = new GameObject("Slots");
+            panel.answersContainer = new GameObject("Answers");
+            panel.draggableItemsContainerHorizontal = new GameObject("DragHorizontal");
+            panel.draggableItemsContainerVertical = new GameObject("DragVertical");
+            foreach (Component c in new Component[] { ui, manager, panel.questionText, panel.imageHolder }) c.gameObject.SetActive(true);
+            Host.Frame();
+
+            panel.gameObject.SetActive(true);
+            Host.Frame();
+            Assert.Equal("Order the steps", panel.questionText.text);
+            Assert.False(panel.answersContainer.activeSelf);
+
+            manager.NextQuestion();
+            Assert.Equal("Which metal rusts?", panel.questionText.text);
+            Assert.True(panel.answersContainer.activeSelf);
+            Assert.Equal(new[] { "Iron", "Gold" }, panel.answersContainer.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.False(panel.draggableItemsContainerHorizontal.activeSelf);
+            Assert.False(panel.draggableItemsContainerVertical.activeSelf);
+            Assert.Empty(Host.Exceptions);
+        }
     }
 }

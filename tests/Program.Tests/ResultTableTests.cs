@@ -1,4 +1,5 @@
 using System.Linq;
+using BananaPeel_JO_276;
 using StandIn;
 using Template;
 using TMPro;
@@ -110,6 +111,73 @@ namespace Program.Tests
             Assert.True(table.inputFields.All(f => f.readOnly));
             Host.Click(next);
             Assert.Equal("The end", boardText.text);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void AGroupsMessageShowsWhileAFieldIsEmptyAndNotOnceEveryFieldIsFilled()
+        {
+            Lab(new[] { Step("Write what you see") }, "FillAll", "Fill in every field");
+            ValidateForGroupInputField group = Make<ValidateForGroupInputField>("Group");
+            group.validateInputFields = new ValidateInputField[0];
+            group.validateInputFieldAnyValue = new[] { Field("Colour"), Field("Smell") };
+            group.allDone = new UnityEvent();
+            group.notCorrectRobotMessageKey = "FillAll";
+            group.haveMessage = true;
+            int done = 0;
+            group.allDone.AddListener(() => done++);
+            foreach (Component c in group.validateInputFieldAnyValue.Append<Component>(group)) c.gameObject.SetActive(true);
+            Host.Frame();
+            TMP_InputField colour = group.validateInputFieldAnyValue[0], smell = group.validateInputFieldAnyValue[1];
+
+            Host.Type(colour, "Brown");
+            Assert.True(robotPanel.activeSelf);
+            Assert.Equal("Fill in every field", robotText.text);
+            Host.Seconds(0.5f);
+            Assert.False(robotPanel.activeSelf);
+
+            Host.Type(smell, "Sour");
+            Assert.Equal(1, done);
+            Assert.False(robotPanel.activeSelf);
+            Host.Type(colour, "ish");
+            Assert.False(robotPanel.activeSelf);
+            Assert.Equal(1, done);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void ClosingTheTableHidesTheDayButtonAndCompletesTheStepOnlyWhenAllTheDaysFieldsAreFilled()
+        {
+            var steps = Enumerable.Range(0, 16).Select(i => Step("Look " + i, auto: true)).Concat(new[] { Step("Write day one"), Step("Throw the bags for day two") }).ToArray();
+            Lab(steps);
+            LabTest.On(LabTest.Serialized(Make<ListExperimentObjects>("Tools")));
+            StepsOrderTemplate order = Make<StepsOrderTemplate>("StepsOrder");
+            order.steps = steps.Select(s => LabTest.Serialized(new StepOrderElement())).ToArray();
+            LabTest.On(LabTest.Serialized(order));
+            Button dayOne = Make<Button>("DayOne");
+            ChangeThrowDays days = Make<ChangeThrowDays>("ChangeThrowDays");
+            days.daysButtons = new[] { new BananaPeel_JO_276.Buttons { buttons = new[] { dayOne } }, new BananaPeel_JO_276.Buttons { buttons = new[] { dayOne } } };
+            TabelUI table = Make<TabelUI>("Table");
+            table.closeButton = Make<Button>("Close");
+            table.changeThrow = days;
+            table.bags = new GameObject[0];
+            table.fields = new TableFields { inputFieldDayOne = new[] { Field("Bags"), Field("Weight") } };
+            TMP_InputField bags = table.fields.inputFieldDayOne[0], weight = table.fields.inputFieldDayOne[1];
+            foreach (Component c in new Component[] { dayOne, table.closeButton, bags, weight, table }) c.gameObject.SetActive(true);
+            Host.Frame();
+            ListInstructionsManager.instance.PalyNext();
+            for (int i = 0; i < 16; i++) Host.Click(next);
+            Assert.Equal("Write day one", boardText.text);
+
+            Host.Type(bags, "3");
+            Host.Click(table.closeButton);
+            Assert.True(dayOne.gameObject.activeSelf);
+            Assert.Equal("Write day one", boardText.text);
+
+            Host.Type(weight, "120");
+            Host.Click(table.closeButton);
+            Assert.False(dayOne.gameObject.activeSelf);
+            Assert.Equal("Throw the bags for day two", boardText.text);
             Assert.Empty(Host.Exceptions);
         }
     }

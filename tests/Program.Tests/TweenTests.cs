@@ -42,5 +42,38 @@ namespace Program.Tests
             Near(place.position, mover.transform.position);
             Assert.True(nextStep.activeSelf);
         }
+
+        [Fact]
+        public void HammerPressedTwiceStrikesOnceFromItsWorldPlaceUnderAMovedParent()
+        {
+            var stand = new GameObject("Stand").transform;
+            stand.position = new Vector3(5f, 0f, 0f);
+            HammerMotion hammer = Make<HammerMotion>("Hammer", stand);
+            hammer.moveUpAmount = 0.5f;
+            hammer.repetitions = 2;
+            hammer.hitEvents = new[] { new UnityEvent(), new UnityEvent() };
+            hammer.onAllEventsCompleted = new UnityEvent();
+            int[] hits = new int[2];
+            var tops = new Vector3[2];
+            int done = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                int n = i;
+                hammer.hitEvents[i].AddListener(() => { hits[n]++; tops[n] = hammer.transform.position; });
+            }
+            hammer.onAllEventsCompleted.AddListener(() => done++);
+            hammer.gameObject.SetActive(true);
+
+            hammer.StartHammer();
+            Host.Seconds(0.5f);
+            hammer.StartHammer();
+            Host.Seconds(6f);
+
+            Near(new Vector3(5f, 0.5f, 0f), tops[0]);
+            Near(new Vector3(5f, 0.5f, 0f), tops[1]);
+            Near(new Vector3(5f, 0f, 0f), hammer.transform.position);
+            Assert.Equal(new[] { 1, 1 }, hits);
+            Assert.Equal(1, done);
+        }
     }
 }
