@@ -1,3 +1,4 @@
+using PrepareFireExtinguisherModel6;
 using StandIn;
 using Template;
 using TMPro;
@@ -120,6 +121,54 @@ namespace Program.Tests
             thermometer.ChangeTemp(95f);
             Host.Seconds(10f);
             Assert.Equal("95.0 C", thermometer.tempText.text);
+        }
+    }
+
+    public class CandleTests : LabScene
+    {
+        [Fact]
+        public void OnlyTheLighterLightsTheCandleAndAfterItsPauseTheBoardMovesOneStep()
+        {
+            Lab(new[] { Step("Welcome", auto: true), Step("Light the candle"), Step("Put the flame out") });
+            LabTest.On(Make<EventsManager>("EventsManager"));
+            LabTest.On(LabTest.Serialized(Make<ListExperimentObjects>("Tools")));
+            LabTest.On(LabTest.Serialized(Make<InteractionTools>("InteractionTools")));
+            StepsOrderTemplate order = Make<StepsOrderTemplate>("StepsOrder");
+            order.steps = new[] { new StepOrderElement(), new StepOrderElement(), new StepOrderElement() };
+            LabTest.On(LabTest.Serialized(order));
+            DragGameObject lighter = LabTest.Serialized(Make<DragGameObject>("Lighter"));
+            lighter.gameObject.AddComponent<BoxCollider>();
+            InterActionControl rules = lighter.gameObject.AddComponent<InterActionControl>();
+            rules.rulesTool = new[] { new RulesTool() };
+            LabTest.On(lighter);
+            EventCandle candle = Make<EventCandle>("Candle");
+            Collider wick = candle.gameObject.AddComponent<BoxCollider>();
+            candle.gameObject.AddComponent<HighlightObject>().activeRules = new[] { new ActiveRules { objectStatus = new[] { new ObjectStatus() } } };
+            GameObject flame = new GameObject("CandleFlame"), lighterFlame = new GameObject("LighterFlame");
+            flame.SetActive(false);
+            Set(candle, "flame", flame);
+            Set(candle, "flameLighter", lighterFlame);
+            Set(candle, "lighter", lighter.gameObject);
+            Set(candle, "lighterName", "Lighter");
+            LabTest.On(candle);
+            Host.Frame();
+            ListInstructionsManager.instance.PalyNext();
+            Host.Click(next);
+
+            Host.TriggerEnter(new GameObject("Beaker").AddComponent<BoxCollider>(), wick);
+            Host.Seconds(2f);
+            Assert.Empty(Host.Exceptions);
+            Assert.False(flame.activeSelf);
+            Assert.Equal("Light the candle", boardText.text);
+
+            Host.TriggerEnter(lighter.GetComponent<Collider>(), wick);
+            Assert.True(flame.activeSelf);
+            Assert.False(rules.rulesTool[0].active);
+            Host.Seconds(1.5f);
+            Assert.False(lighterFlame.activeSelf);
+            Assert.True(rules.rulesTool[0].active);
+            Assert.Equal("Put the flame out", boardText.text);
+            Assert.Empty(Host.Exceptions);
         }
     }
 }
