@@ -5,14 +5,6 @@ using UnityEngine;
 namespace ReactionOfMetalsWithWater
 {
     [System.Serializable]
-    public class StepData : MonoBehaviour
-    {
-        public EventStepType eventStepType;
-        public int stepIndex;
-        public bool finshedPart;
-    }
-
-    [System.Serializable]
     public class StepOrderElement
     {
         public EventStepType eventStepType;

@@ -1,27 +1,9 @@
-using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Template
 {
-    [Serializable]
-    public class ElementRulesData
-    {
-        public string materialMane;
-        public bool completed;
-    }
-    public class ElementInfo : MonoBehaviour
-    {
-        public ElementRulesData[] rules;
-
-        public int currentIndex;
-    }
-    public class MaterialInfo : MonoBehaviour
-    {
-        public string materialType;
-    }
-
     public class DragDrop : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
     {
         [SerializeField]

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Template
+{
+    public class MaterialInfo : MonoBehaviour
+    {
+        public string materialType;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SpoonCollector
+{
+    public class MaterialType : MonoBehaviour
+    {
+        public string nameMetal;
+    }
+}

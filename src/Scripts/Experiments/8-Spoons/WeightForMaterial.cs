@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SpoonCollector
+{
+    public class WeightForMaterial : MonoBehaviour
+    {
+        public float weight;
+    }
+}
